@@ -1,0 +1,11 @@
+using System;
+using CWBaseDefinitions;
+using CWGenericBase;
+using SELBERO.DTM.Cmds;
+
+namespace SELBERO.DTM.Communication{
+	/// <summary>
+	/// Raised when a validation ends. success tells whether it passed.
+	/// </summary>
+	public delegate void DelegateValidateFinished(Object source, Boolean success);
+}

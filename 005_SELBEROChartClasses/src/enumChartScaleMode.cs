@@ -1,0 +1,26 @@
+namespace SELBERO.Chart.Classes
+{
+	/// <summary>
+	/// Scaling mode of chart panel.
+	/// </summary>
+	public enum enumChartScaleMode
+	{
+		/// <summary>
+		/// The panel displays a fixed timespan, the latest data points always are shown on the right side.
+		/// </summary>
+		Fixed,
+		
+		/// <summary>
+		/// All data points are shown centered.
+		/// The panel ranges are always set to the MinimumY and MaximumY values of the displayed data.
+		/// </summary>
+		MovingRange,
+		
+		/// <summary>
+		/// All data points are shown centered.
+		/// A fixed timespan is shown.
+		/// The first time after data are added to the panel, the vertical range is automatically extended to fit all data.
+		/// </summary>
+		AutoRange,
+	}
+}

@@ -1,0 +1,19 @@
+using CWIoLinkCommunication;
+using SELBERO.PROTOCOL.IOLINK.Protocol;
+using SELBERO.DTM.General;
+
+namespace SELBERO.PF.UCF77.DeviceDescription
+{
+	/// <summary>
+	/// Output kind
+	/// </summary>
+	public enum enumOutputKind
+	{
+		/// <summary>
+		/// None is the first member and so the enum's default value.
+		/// </summary>
+		None,
+		Switch,
+		Analog,
+	}
+}
