@@ -1,6 +1,3 @@
-using System.Windows.Forms;
-using SELBERO.Chart.Classes.Internal;
-
 namespace SELBERO.Chart.Classes {
     /// <summary>
     /// Numeric X axis with a default range of 0 to 100.

@@ -203,7 +203,7 @@ namespace SELBERO.Chart.Classes {
                             movetime = movetime.AddTicks(datameasuretiki.Interval);
                         }
 
-                        if(!string.IsNullOrEmpty(this.Legend) && this.LegendPosition != enumChartAxisLegendPosition.None) {
+                        if(!string.IsNullOrEmpty(this.Legend) && this.LegendPosition != enumChartLegendPosition.None) {
                             sf.Alignment = StringAlignment.Center;
                             xx = scaleinfo.ScaleXOffset + scaleinfo.ScaleWidth / 2;
                             // The legend sits 8 pixels above the axis area and is drawn only when

@@ -22,5 +22,15 @@ namespace SELBERO.Chart.Classes
 		/// The first time after data are added to the panel, the vertical range is automatically extended to fit all data.
 		/// </summary>
 		AutoRange,
+
+		/// <summary>
+		/// The range grows with new data, as AutoRange.
+		/// </summary>
+		Automatic = AutoRange,
+
+		/// <summary>
+		/// Overview axis under a scroll area: grows with new data like Automatic, so the scroll area can span all data.
+		/// </summary>
+		Automatic__ChangeScroll = AutoRange,
 	}
 }

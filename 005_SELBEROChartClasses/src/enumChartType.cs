@@ -13,6 +13,11 @@ namespace SELBERO.Chart.Classes
 		/// <summary>
 		/// Bar chart.
 		/// </summary>
-		Bar
+		Bar,
+
+		/// <summary>
+		/// Curve of the values, drawn as a line chart.
+		/// </summary>
+		Curve = Line
 	}
 }

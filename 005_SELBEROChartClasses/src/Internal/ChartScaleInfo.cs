@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SELBERO.Chart.Controls;
 using System.Drawing;
 
 namespace SELBERO.Chart.Classes.Internal

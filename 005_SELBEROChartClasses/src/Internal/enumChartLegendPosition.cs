@@ -6,6 +6,7 @@ namespace SELBERO.Chart.Classes.Internal
 	public enum enumChartLegendPosition
 	{
 		None,
-		Center
+		Center,
+		BelowCenter
 	}
 }
