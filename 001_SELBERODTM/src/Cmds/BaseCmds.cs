@@ -1,12 +1,5 @@
 using System;
-using SELBERO.DTM.General;
-using System.Collections;
-using CWBaseDefinitions;
 using CWGenericBase;
-using SELBERO.DTM.Communication;
-using SELBERO.DTM.SingleDataAccess.Data;
-using SDKTYPELIBLib;
-using Jigfdt.Fdt100;
 
 namespace SELBERO.DTM.Cmds{
 	/// <summary>

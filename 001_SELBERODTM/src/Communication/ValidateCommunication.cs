@@ -1,7 +1,4 @@
 using System;
-using CWBaseDefinitions;
-using CWGenericBase;
-using SELBERO.DTM.Cmds;
 
 namespace SELBERO.DTM.Communication{
 	/// <summary>

@@ -5,7 +5,7 @@ namespace SELBERO.DTM.SDKManager
     /// <summary>
     /// Passes manager calls on to the given manager, adding the channel to object-id lookups.
     /// </summary>
-    public class FENNORIXChannelWrapper
+    public class FENNORIXChannelWrapper : ISDKManager
     {
         #region private members
 

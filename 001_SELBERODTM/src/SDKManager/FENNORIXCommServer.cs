@@ -1,5 +1,4 @@
 using System;
-using SELBERO.DTM.SDKManager;
 using CWGenericBase;
 using CWBaseDefinitions;
 using SDKTYPELIBLib;

@@ -48,9 +48,9 @@ namespace SELBERO.DTM.SDKManager
 			// A null path throws at TrimEnd; only the empty string is rejected here.
 			if (strDtmPath != "")
 			{
-				// Trailing backslashes are trimmed and one is added back, so "C:\dtm" and
+				// Trailing separators are trimmed and one is added back, so "C:\dtm" and
 				// "C:\dtm\\" both give "C:\dtm\SDKConf.xml".
-				string strConfName = strDtmPath.TrimEnd('\\') + "\\";
+				string strConfName = strDtmPath.TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
 				string strSDKConf = strConfName + c_strSDKConfName;
 				string strSDKConfSchema = strConfName + c_strSDKConfSchemaName;
 				// validate and load SDKConf.Xml

@@ -1,7 +1,4 @@
-using System;
-using Jigfdt.FDT100;
 using CWGenericBase;
-using CWBaseDefinitions;
 using SDKTYPELIBLib;
 using SELBERO.DTM.BusinessObject;
 

@@ -1,12 +1,9 @@
 using System;
-using System.ComponentModel;
 
-using Jigfdt.FDT100;
 using CWGenericBase;
 using CWBaseDefinitions;
 using SDKTYPELIBLib;
 using CWBASEINTERFACESLib;
-using SELBERO.DTM.BusinessObject;
 
 namespace SELBERO.DTM.SDKManager
 {
@@ -106,11 +103,11 @@ namespace SELBERO.DTM.SDKManager
 				{
 					if (enDataSet == DATASET.CONFIGSET)
 					{
-						m_XPManager.ShowObject(enumSDKAccessType.LOCALADJUST, DataSet[ValueId]);
+						m_XPManager.ShowObject(this, enumSDKAccessType.LOCALADJUST, DataSet[ValueId]);
 					}
 					else
 					{
-						m_XPManager.ShowObject(enumSDKAccessType.MANUALADJUST, DataSet[ValueId]);
+						m_XPManager.ShowObject(this, enumSDKAccessType.MANUALADJUST, DataSet[ValueId]);
 					}
 				}
 			}

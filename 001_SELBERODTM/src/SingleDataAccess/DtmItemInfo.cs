@@ -1,4 +1,3 @@
-using System;
 using SELBERO.DTM.SingleDataAccess.Data;
 using System.Xml;
 using SELBERO.DTM.BusinessObject;

@@ -1,10 +1,5 @@
 namespace SELBERO.DTM.SingleDataAccess.Data
 {
-    using System.Runtime.CompilerServices;
-    using SELBERO.DTM.SingleDataAccess;
-    using SELBERO.FDTBase;
-    using SELBERO.DTM.Frame;
-
     /// <summary>
     /// Members carry no explicit values, so each gets its declaration position from zero; inserting
     /// or reordering members renumbers every later state and changes any stored values.

@@ -1,0 +1,74 @@
+// Stand-in for the CW base definitions library (namespace CWBaseDefinitions): DTM state,
+// function status/feature flags and transaction enums.
+namespace CWBaseDefinitions
+{
+	/// <summary>
+	/// FDT state of the DTM.
+	/// </summary>
+	public enum FDT_STATE
+	{
+		FDT_STATE_RAW = 0,
+		FDT_STATE_LOADED = 1,
+		FDT_STATE_SELECTED = 2,
+		FDT_STATE_PREPARED = 3,
+		FDT_STATE_PARAMETERIZED = 4,
+		FDT_STATE_OFFLINE = 5,
+		FDT_STATE_ONLINE = 6,
+		FDT_STATE_COMMUNICATIONERROR = 7,
+	}
+
+	/// <summary>
+	/// State flags of a DTM function (combined with |).
+	/// </summary>
+	[System.Flags]
+	public enum STATUS
+	{
+		FUNC_STATE_ONLINE = 0x01,
+		FUNC_STATE_OFFLINE = 0x02,
+	}
+
+	/// <summary>
+	/// Feature flags of a DTM function (combined with |).
+	/// </summary>
+	[System.Flags]
+	public enum FEATURE
+	{
+		FEATURE_HELP_FILE_EXISTS = 0x01,
+		FEATURE_PRINT = 0x02,
+	}
+
+	/// <summary>
+	/// State of a block of transactions (upload, download).
+	/// </summary>
+	public enum TBLOCK_STATE
+	{
+	}
+
+	/// <summary>
+	/// Communication error of a transaction; NO_COMM_ERROR means it went through.
+	/// </summary>
+	public enum COMMUNICATION_ERROR
+	{
+		NO_COMM_ERROR = 0,
+	}
+
+	/// <summary>
+	/// Modbus function codes.
+	/// </summary>
+	public enum MODBUS_COMMAND
+	{
+		UNDEFINED = 0,
+		READ_COIL_STATUS = 1,
+		READ_DISCREATE_INPUT_STATUS = 2,
+		READ_HOLDING_REGISTERS = 3,
+		READ_INPUT_REGISTERS = 4,
+		FORCE_SINGLE_COIL = 5,
+		PRESET_SINGLE_REGISTER = 6,
+		CONFIG_LOOP_QUERY_RESPONSE = 8,
+		FORCE_MULTIPLE_COILS = 15,
+		PRESET_MULTIPLE_REGISTERS = 16,
+		MASK_WRITE_4X_REGISTER = 22,
+		READ_WRITE_MULTIPLE_REGISTERS = 23,
+		DEVICE_IDENTIFICATION = 43,
+	}
+}

@@ -1,0 +1,228 @@
+// Stand-in for the CW generic base library (namespace CWGenericBase): services of the DTM kernel
+// to its modules: message boxes, events to the frame, user-interface requests and resources.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using CWBaseDefinitions;
+
+namespace CWGenericBase
+{
+	/// <summary>
+	/// Message boxes in the DTM's name.
+	/// </summary>
+	public class CWDialog
+	{
+		private readonly CWBaseDTM m_DTMModule;
+
+		public CWDialog(CWBaseDTM DTMModule)
+		{
+			m_DTMModule = DTMModule;
+		}
+
+		/// <summary>
+		/// Shows a message box and returns the button pressed. When the frame does not allow
+		/// private dialogs, nothing is shown and the default button is returned.
+		/// </summary>
+		public MSGBOXBTN FdtMessageBox(string text, MSGBOXTYPE type, MSGBOXBTNGROUP buttons, MSGBOXBTN defaultButton)
+		{
+			MessageBoxButtons mbButtons;
+			MSGBOXBTN[] order;
+			switch (buttons)
+			{
+				case MSGBOXBTNGROUP.MB_BTNGROUP_OKCANCEL:
+					mbButtons = MessageBoxButtons.OKCancel;
+					order = new MSGBOXBTN[] { MSGBOXBTN.MB_BTN_OK, MSGBOXBTN.MB_BTN_CANCEL };
+					break;
+				case MSGBOXBTNGROUP.MB_BTNGROUP_ABORTRETRYIGNORE:
+					mbButtons = MessageBoxButtons.AbortRetryIgnore;
+					order = new MSGBOXBTN[] { MSGBOXBTN.MB_BTN_ABORT, MSGBOXBTN.MB_BTN_RETRY, MSGBOXBTN.MB_BTN_IGNORE };
+					break;
+				case MSGBOXBTNGROUP.MB_BTNGROUP_YESNOCANCEL:
+					mbButtons = MessageBoxButtons.YesNoCancel;
+					order = new MSGBOXBTN[] { MSGBOXBTN.MB_BTN_YES, MSGBOXBTN.MB_BTN_NO, MSGBOXBTN.MB_BTN_CANCEL };
+					break;
+				case MSGBOXBTNGROUP.MB_BTNGROUP_YESNO:
+					mbButtons = MessageBoxButtons.YesNo;
+					order = new MSGBOXBTN[] { MSGBOXBTN.MB_BTN_YES, MSGBOXBTN.MB_BTN_NO };
+					break;
+				case MSGBOXBTNGROUP.MB_BTNGROUP_RETRYCANCEL:
+					mbButtons = MessageBoxButtons.RetryCancel;
+					order = new MSGBOXBTN[] { MSGBOXBTN.MB_BTN_RETRY, MSGBOXBTN.MB_BTN_CANCEL };
+					break;
+				default:
+					mbButtons = MessageBoxButtons.OK;
+					order = new MSGBOXBTN[] { MSGBOXBTN.MB_BTN_OK };
+					break;
+			}
+			int defaultIndex = Array.IndexOf(order, defaultButton);
+			if (!m_DTMModule.IsPrivateDialogEnabled)
+				return defaultIndex >= 0 ? defaultButton : order[0];
+
+			MessageBoxIcon icon;
+			switch (type)
+			{
+				case MSGBOXTYPE.MB_TYPE_ERROR:
+					icon = MessageBoxIcon.Error;
+					break;
+				case MSGBOXTYPE.MB_TYPE_WARNING:
+					icon = MessageBoxIcon.Warning;
+					break;
+				case MSGBOXTYPE.MB_TYPE_INFORMATION:
+					icon = MessageBoxIcon.Information;
+					break;
+				case MSGBOXTYPE.CW_MSG_CONFIRM:
+					icon = MessageBoxIcon.Question;
+					break;
+				default:
+					icon = MessageBoxIcon.None;
+					break;
+			}
+			MessageBoxDefaultButton mbDefault = defaultIndex == 1 ? MessageBoxDefaultButton.Button2 :
+				(defaultIndex == 2 ? MessageBoxDefaultButton.Button3 : MessageBoxDefaultButton.Button1);
+
+			switch (MessageBox.Show(text, m_DTMModule.DtmDeviceName, mbButtons, icon, mbDefault))
+			{
+				case DialogResult.OK: return MSGBOXBTN.MB_BTN_OK;
+				case DialogResult.Cancel: return MSGBOXBTN.MB_BTN_CANCEL;
+				case DialogResult.Abort: return MSGBOXBTN.MB_BTN_ABORT;
+				case DialogResult.Retry: return MSGBOXBTN.MB_BTN_RETRY;
+				case DialogResult.Ignore: return MSGBOXBTN.MB_BTN_IGNORE;
+				case DialogResult.Yes: return MSGBOXBTN.MB_BTN_YES;
+				case DialogResult.No: return MSGBOXBTN.MB_BTN_NO;
+				default: return MSGBOXBTN.MB_BTN_DEFAULT;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Notifications from the DTM to the frame (progress, error messages). The frame listens
+	/// through the .NET events; every notification is traced as well.
+	/// </summary>
+	public class CWEvents
+	{
+		private readonly CWBaseDTM m_DTMModule;
+
+		public event Action<string, short, bool> Progress;
+		public event Action<string> ErrorMessage;
+
+		public CWEvents(CWBaseDTM DTMModule)
+		{
+			m_DTMModule = DTMModule;
+		}
+
+		public void OnProgress(string title, short percent, bool show)
+		{
+			m_DTMModule.Tracer.Trace(TRACE_MODULE.TM_GENERIC, TRACE_LEVEL.TL_INFO, "Progress " + title + " " + percent + "% " + (show ? "shown" : "hidden"));
+			Action<string, short, bool> handler = Progress;
+			if (handler != null)
+				handler(title, percent, show);
+		}
+
+		public void OnErrorMessage(string text)
+		{
+			m_DTMModule.Tracer.Error(TRACE_MODULE.TM_ERROR, TRACE_LEVEL.TL_INFO, text);
+			Action<string> handler = ErrorMessage;
+			if (handler != null)
+				handler(text);
+		}
+	}
+
+	/// <summary>
+	/// Requests to the frame to open or close the user interface of a function. Each open
+	/// request gets an invoke id; the frame listens through the .NET events.
+	/// </summary>
+	public class CWActiveX
+	{
+		private readonly CWBaseDTM m_DTMModule;
+		private readonly Dictionary<string, int> m_Open = new Dictionary<string, int>();
+
+		public event Action<int, string> OpenRequested;
+		public event Action<string> CloseRequested;
+
+		public CWActiveX(CWBaseDTM DTMModule)
+		{
+			m_DTMModule = DTMModule;
+		}
+
+		/// <summary>
+		/// Asks for the function's user interface; an empty invokeId receives a new one.
+		/// </summary>
+		public bool OpenActiveXRequest(int functionId, ref string invokeId)
+		{
+			if (string.IsNullOrEmpty(invokeId))
+				invokeId = Guid.NewGuid().ToString("B");
+			m_Open[invokeId] = functionId;
+			Action<int, string> handler = OpenRequested;
+			if (handler != null)
+				handler(functionId, invokeId);
+			return true;
+		}
+
+		/// <summary>
+		/// Asks to close a user interface opened by OpenActiveXRequest; false for an unknown id.
+		/// </summary>
+		public bool CloseActiveXRequest(string invokeId)
+		{
+			if (invokeId == null || !m_Open.Remove(invokeId))
+				return false;
+			Action<string> handler = CloseRequested;
+			if (handler != null)
+				handler(invokeId);
+			return true;
+		}
+
+		/// <summary>
+		/// Function id of an open request, or -1.
+		/// </summary>
+		public int GetFunctionId(string invokeId)
+		{
+			int functionId;
+			return (invokeId != null && m_Open.TryGetValue(invokeId, out functionId)) ? functionId : -1;
+		}
+	}
+
+	/// <summary>
+	/// Labels of the DTM, answered by the components that provide resources (IPacResource).
+	/// </summary>
+	public class CWResource
+	{
+		/// <summary>
+		/// Scope of labels looked up without a scope.
+		/// </summary>
+		public const string CSCOPE_GLOBAL = "GLOBAL";
+
+		private readonly CWBaseDTM m_DTMModule;
+
+		public CWResource(CWBaseDTM DTMModule)
+		{
+			m_DTMModule = DTMModule;
+		}
+
+		/// <summary>
+		/// Label of a name in the global scope; "" when no component knows it.
+		/// </summary>
+		public string GetResourceLabel(string name)
+		{
+			return GetResourceLabel(CSCOPE_GLOBAL, name);
+		}
+
+		/// <summary>
+		/// Label of a name in a scope from the first resource component that knows it; ""
+		/// when none does.
+		/// </summary>
+		public string GetResourceLabel(string scope, string name)
+		{
+			foreach (IComponent component in m_DTMModule.Components.Items)
+			{
+				IPacResource resource = component as IPacResource;
+				if (resource != null)
+				{
+					string label = resource.GetResourceLabel(scope, name);
+					if (!string.IsNullOrEmpty(label))
+						return label;
+				}
+			}
+			return "";
+		}
+	}
+}

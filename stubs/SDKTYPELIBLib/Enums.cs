@@ -1,0 +1,107 @@
+// Stand-in for the SDK type library (COM type library SDKTYPELIBLib): its enums.
+// Only the members the parts use; names that mean the same share one value.
+namespace SDKTYPELIBLib
+{
+	/// <summary>
+	/// How an SDK module accesses a variable. MANUALADJUST works on the device data set,
+	/// LOCALADJUST on the offline configuration set; a write access (SDK_AT_WRITE) is a
+	/// configuration access and has the value of LOCALADJUST.
+	/// </summary>
+	public enum enumSDKAccessType
+	{
+		MANUALADJUST = 1,
+		LOCALADJUST = 2,
+		SDK_AT_WRITE = 2,
+	}
+
+	public enum enumSDKQueryDisconnectResult
+	{
+		SDK_QD_OK = 0,
+		SDK_QD_OK_DLGISMODAL = 1,
+		SDK_QD_DENY = 2,
+	}
+
+	public enum enumSDKConnectionState
+	{
+		SDK_CS_OFFLINE = 0,
+		SDK_CS_ONLINE = 1,
+		SDK_CS_COMERROR = 2,
+	}
+
+	public enum enumSDKMessageBoxTypes
+	{
+		SDK_MBTYPE_MESSAGE = 0,
+		SDK_MBTYPE_INFORMATION = 1,
+		SDK_MBTYPE_WARNING = 2,
+		SDK_MBTYPE_ERROR = 3,
+	}
+
+	public enum enumSDKMessageBoxButtonGroup
+	{
+		SDK_MBBG_OK = 0,
+		SDK_MBBG_OKCANCEL = 1,
+		SDK_MBBG_ABORTRETRYIGNORE = 2,
+		SDK_MBBG_YESNOCANCEL = 3,
+		SDK_MBBG_YESNO = 4,
+		SDK_MBBG_RETRYCANCEL = 5,
+	}
+
+	public enum enumSDKMessageBoxButton
+	{
+		SDK_MBB_NONE = 0,
+		SDK_MBB_OK = 1,
+		SDK_MBB_CANCEL = 2,
+		SDK_MBB_ABORT = 3,
+		SDK_MBB_RETRY = 4,
+		SDK_MBB_IGNORE = 5,
+		SDK_MBB_YES = 6,
+		SDK_MBB_NO = 7,
+	}
+
+	/// <summary>
+	/// Attribute observers an SDK module can ask for. Used as hashtable keys through (int).
+	/// </summary>
+	public enum enumSDKStdAttributeObserver
+	{
+		SDK_ATTROBS_VALUE = 0,
+		SDK_ATTROBS_UNIT = 1,
+		SDK_ATTROBS_ICON = 2,
+		SDK_ATTROBS_STATUS = 3,
+		SDK_ATTROBS_VALIDITY = 4,
+		SDK_ATTROBS_HANDLING = 5,
+		SDK_ATTROBS_RANGES = 6,
+		SDK_ATTROBS_VALIDENUMITEMS = 7,
+		SDK_ATTROBS_AVAILABLE = 8,
+		SDK_ATTROBS_ICONINDEX = 9,
+		SDK_ATTROBS_Custom01 = 10,
+	}
+
+	/// <summary>
+	/// State of an asynchronous SDK call. The ASYNCRESULT_ names are used by the
+	/// communication server, the SDK_ASYNCSTATUS_ names by module requests.
+	/// </summary>
+	public enum enumSDKAsyncStatus
+	{
+		ASYNCRESULT_DATAOK = 1,
+		ASYNCRESULT_RESULTAVAILABLE = 2,
+		ASYNCRESULT_COMMERROR = 3,
+		SDK_ASYNCSTATUS_FINISHED_OK = 4,
+		SDK_ASYNCSTATUS_FINISHED_CACHED = 5,
+		SDK_ASYNCSTATUS_FINISHED_FAILED = 6,
+	}
+
+	public enum enumSDKModBusCommandType
+	{
+		COMMAND_READCOILSTATUS = 1,
+		COMMAND_READINPUTSTATUS = 2,
+		COMMAND_READHOLDINGREGISTERS = 3,
+		COMMAND_READINPUTREGISTERS = 4,
+		COMMAND_WRITECOIL = 5,
+		COMMAND_WRITESINGLEREGISTER = 6,
+		COMMAND_WRITEMULTIPLECOILS = 15,
+		COMMAND_WRITEMULTIPLEREGISTERS = 16,
+		COMMAND_MASKWRITEREGISTER = 22,
+		COMMAND_READWRITEMULTIPLEREGISTERS = 23,
+		COMMAND_ENCAPSULATEDINTERFACE = 43,
+	}
+}
