@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using CWBaseSDKControl;
 using SDKTYPELIBLib;
 using SELBERO.BaseUI;
 using SELBERO.BaseUI.Container;

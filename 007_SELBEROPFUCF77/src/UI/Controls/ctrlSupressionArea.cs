@@ -16,7 +16,7 @@ namespace SELBERO.PF.UCF77.UI.Controls
 	/// Summary description for ctrlSupressionArea.
 	/// </summary>
 	[System.Runtime.InteropServices.ComVisible(false)]
-	public class ctrlSupressionArea : System.Windows.Forms.UserControl, IBaseVariableManager
+	public class ctrlSupressionArea : System.Windows.Forms.UserControl, IBaseVariableManager, IBaseVariable
 	{
 		#region Constants, Variables
 		private const int CRADIUS = 4;

@@ -16,7 +16,7 @@ namespace SELBERO.PF.UCF77.UI.Controls
 	/// Summary description for ctrlSwitchModeAnalog.
 	/// </summary>
 	[System.Runtime.InteropServices.ComVisible(false)]
-	public class ctrlSwitchModeAnalog : System.Windows.Forms.UserControl, IBaseVariableManager, IXPObserverCallback
+	public class ctrlSwitchModeAnalog : System.Windows.Forms.UserControl, IBaseVariableManager, IXPObserverCallback, IBaseVariable
 	{
 		private const int CRADIUS = 4;
 

@@ -18,7 +18,7 @@ namespace SELBERO.PF.UCF77.UI.Display {
         /// <summary>
         /// Erzeugt eine neue Instanz.
         /// </summary>
-        public ctrlDisplayAnalysis() : base(VAR.MenuSensorSynchronization.ToString(), false, false, ""){
+        public ctrlDisplayAnalysis() : base(VAR.MenuSensorAnalysis.ToString(), false, false, ""){
             InitializeComponent();
             this.HelpContextId = "html\\SensorAnalysis.html";
 

@@ -3,14 +3,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using Jigfdt.fdt100;
-
-using FSFdtBase;
-using FSFdtIoLinkBase;
-using FSBaseUI;
-using PFUCBaseUi;
 using SELBERO.BaseUI.GenericControl;
-using SELBERO.Portal.Base.Logging;
 using SELBERO.PF.UCF77.Dtm;
 using CWGenericBase;
 

@@ -12,10 +12,10 @@ using SELBERO.PF.UCF77.Dtm;
 namespace SELBERO.PF.UCF77.UI.Display
 {
 	[System.Runtime.InteropServices.ComVisible(false)]
-	public class ctrlDisplayConfigurationEvaluation : SELBERO.PF.UCF77.UI.ctrlDisplayUCF77Base, CWGenericSDKModule.IXPObserverCallback
+	public class ctrlDisplayConfigurationEvaluation : SELBERO.PF.UCF77.UI.Display.ctrlDisplayUCF77Base, CWGenericSDKModule.IXPObserverCallback
 	{
 		#region Properties
-		private Container components = null;
+		private System.ComponentModel.Container components = null;
 		#endregion
 
 		#region UI Members

@@ -6,7 +6,6 @@ using SDKTYPELIBLib;
 using SELBERO.PF.UCF77.Dtm;
 using SELBERO.PF.UCF77.UI.Controls;
 using SELBERO.BaseUI.GenericControl;
-using SELBERO.FDT.Dtm.Fdt100.IoLink;
 using System.Runtime.InteropServices;
 
 namespace SELBERO.PF.UCF77.UI.Display

@@ -12,7 +12,7 @@ namespace SELBERO.PF.UCF77.UI.Display
     public class ctrlDisplayInformationIOLink : ctrlDisplayUCF77Base
     {
         // Fields
-        private Container components;
+        private System.ComponentModel.Container components;
         private ctrlUCF77VariableControl ctrlVarVendorID;
         /// <summary>
         /// Each Hex control sits on the same row as its decimal partner, at x 340, with its own

@@ -3,10 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SELBERO.PF.UCF77.Dtm;
-using SELBERO.PF.UCF77.UI.DialogDtm;
 using SELBERO.PF.UCF77.UI.Controls;
-using SELBERO.PF.UCF77.UI.Buttons;
-using SELBERO.PF.UCF77.UI.UnitPanels;
 
 namespace SELBERO.PF.UCF77.UI.Display
 {

@@ -1,5 +1,3 @@
-using CWBaseUI;
-using BaseUI;
 using System;
 using System.Windows.Forms;
 using SDKTYPELIBLib;

@@ -3,15 +3,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SELBERO.PF.UCF77.Dtm;
-using SELBERO.PF.UCF77.UI.DialogDtm;
 using SELBERO.PF.UCF77.UI.Controls;
-using SELBERO.PF.UCF77.UI.Buttons;
-using SELBERO.PF.UCF77.UI.UnitPanels;
 
 namespace SELBERO.PF.UCF77.UI.Display
 {
     /// <summary>
-    /// Menu "SensorSynchronization".
+    /// Menu "Service".
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
     public class ctrlDisplayServiceOperations : ctrlDisplayUCF77Base
@@ -38,7 +35,7 @@ namespace SELBERO.PF.UCF77.UI.Display
         /// Creates a new instance of this class.
         /// </summary>
         public ctrlDisplayServiceOperations()
-            : base(VAR.MenuSensorSynchronization.ToString(),false,false,"")
+            : base(VAR.MenuService.ToString(),false,false,"")
         {
             // This creates every field used below; setting VariableName any earlier would hit null
             // fields.

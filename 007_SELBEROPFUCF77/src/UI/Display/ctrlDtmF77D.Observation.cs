@@ -7,7 +7,6 @@ using CWGenericBase;
 using CWGenericSDKModule;
 using SELBERO.BaseUI;
 using SELBERO.BaseUI.GenericControl;
-using SELBERO.BaseUI.SDK;
 using SELBERO.Chart.Classes;
 using SELBERO.Chart.Classes.Internal;
 using SELBERO.Chart.Controls;
