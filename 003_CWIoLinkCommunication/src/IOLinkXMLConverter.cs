@@ -6,9 +6,6 @@ namespace CWIoLinkCommunication
 	using System.Xml;
 	using System.Collections;
 
-	using SELBERO.DTM.Base;
-	using SELBERO.DTM.Arguments;
-	using SELBERO.DTM.Primitive;
 	using SELBERO.DTM.Communication;
 
 	using CWGenericBase;
@@ -526,7 +523,7 @@ namespace CWIoLinkCommunication
 
 						try
 						{
-							attr = xmldoc.SelectSingleNode("//x:FDT/x:ReadResponse/@errorCode", nsmgr) as XmlAttribute;
+							attr = xmldoc.SelectSingleNode("//x:FDT/x:ReadProcessDataResponse/@errorCode", nsmgr) as XmlAttribute;
 						}
 						catch (Exception e)
 						{
@@ -557,7 +554,7 @@ namespace CWIoLinkCommunication
 
 						try
 						{
-							attr = xmldoc.SelectSingleNode("//x:FDT/x:ReadResponse/@additionalCode", nsmgr) as XmlAttribute;
+							attr = xmldoc.SelectSingleNode("//x:FDT/x:ReadProcessDataResponse/@additionalCode", nsmgr) as XmlAttribute;
 						}
 						catch (Exception e)
 						{

@@ -7,7 +7,6 @@ using CWGenericSDKModule;
 using SDKTYPELIBLib;
 using SELBERO.BaseUI.Interfaces;
 using SELBERO.BaseUI.Classes;
-using SELBERO.BaseUI.GenericControl;
 namespace SELBERO.BaseUI.GenericControl
 {
 	/// <SUMMARY>
@@ -257,7 +256,7 @@ namespace SELBERO.BaseUI.GenericControl
 				}
 				case enumSDKStdAttributeObserver.OK_GRAPHNAME:
 				{
-					((IXPLabelModuleObserverCallback)this).OnUpdate(iVariable,enumLabelModuleObserverType.LABELS,newValue);
+					DoOnLabelUpdate(iVariable,enumLabelModuleObserverType.LABELS,newValue);
 					break;
 				}
 			}
@@ -368,7 +367,7 @@ namespace SELBERO.BaseUI.GenericControl
 			}
 		}
 
-		event SELBERO.BaseUI.GenericControl.DelegateOnChanged SELBERO.BaseUI.GenericControl.IBaseVariable.OnChanged
+		event SELBERO.BaseUI.DelegateOnChanged SELBERO.BaseUI.IBaseVariable.OnChanged
 		{
 			// Handlers added to this event are discarded, so OnChanged is never raised by this
 			// control.

@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using System.Windows.Forms;
 using CWGenericSDKModule;
 using SDKTYPELIBLib;
-using CWBASEINTERFACESLib;
-using SELBERO.BaseUI;
 using SELBERO.BaseUI.Classes;
 using SELBERO.BaseUI.General;
 

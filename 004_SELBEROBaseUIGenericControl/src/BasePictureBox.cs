@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using System.Windows.Forms;
 using SELBERO.BaseUI.Classes;
-using SELBERO.BaseUI.General;
 
 using SDKTYPELIBLib;
 using enSDKAccessType = SDKTYPELIBLib.enumSDKAccessType;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using System.Windows.Forms;
 using SELBERO.BaseUI.Classes;
 using SELBERO.BaseUI.General;
 

@@ -6,7 +6,6 @@ namespace SELBERO.BaseUI.GenericControl
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Runtime.InteropServices;
-	using System.Windows.Forms;
 	using SELBERO.BaseUI.Classes;
 
 	/// <summary>

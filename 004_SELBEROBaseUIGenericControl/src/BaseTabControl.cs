@@ -8,7 +8,6 @@ namespace SELBERO.BaseUI.GenericControl
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Runtime.InteropServices;
-	using System.Windows.Forms;
 
 	/// <summary>
 	/// Summary description for BaseTabControl.

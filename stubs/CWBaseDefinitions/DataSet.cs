@@ -5,15 +5,20 @@ namespace CWBaseDefinitions
 	/// <summary>
 	/// The business object keeps every variable once per data set (same id in each).
 	/// 0 is the device data set the user works on (read by online functions, exported and
-	/// imported), 1 the offline configuration set that write accesses go to.
+	/// imported), 1 the offline configuration set that write accesses go to, 2 the values read
+	/// directly from the device while online.
 	/// </summary>
 	public enum DATASET
 	{
 		DATASET = 0,
 		DATASET_READ = 0,
 		CW_DATASET_VALUE = 0,
+		CURRENTDS = 0,
+		DATASET_0 = 0,
 		CONFIGSET = 1,
 		DATASET_WRITE = 1,
+		DATASET_1 = 1,
+		ONLINEDS = 2,
 	}
 
 	/// <summary>

@@ -42,6 +42,20 @@ namespace CWBaseDefinitions
 	/// </summary>
 	public enum TBLOCK_STATE
 	{
+		PROCESSING = 0,
+		COMPLETE = 1,
+		FAILED = 2,
+		ABORTED = 3,
+	}
+
+	/// <summary>
+	/// Why a transaction is made: a single direct access, or part of an upload or download.
+	/// </summary>
+	public enum TRANSACTION_TYPE
+	{
+		DIRECT = 0,
+		UPLOAD = 1,
+		DOWNLOAD = 2,
 	}
 
 	/// <summary>
@@ -50,6 +64,15 @@ namespace CWBaseDefinitions
 	public enum COMMUNICATION_ERROR
 	{
 		NO_COMM_ERROR = 0,
+		ABORT = 1,
+		BUSY = 2,
+		INVALID_COMM_REF = 3,
+		NO_CONNECTION = 4,
+		NO_PARALLEL_SERVICES = 5,
+		NO_PENDING_REQUEST = 6,
+		TIMEOUT = 7,
+		DTM_SPECIFIC = 8,
+		UNSPECIFIED = 9,
 	}
 
 	/// <summary>

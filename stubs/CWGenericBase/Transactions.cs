@@ -1,6 +1,7 @@
 // Stand-in for the CW generic base library (namespace CWGenericBase): transaction infos and the
 // callback through which a transaction's answer comes back to whoever requested it.
 using System;
+using System.Collections.Generic;
 using CWBaseDefinitions;
 
 namespace CWGenericBase
@@ -23,10 +24,40 @@ namespace CWGenericBase
 	}
 
 	/// <summary>
-	/// A group of transactions processed together.
+	/// A group of transactions processed together (an upload or a download). Every transaction
+	/// added takes the block's type.
 	/// </summary>
 	public class TransactionBlock
 	{
+		private readonly TRANSACTION_TYPE m_Type;
+		private readonly List<BaseTransactionInfo> m_Transactions = new List<BaseTransactionInfo>();
+
+		public TransactionBlock(TRANSACTION_TYPE type)
+		{
+			m_Type = type;
+		}
+
+		public TRANSACTION_TYPE Type
+		{
+			get { return m_Type; }
+		}
+
+		/// <summary>
+		/// Adds a transaction; null is ignored.
+		/// </summary>
+		public void Add(BaseTransactionInfo info)
+		{
+			if (info != null)
+			{
+				info.Type = m_Type;
+				m_Transactions.Add(info);
+			}
+		}
+
+		public IList<BaseTransactionInfo> Transactions
+		{
+			get { return m_Transactions.AsReadOnly(); }
+		}
 	}
 
 	/// <summary>
@@ -38,6 +69,10 @@ namespace CWGenericBase
 		private BaseContextInfo m_ContextInfo;
 		private COMMUNICATION_ERROR m_CommError = COMMUNICATION_ERROR.NO_COMM_ERROR;
 		private ITransactionCallback m_Callback;
+		private readonly string m_InvokeID = Guid.NewGuid().ToString("B");
+		private TRANSACTION_TYPE m_Type = TRANSACTION_TYPE.DIRECT;
+		private string m_FieldbusFrameRequest = "";
+		private string m_FieldbusFrameResponse = "";
 
 		public BaseTransactionInfo() { }
 
@@ -53,10 +88,50 @@ namespace CWGenericBase
 			set { m_CommunicationReference = value; }
 		}
 
+		/// <summary>
+		/// The communication reference the transaction was made for (CommunicationReference).
+		/// </summary>
+		public string CommRef
+		{
+			get { return m_CommunicationReference; }
+		}
+
 		public BaseContextInfo ContextInfo
 		{
 			get { return m_ContextInfo; }
 			set { m_ContextInfo = value; }
+		}
+
+		/// <summary>
+		/// Id of the transaction, unique from its creation; its answer comes back under it.
+		/// </summary>
+		public string InvokeID
+		{
+			get { return m_InvokeID; }
+		}
+
+		public TRANSACTION_TYPE Type
+		{
+			get { return m_Type; }
+			set { m_Type = value; }
+		}
+
+		/// <summary>
+		/// The request as the protocol's converter wrote it ("" until converted).
+		/// </summary>
+		public string FieldbusFrameRequest
+		{
+			get { return m_FieldbusFrameRequest; }
+			set { m_FieldbusFrameRequest = value; }
+		}
+
+		/// <summary>
+		/// The answer as the channel delivered it ("" until answered).
+		/// </summary>
+		public string FieldbusFrameResponse
+		{
+			get { return m_FieldbusFrameResponse; }
+			set { m_FieldbusFrameResponse = value; }
 		}
 
 		public COMMUNICATION_ERROR CommError

@@ -12,6 +12,30 @@ namespace SDKTYPELIBLib
 		MANUALADJUST = 1,
 		LOCALADJUST = 2,
 		SDK_AT_WRITE = 2,
+
+		// 0: no access type of its own, the container's is used
+		ACCESS_DEFAULT = 0,
+		SDK_UNDEFINED = 0,
+		SDKAccessUndefined = 0,
+		ACCESS_SDK = 0,
+		CAR_NONE = 0,
+		enumSDKAcc_NotDefined = 0,
+		AccessSentinel = 0,
+
+		// the data set the user works on (MANUALADJUST)
+		ACCESS_TUNING = 1,
+		SDK_CONFIGURATION = 1,
+		SDKAccessRead = 1,
+		ACCESS_VALUE = 1,
+		CAR = 1,
+		enumSDKAcc_System = 1,
+		AccessDirect = 1,
+		enumSDKRead = 1,
+		enumSDKOffline = 1,
+		SDKAccessTypeReadOnly = 1,
+
+		// the values read from the device (online data set)
+		enumSDKOnline = 3,
 	}
 
 	public enum enumSDKQueryDisconnectResult
@@ -25,6 +49,7 @@ namespace SDKTYPELIBLib
 	{
 		SDK_CS_OFFLINE = 0,
 		SDK_CS_ONLINE = 1,
+		enumSDKOnline = 1,
 		SDK_CS_COMERROR = 2,
 	}
 
@@ -74,6 +99,51 @@ namespace SDKTYPELIBLib
 		SDK_ATTROBS_AVAILABLE = 8,
 		SDK_ATTROBS_ICONINDEX = 9,
 		SDK_ATTROBS_Custom01 = 10,
+
+		STD_VALUE = 0,
+		SDKAO_VALUE = 0,
+		SDKStdAttObs_Value = 0,
+		STDATTR_VALUE = 0,
+		OBSERVER_VALUE = 0,
+		enumSDKStdObs_VALUE = 0,
+		enumSDKValue = 0,
+		AttrValue = 0,
+
+		SDKAO_UNITTEXT = 1,
+		SDKStdAttObs_SuppUnit = 1,
+		STDATTR_UNIT_STRING = 1,
+
+		SDKAO_LANGEN = 3,
+		SDKStdAttObs_ValidityStatus = 3,
+		STDATTR_OBSERVERSTATUS = 3,
+		OBSERVER_STATUS = 3,
+		enumSDKStdObs_STATUS = 3,
+
+		STD_VALIDITY = 4,
+		SDKAO_VALIDITY = 4,
+		SDKStdAttObs_Validity = 4,
+		STDATTR_VALIDITY = 4,
+		OBSERVER_VALIDITY = 4,
+		enumSDKStdObs_VALIDITY = 4,
+		enumSDKValidity = 4,
+		enumSDKStdAttrValidity = 4,
+
+		STD_WRITEACCESS = 5,
+		SDKAO_HANDLING = 5,
+		SDKStdAttObs_LockingStatus = 5,
+		STDATTR_HANDLING = 5,
+		OBSERVER_READONLY = 5,
+		enumSDKStdObs_READONLY = 5,
+
+		// not observed by the SDK: labels come from the label module
+		STD_LABELS = 11,
+		SDKStdAttObs_Label = 11,
+		OBSERVER_NAME = 11,
+		OK_GRAPHNAME = 12,
+		// the value as display text
+		OBSERVER_DISPLAY = 13,
+		AttrDisplayValue = 13,
+		SDKAO_WRITEUSER = 14,
 	}
 
 	/// <summary>

@@ -4,6 +4,8 @@ using System.Runtime.InteropServices;
 using CWGenericBase;
 using CWBaseDefinitions;
 using SELBERO.DTM.Cmds;
+using SELBERO.DTM.Communication;
+using SELBERO.DTM.DeviceDescription;
 using SELBERO.Language;
 using SELBERO.Language.Data;
 
@@ -20,6 +22,7 @@ namespace SELBERO.DTM.BusinessObject{
 		private List<BaseCmd> m_Cmds = new List<BaseCmd>();
 		private Dictionary<String, BaseCmd> m_CmdsByKey = new Dictionary<String, BaseCmd>();
 		private DianavLoc m_DianavLoc = null;
+		private DeviceDescriptorList m_DeviceDescriptorList = null;
 		private Object m_LockObject = new Object();
 
 		//---------------------------------------------
@@ -69,7 +72,46 @@ namespace SELBERO.DTM.BusinessObject{
 				return m_DianavLoc;
 			}
 		}
+
+		/// <summary>
+		/// The device types of the data path, read on first use.
+		/// </summary>
+		public DeviceDescriptorList DeviceDescriptorList {
+			get {
+				lock(m_LockObject) {
+					if (m_DeviceDescriptorList == null) {
+						m_DeviceDescriptorList = GetDeviceDescriptorList();
+					}
+				}
+				return m_DeviceDescriptorList;
+			}
+		}
+
+		/// <summary>
+		/// The descriptor of the DTM's device type, or null.
+		/// </summary>
+		public DeviceDescriptor DeviceDescriptor {
+			get {
+				return (DTMModule != null) ? DeviceDescriptorList.GetDescriptionByName(DTMModule.DtmDeviceName) : null;
+			}
+		}
+
+		/// <summary>
+		/// The DTM's communication module.
+		/// </summary>
+		public DeviceComm CommModule {
+			get {
+				return (DTMModule != null) ? DTMModule.CommModule as DeviceComm : null;
+			}
+		}
 		#endregion
+
+		/// <summary>
+		/// Reads the device list; derived business objects return their own list class.
+		/// </summary>
+		protected virtual DeviceDescriptorList GetDeviceDescriptorList(){
+			return new DeviceDescriptorList(m_DataPath, null, true);
+		}
 
 		#region commands
 		/// <summary>

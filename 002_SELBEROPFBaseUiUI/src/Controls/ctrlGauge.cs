@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using SELBERO.PF.BaseUi.UI.Display;
-using SELBERO.PF.BaseUi.UI.Forms;
 using SDKTYPELIBLib;
 using SELBERO.PF.BaseUi.General;
 using SELBERO.BaseUI;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SELBERO.BaseUI.GenericControl;
@@ -8,8 +7,6 @@ using System.Reflection;
 using SELBERO.BaseUI;
 using System.Drawing;
 using System.Collections;
-using System.Runtime.InteropServices.ComTypes;
-using SELBERO.PF.BaseUi.UI.Forms;
 
 namespace SELBERO.PF.BaseUi.UI.Display
 {

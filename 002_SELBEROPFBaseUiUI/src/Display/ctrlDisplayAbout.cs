@@ -1,11 +1,8 @@
 using System;
 using System.ComponentModel;
-using SDKTYPELIBLib;
 using SELBERO.BaseUI.GenericControl;
-using System.ComponentModel.Design;
 using System.Windows.Forms;
 using SELBERO.PF.BaseUi.General;
-using System.Drawing;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 

@@ -40,7 +40,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
         {
             // Only with direct write enabled, on the current dataset and while online, a changed
             // value is sent to the device at once; the base write still runs in every case.
-            if (m_OnlineDirectWrite  && enDataSet == DATASET.CURRENTDS && DTMModule.CurrentState == FDT_STATE.ON_LINE)
+            if (m_OnlineDirectWrite  && enDataSet == DATASET.CURRENTDS && DTMModule.CurrentState == FDT_STATE.FDT_STATE_ONLINE)
             {
                 CWGenericDataType obj = GetObject(DATASET.CURRENTDS, ObjectId);
                 // Only objects listed as parameters are written directly.
@@ -110,7 +110,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
             // The lookup first uses the exact index and subindex key, then retries with the
             // index-only key so commands registered for the whole index also receive subindexed
             // responses.
-            string hashkey = IoLinkBaseCmd.GetHashKey(TInfo, false);
+            string hashkey = IoLinkBaseCmd.GetHashKey(TInfo, true);
 
             if (hashkey != "")
             {
@@ -118,7 +118,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
                 cmd = GetCmd(hashkey);
                 if ((object)cmd == null) //try [index.0]
                 {
-                    hashkey = IoLinkBaseCmd.GetHashKey(TInfo, true);
+                    hashkey = IoLinkBaseCmd.GetHashKey(TInfo, false);
                     cmd = GetCmd(hashkey);
                 }
 
@@ -151,7 +151,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
                             if ((object)TInfo is IOLinkReadTransactionInfo)
                             {
                                 IOLinkReadTransactionInfo rt = (TInfo as IOLinkReadTransactionInfo);
-                                if (TInfo.CommError != COMM_ERROR.NONE)
+                                if (TInfo.CommError != COMMUNICATION_ERROR.NO_COMM_ERROR)
                                 {
                                     errorText = "IoLink Index: " + rt.ReadIndex.ToString();
                                     if (rt.ReadSubIndex != 0)
@@ -175,7 +175,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
                             else if ((object)TInfo is IOLinkReadProcessDataInfo)
                             {
                                 IOLinkReadProcessDataInfo rt = (TInfo as IOLinkReadProcessDataInfo);
-                                if (TInfo.CommError != COMM_ERROR.NONE)
+                                if (TInfo.CommError != COMMUNICATION_ERROR.NO_COMM_ERROR)
                                 {
                                     AddUpDownloadError("IoLink ProcessData Direction: " + rt.IoLinkDirection.ToString() + ": " + TInfo.CommError.ToString());
                                 }
@@ -199,7 +199,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
                         if (UpdownloadActive)
                         {
                             string errorText = "";
-                            if ((TInfo.CommError != COMM_ERROR.NONE))
+                            if ((TInfo.CommError != COMMUNICATION_ERROR.NO_COMM_ERROR))
                             {
                                 errorText = "IoLink Index: " + wt.WriteIndex.ToString();
                                 if (wt.WriteSubIndex != 0)
@@ -228,7 +228,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
                         IOLinkWriteOutputProcessDataInfo wt = (TInfo as IOLinkWriteOutputProcessDataInfo);
                         if (UpdownloadActive)
                         {
-                            if (TInfo.CommError != COMM_ERROR.NONE)
+                            if (TInfo.CommError != COMMUNICATION_ERROR.NO_COMM_ERROR)
                             {
                                 AddUpDownloadError("OutputProcessData: " + TInfo.CommError.ToString());
                             }
@@ -280,7 +280,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
             // Returns false when offline, when the object or command is missing, or when the
             // request is refused.
             bool result = false;
-            if (DTMModule.CurrentState == FDT_STATE.ON_LINE && (object)GetObject(dataset, objectid) != null )
+            if (DTMModule.CurrentState == FDT_STATE.FDT_STATE_ONLINE && (object)GetObject(dataset, objectid) != null )
             {
                 IoLinkBaseCmd cmd = GetCmd(objectid) as IoLinkBaseCmd;
                 if ((object)cmd != null)

@@ -51,7 +51,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
             }
             else if (info is IOLinkWriteOutputProcessDataInfo) {
                 // A process data write is keyed under the input direction.
-                hash = GetHashKey(enumIOLinkDirection.IOLINK_INPUT);
+                hash = GetHashKey(enumIOLinkDirection.input);
             }
             else if (info is IOLinkReadTransactionInfo) {
                 IOLinkReadTransactionInfo readinfo = info as IOLinkReadTransactionInfo;
@@ -124,7 +124,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         {
             BaseTransactionInfo readinfo = null;
 
-            if (m_CmdType == enumIOLinkCmdType.Index)
+            if (m_CmdType == enumIOLinkCmdType.ReadWrite)
             {
                 readinfo = IOLinkReadTransactionInfo.MakeReadTransaction(commref, m_IoLinkIndex, m_IoLinkSubIndex);
             }
@@ -139,7 +139,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         public BaseTransactionInfo GetReadTransaction(string commref, TRANSACTION_TYPE type){
             BaseTransactionInfo readinfo = null;
 
-            if (m_CmdType == enumIOLinkCmdType.Index){
+            if (m_CmdType == enumIOLinkCmdType.ReadWrite){
                 readinfo = IOLinkReadTransactionInfo.MakeReadTransaction(commref, m_IoLinkIndex, m_IoLinkSubIndex);
                 readinfo.Type = type;
             }
@@ -173,7 +173,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         {
             BaseTransactionInfo writeinfo = null;
 
-            if (m_CmdType == enumIOLinkCmdType.Index)
+            if (m_CmdType == enumIOLinkCmdType.ReadWrite)
             {
                 byte iolinksubindex = m_IoLinkSubIndex;
                 byte? requestsubindex = null;
@@ -243,7 +243,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 
             // A read that failed leaves the variables unchanged; a non-index transaction is taken
             // as process data.
-            if (info.CommError == CommunicationErrors.ERR_NONE)
+            if (info.CommError == COMMUNICATION_ERROR.NO_COMM_ERROR)
             {
                 byte[] data = null;
                 byte subindex = 0;

@@ -224,7 +224,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
         {
             if (TInfo is IOLinkSubscribeRequestInfo)
             {
-                if (TInfo.CommError == CommunicationErrors.ERR_NONE)
+                if (TInfo.CommError == COMMUNICATION_ERROR.NO_COMM_ERROR)
                 {
                     TransactionRequest(IOLinkAppearedEventsRequestInfo.MakeTransaction(CommunicationReference), this);
                 }

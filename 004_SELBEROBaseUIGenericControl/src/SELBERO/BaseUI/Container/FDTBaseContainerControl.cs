@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SDKTYPELIBLib;
@@ -754,7 +753,7 @@ namespace SELBERO.BaseUI.Container
 						bresult = true;
 					}
 				}
-				else if ((ctrl is BaseDisplayControl) && ((BaseDisplayControl)ctrl).DiscardUsavedChanges())
+				else if ((ctrl is BaseDisplayControl) && ((BaseDisplayControl)ctrl).DiscardUnsavedChanges())
 				{
 					bresult = true;
 				}
