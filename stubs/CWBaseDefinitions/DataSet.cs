@@ -5,8 +5,9 @@ namespace CWBaseDefinitions
 	/// <summary>
 	/// The business object keeps every variable once per data set (same id in each).
 	/// 0 is the device data set the user works on (read by online functions, exported and
-	/// imported), 1 the offline configuration set that write accesses go to, 2 the values read
-	/// directly from the device while online.
+	/// imported), 1 the set of the device's own values: the configuration set that write
+	/// accesses go to and the values read directly from the device while online. The SDK
+	/// shows set 0 to MANUALADJUST accesses and set 1 to every other access (the online view).
 	/// </summary>
 	public enum DATASET
 	{
@@ -15,10 +16,13 @@ namespace CWBaseDefinitions
 		CW_DATASET_VALUE = 0,
 		CURRENTDS = 0,
 		DATASET_0 = 0,
+		DEVICE = 0,
+		DATASET_RW = 0,
 		CONFIGSET = 1,
 		DATASET_WRITE = 1,
 		DATASET_1 = 1,
-		ONLINEDS = 2,
+		ONLINEDS = 1,
+		DATASET_RO = 1,
 	}
 
 	/// <summary>
@@ -41,5 +45,7 @@ namespace CWBaseDefinitions
 	public enum HANDLING
 	{
 		Unknown = 0,
+		// the user may read the variable but not change it (the SDK's read-only handling)
+		READONLY = 1,
 	}
 }

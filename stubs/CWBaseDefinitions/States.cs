@@ -25,6 +25,13 @@ namespace CWBaseDefinitions
 	{
 		FUNC_STATE_ONLINE = 0x01,
 		FUNC_STATE_OFFLINE = 0x02,
+		// available while connected / while not connected
+		CONNECTED = 0x01,
+		NOT_CONNECTED = 0x02,
+		// the DTM implements the function
+		IMPLEMENTED = 0x04,
+		// available while one of the DTM's dialogs is open
+		DIALOGOPENED = 0x08,
 	}
 
 	/// <summary>
@@ -35,6 +42,56 @@ namespace CWBaseDefinitions
 	{
 		FEATURE_HELP_FILE_EXISTS = 0x01,
 		FEATURE_PRINT = 0x02,
+		// the function the frame starts by default (double click)
+		DEFAULT_ACTION = 0x04,
+		// the function opens no user interface of its own in the frame
+		NOGUI = 0x08,
+		// the frame creates the user interface control named by the function's ProgID
+		CREATEGUI = 0x10,
+	}
+
+	/// <summary>
+	/// Standard functions of an FDT DTM.
+	/// </summary>
+	public enum APPLIDS
+	{
+		PARAM_SET = 1,
+	}
+
+	/// <summary>
+	/// Access a DTM grants to its information and parameters.
+	/// </summary>
+	public enum DTMACCESS
+	{
+		READ_ONLY = 0,
+		READ_WRITE = 1,
+	}
+
+	/// <summary>
+	/// Kind of communication of a bus category.
+	/// </summary>
+	public enum COMMTYPE
+	{
+		DIGITAL = 0,
+		ANALOG = 1,
+	}
+
+	/// <summary>
+	/// Whether the DTM offers the export of its data.
+	/// </summary>
+	public enum EXPORT
+	{
+		DISABLE_EXPORT = 0,
+		ENABLE_EXPORT = 1,
+	}
+
+	/// <summary>
+	/// Windows language id (LCID) of a language the DTM supports.
+	/// </summary>
+	public enum LANGUAGE_ID
+	{
+		GERMAN = 1031,
+		ENGLISH = 1033,
 	}
 
 	/// <summary>

@@ -85,6 +85,7 @@ namespace CWGenericBase
 				}
 				CWGenericDataType variable = new CWGenericDataType(name, datatype, value);
 				variable.Unit = unit;
+				variable.DataSet = dataset;
 				set[id] = variable;
 			}
 			m_Ids[name] = id;
@@ -111,6 +112,37 @@ namespace CWGenericBase
 			if (name != null && m_Ids.TryGetValue(name, out id) && GetObject(dataset, id) != null)
 				return id;
 			return 0;
+		}
+
+		/// <summary>
+		/// The variables of a data set, by id.
+		/// </summary>
+		public IEnumerable<CWGenericDataType> GetObjects(DATASET dataset)
+		{
+			Dictionary<int, CWGenericDataType> set;
+			if (m_DataSets.TryGetValue((int)dataset, out set))
+				return set.Values;
+			return new CWGenericDataType[0];
+		}
+
+		/// <summary>
+		/// Whether the variable is kept in the DTM's persistent data (all are, unless a derived
+		/// business object says otherwise).
+		/// </summary>
+		public virtual bool IsPersistent(string name)
+		{
+			return true;
+		}
+		#endregion
+
+		#region device type
+		/// <summary>
+		/// The DTM was set to a device type (DTMModule.DtmDeviceName); the business object gives
+		/// its variables the values of that type. False when it cannot.
+		/// </summary>
+		public virtual bool InitNew()
+		{
+			return true;
 		}
 		#endregion
 

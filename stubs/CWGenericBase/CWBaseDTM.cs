@@ -2,8 +2,12 @@
 // its state, language, data path and the services it offers its modules (dialogs, events to
 // the frame, user-interface requests, resources, components, job queue).
 using System;
+using System.Collections;
 using System.Globalization;
 using System.IO;
+using System.Xml;
+using Microsoft.Win32;
+using Jigfdt.Fdt100;
 using CWBaseDefinitions;
 using CodeWrights.JobManager;
 
@@ -22,20 +26,6 @@ namespace CWGenericBase
 		public DelegateLanguageChanged DelegateLanguageChanged;
 	}
 
-	/// <summary>
-	/// Parameters the DTM reports about itself.
-	/// </summary>
-	public class ParameterInfo
-	{
-		private string m_Version = "";
-
-		public string Version
-		{
-			get { return m_Version; }
-			set { m_Version = value; }
-		}
-	}
-
 	public class CWBaseDTM
 	{
 		/// <summary>
@@ -45,8 +35,9 @@ namespace CWGenericBase
 
 		private readonly CWTracer m_Tracer = new CWTracer();
 		private readonly PacDelegates m_Delegates = new PacDelegates();
-		private readonly FunctionInfo m_Functions = new FunctionInfo();
-		private readonly ParameterInfo m_Parameter = new ParameterInfo();
+		private readonly DtmConfiguration m_Configuration = new DtmConfiguration();
+		private FunctionInfo m_Functions = new FunctionInfo();
+		private ParameterInfo m_Parameter = new ParameterInfo();
 		private readonly clsInvokeManager m_JobManager = new clsInvokeManager();
 		private readonly CWDialog m_Dialog;
 		private readonly CWEvents m_Events;
@@ -62,6 +53,7 @@ namespace CWGenericBase
 		private string m_DtmDeviceName = "";
 		private string m_SystemTag = "";
 		private bool m_PrivateDialogEnabled = true;
+		private string m_SystemGuiLabel = "";
 
 		public CWBaseDTM()
 		{
@@ -92,6 +84,7 @@ namespace CWGenericBase
 		public CWTracer Tracer { get { return m_Tracer; } }
 		public PacDelegates Delegates { get { return m_Delegates; } }
 		public FunctionInfo Functions { get { return m_Functions; } }
+		public DtmConfiguration Configuration { get { return m_Configuration; } }
 		public ParameterInfo Parameter { get { return m_Parameter; } }
 		public CWDialog Dialog { get { return m_Dialog; } }
 		public CWEvents Events { get { return m_Events; } }
@@ -167,14 +160,15 @@ namespace CWGenericBase
 
 		#region identity
 		/// <summary>
-		/// Folder of the DTM's data files; by default the folder of the DTM's assembly.
+		/// Folder of the DTM's data files; by default the folder the DTM's assembly was loaded
+		/// from (its installation folder, also when the host runs a shadow copy of it).
 		/// </summary>
 		public virtual string DtmDataPath
 		{
 			get
 			{
 				if (m_DtmDataPath == null)
-					m_DtmDataPath = Path.GetDirectoryName(GetType().Assembly.Location);
+					m_DtmDataPath = Path.GetDirectoryName(new Uri(GetType().Assembly.CodeBase).LocalPath);
 				return m_DtmDataPath;
 			}
 			protected set { m_DtmDataPath = value; }
@@ -204,5 +198,378 @@ namespace CWGenericBase
 			protected set { m_PrivateDialogEnabled = value; }
 		}
 		#endregion
+
+		#region registration
+		/// <summary>
+		/// Registers the DTM class (called from its COM register function with the class key):
+		/// marks the class key as an FDT DTM, subkey "FDT" with the value DTM = clsid.
+		/// </summary>
+		public static void RegisterAll(string key, string clsid)
+		{
+			using (RegistryKey classkey = OpenClassKey(key, true))
+			{
+				if (classkey != null)
+				{
+					using (RegistryKey fdtkey = classkey.CreateSubKey(CREGKEY_FDT))
+						fdtkey.SetValue("DTM", clsid);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Removes what RegisterAll wrote.
+		/// </summary>
+		public static void UnregisterAll(string key, string clsid)
+		{
+			using (RegistryKey classkey = OpenClassKey(key, true))
+			{
+				if (classkey != null)
+					classkey.DeleteSubKeyTree(CREGKEY_FDT, false);
+			}
+		}
+
+		private const string CREGKEY_FDT = "FDT";
+
+		/// <summary>
+		/// The class key the registration passes ("HKEY_CLASSES_ROOT\CLSID\{...}", the root
+		/// also as "HKEY_CURRENT_USER\Software\Classes").
+		/// </summary>
+		private static RegistryKey OpenClassKey(string key, bool writable)
+		{
+			const string CROOT = "HKEY_CLASSES_ROOT\\";
+			const string CUSERROOT = "HKEY_CURRENT_USER\\";
+			if (key.StartsWith(CROOT, StringComparison.OrdinalIgnoreCase))
+				return Registry.ClassesRoot.OpenSubKey(key.Substring(CROOT.Length), writable);
+			if (key.StartsWith(CUSERROOT, StringComparison.OrdinalIgnoreCase))
+				return Registry.CurrentUser.OpenSubKey(key.Substring(CUSERROOT.Length), writable);
+			return null;
+		}
+		#endregion
+
+		#region FDT: environment and device type
+		/// <summary>
+		/// IDtm2.Environment2: the frame's tag for this DTM instance and its container.
+		/// </summary>
+		public bool Environment2(string systemTag, IFdtContainer container, string frameInfo)
+		{
+			HandleIDtm2_Environment2(systemTag, container, frameInfo);
+			return true;
+		}
+
+		protected virtual void HandleIDtm2_Environment2(string systemTag, IFdtContainer container, string frameinfo)
+		{
+			SystemTag = systemTag ?? "";
+		}
+
+		public bool SetSystemGuiLabel(string systemGuiLabel)
+		{
+			m_SystemGuiLabel = systemGuiLabel ?? "";
+			return true;
+		}
+
+		/// <summary>
+		/// The label the frame gives the DTM's user interfaces.
+		/// </summary>
+		public string SystemGuiLabel
+		{
+			get { return m_SystemGuiLabel; }
+		}
+
+		/// <summary>
+		/// IPersist InitNew: the DTM becomes an instance of the device type (a name of its
+		/// device list). The license of the type is checked, the business object takes the
+		/// type's values and the DTM is LOADED. False for a type without license or one the
+		/// business object does not know.
+		/// </summary>
+		public bool InitNew(string deviceType)
+		{
+			if (!CheckLicense(deviceType))
+				return false;
+			DtmDeviceName = deviceType ?? "";
+			bool ok = (m_BOModule == null) || m_BOModule.InitNew();
+			if (ok)
+				CurrentState = FDT_STATE.FDT_STATE_LOADED;
+			return ok;
+		}
+
+		/// <summary>
+		/// Whether the DTM may be used for the device type.
+		/// </summary>
+		protected virtual bool CheckLicense(string DtmDeviceName)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Called when the DTM is released; gives back what CheckLicense took.
+		/// </summary>
+		protected virtual void UncheckLicense()
+		{
+		}
+
+		/// <summary>
+		/// IDtm.PrepareToRelease: the frame releases the DTM.
+		/// </summary>
+		public virtual bool PrepareToRelease()
+		{
+			UncheckLicense();
+			m_Components.ReleaseComponents();
+			return true;
+		}
+		#endregion
+
+		#region FDT: persistence
+		private const string CPERSIST_ROOT = "DtmData";
+		private const string CPERSIST_DEVICETYPE = "deviceType";
+		private const string CPERSIST_ITEM = "Item";
+		private const string CPERSIST_NAME = "name";
+
+		/// <summary>
+		/// IPersist Save: the device type and the persistent variables of the business object
+		/// (data set 0) as XML.
+		/// </summary>
+		public string Save()
+		{
+			XmlDocument doc = new XmlDocument();
+			XmlElement root = doc.CreateElement(CPERSIST_ROOT);
+			root.SetAttribute(CPERSIST_DEVICETYPE, DtmDeviceName);
+			doc.AppendChild(root);
+			if (m_BOModule != null)
+			{
+				foreach (CWGenericDataType obj in m_BOModule.GetObjects(DATASET.DATASET))
+				{
+					if (m_BOModule.IsPersistent(obj.Name))
+					{
+						XmlElement item = doc.CreateElement(CPERSIST_ITEM);
+						item.SetAttribute(CPERSIST_NAME, obj.Name);
+						item.InnerText = obj.String;
+						root.AppendChild(item);
+					}
+				}
+			}
+			return doc.OuterXml;
+		}
+
+		/// <summary>
+		/// IPersist Load: the XML of Save as a table (deviceType and the variables by name) handed
+		/// to Handle_LoadPersistentData.
+		/// </summary>
+		public bool Load(string xml)
+		{
+			Hashtable table = new Hashtable();
+			try
+			{
+				XmlDocument doc = new XmlDocument();
+				doc.XmlResolver = null;
+				doc.LoadXml(xml);
+				table[CPERSIST_DEVICETYPE] = doc.DocumentElement.GetAttribute(CPERSIST_DEVICETYPE);
+				foreach (XmlElement item in doc.DocumentElement.SelectNodes(CPERSIST_ITEM))
+					table[item.GetAttribute(CPERSIST_NAME)] = item.InnerText;
+			}
+			catch (XmlException)
+			{
+				return false;
+			}
+			Handle_LoadPersistentData(table);
+			return CurrentState == FDT_STATE.FDT_STATE_LOADED;
+		}
+
+		/// <summary>
+		/// Takes the device type (InitNew) and then the variables' values from the table.
+		/// </summary>
+		protected virtual void Handle_LoadPersistentData(Hashtable xmlres)
+		{
+			if (!InitNew(xmlres[CPERSIST_DEVICETYPE] as string))
+				return;
+			foreach (DictionaryEntry entry in xmlres)
+			{
+				string name = entry.Key as string;
+				if (name == CPERSIST_DEVICETYPE)
+					continue;
+				int id = m_BOModule.GetIdByName(DATASET.DATASET, name);
+				CWGenericDataType obj = (id != 0) ? m_BOModule.GetObject(DATASET.DATASET, id) : null;
+				if (obj != null && m_BOModule.IsPersistent(name))
+				{
+					object value = entry.Value;
+					if (m_BOModule.PreValidateGUIValue(DATASET.DATASET, id, ref value))
+						obj.Value = value;
+				}
+			}
+		}
+		#endregion
+
+		#region FDT: functions
+		/// <summary>
+		/// IDtm.GetFunctions: the DTM's functions as XML.
+		/// </summary>
+		public string GetFunctions(string operationState)
+		{
+			string fktinfo = "";
+			if (!HandleIDtm_GetFunctions(operationState, ref fktinfo))
+				return "";
+			return fktinfo;
+		}
+
+		/// <summary>
+		/// Writes the function list (made by RecalculateFunctions) as XML.
+		/// </summary>
+		protected virtual bool HandleIDtm_GetFunctions(string operationState, ref string FktInfo)
+		{
+			FktInfo = m_Functions.ToXml();
+			return true;
+		}
+
+		/// <summary>
+		/// Makes the function list anew: the DTM's own (CalculateFunctions) and those of its
+		/// components. Without force an existing list is kept.
+		/// </summary>
+		protected bool RecalculateFunctions(bool force)
+		{
+			if (!force && m_Functions.Entries.Count > 0)
+				return true;
+			FunctionInfo functions = new FunctionInfo();
+			if (!CalculateFunctions(ref functions))
+				return false;
+			foreach (IComponent component in m_Components.Items)
+			{
+				ICompModuleProvider provider = component as ICompModuleProvider;
+				if (provider != null)
+					provider.GetFunctions(ref functions);
+			}
+			m_Functions = functions;
+			return true;
+		}
+
+		protected virtual bool CalculateFunctions(ref FunctionInfo FuncInfo)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// IDtm.InvokeFunctionRequest: starts the function whose functionId the call names.
+		/// </summary>
+		public bool InvokeFunctionRequest(string invokeId, string functionCall)
+		{
+			long functionId = GetFunctionId(functionCall);
+			if (functionId < 0)
+				return false;
+			return HandleIDtm_InvokeFunctionRequest(invokeId, functionId, functionCall);
+		}
+
+		protected virtual bool HandleIDtm_InvokeFunctionRequest(string invokeId, long functionId, string functionCall)
+		{
+			return false;
+		}
+
+		/// <summary>
+		/// The functionId attribute of an FDT function call, or -1.
+		/// </summary>
+		protected static long GetFunctionId(string functionCall)
+		{
+			XmlNode node = new XmlSeeker(functionCall ?? "").SelectSingleNode("//@*[local-name()='functionId']");
+			long functionId;
+			if (node != null && long.TryParse(node.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out functionId))
+				return functionId;
+			return -1;
+		}
+		#endregion
+
+		#region FDT: parameters, information, documentation
+		/// <summary>
+		/// IDtm.GetParameters: the DTM's parameters (CalculateParameters) as XML.
+		/// </summary>
+		public string GetParameters(string parameterPath)
+		{
+			ParameterInfo info = new ParameterInfo();
+			if (!CalculateParameters(ref info))
+				return "";
+			m_Parameter = info;
+			return info.ToXml();
+		}
+
+		protected virtual bool CalculateParameters(ref ParameterInfo parameterinfo)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// IDtmParameter.SetParameters.
+		/// </summary>
+		public bool SetParameters(string parameterPath, string FdtXmlDocument)
+		{
+			return HandleIDtmParameter_SetParameters(parameterPath, FdtXmlDocument);
+		}
+
+		/// <summary>
+		/// Whatever the DTM takes from the document is taken by the override; the base accepts
+		/// any well-formed document.
+		/// </summary>
+		protected virtual bool HandleIDtmParameter_SetParameters(string parameterPath, string FdtXmlDocument)
+		{
+			return new XmlSeeker(FdtXmlDocument ?? "").SelectSingleNode("/*") != null;
+		}
+
+		/// <summary>
+		/// IDtmInformation.GetInformation: the DTM and its device types as XML.
+		/// </summary>
+		public string GetInformation(string request)
+		{
+			InformationInfo info = new InformationInfo();
+			HandleIDtmInformation_GetInformation(ref info);
+			return info.ToXml();
+		}
+
+		protected virtual void HandleIDtmInformation_GetInformation(ref InformationInfo DtmInfo)
+		{
+		}
+
+		/// <summary>
+		/// IDtmInformation2.GetDeviceIdentificationInformation.
+		/// </summary>
+		public string GetDeviceIdentificationInformation(string request, string protocolId)
+		{
+			return HandleIDtmInformation2_GetDeviceIdentificationInformation(request, protocolId);
+		}
+
+		protected virtual string HandleIDtmInformation2_GetDeviceIdentificationInformation(string request, string protocolId)
+		{
+			return "";
+		}
+
+		/// <summary>
+		/// IDtmDocumentation.GetDocumentation: the documentation of the function the call names;
+		/// "" when there is none.
+		/// </summary>
+		public string GetDocumentation(string functionCall)
+		{
+			string doc = "";
+			long functionId = GetFunctionId(functionCall);
+			if (functionId < 0 || !HandleIDtmDocumentation_GetDocumentation(functionCall, (int)functionId, ref doc))
+				return "";
+			return doc;
+		}
+
+		protected virtual bool HandleIDtmDocumentation_GetDocumentation(string strXMLFDTFunctionCall, int functionId, ref string strXMLFDTDocumentation)
+		{
+			return false;
+		}
+		#endregion
+	}
+
+	/// <summary>
+	/// Settings of the DTM kernel.
+	/// </summary>
+	public class DtmConfiguration
+	{
+		private EXPORT m_ExportMode = EXPORT.DISABLE_EXPORT;
+
+		/// <summary>
+		/// Whether the DTM offers to export its data.
+		/// </summary>
+		public EXPORT ExportMode
+		{
+			get { return m_ExportMode; }
+			set { m_ExportMode = value; }
+		}
 	}
 }

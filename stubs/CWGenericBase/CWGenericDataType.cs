@@ -10,6 +10,7 @@ namespace CWGenericBase
 	public delegate void AvailableChanged(bool available);
 	public delegate void HandlingChanged(HANDLING handling);
 	public delegate void IconChanged(int iconIndex);
+	public delegate void DelegateValueChanged(CWGenericDataType changed);
 
 	public class CWGenericDataType
 	{
@@ -28,6 +29,8 @@ namespace CWGenericBase
 		private AvailableChanged m_AvailableChanged;
 		private HandlingChanged m_HandlingChanged;
 		private IconChanged m_IconChanged;
+		private DelegateValueChanged m_ValueChanged;
+		private DATASET m_DataSet;
 
 		public CWGenericDataType(string name, DATATYPES datatype, object value)
 		{
@@ -46,10 +49,28 @@ namespace CWGenericBase
 			get { return m_DataType; }
 		}
 
+		/// <summary>
+		/// A different value calls the value delegates with this variable.
+		/// </summary>
 		public object Value
 		{
 			get { return m_Value; }
-			set { m_Value = value; }
+			set
+			{
+				bool changed = !object.Equals(m_Value, value);
+				m_Value = value;
+				if (changed && m_ValueChanged != null)
+					m_ValueChanged(this);
+			}
+		}
+
+		/// <summary>
+		/// The data set of the business object this variable belongs to.
+		/// </summary>
+		public DATASET DataSet
+		{
+			get { return m_DataSet; }
+			internal set { m_DataSet = value; }
 		}
 
 		/// <summary>
@@ -58,6 +79,14 @@ namespace CWGenericBase
 		public int Int
 		{
 			get { return m_Value == null ? 0 : Convert.ToInt32(m_Value, CultureInfo.InvariantCulture); }
+		}
+
+		/// <summary>
+		/// The value as byte (its low 8 bits; text is parsed invariantly, null gives 0).
+		/// </summary>
+		public byte Byte
+		{
+			get { return (byte)(Int & 0xFF); }
 		}
 
 		/// <summary>
@@ -74,6 +103,7 @@ namespace CWGenericBase
 		public string String
 		{
 			get { return m_Value == null ? "" : Convert.ToString(m_Value, CultureInfo.InvariantCulture); }
+			set { Value = value; }
 		}
 
 		public string Unit
@@ -158,6 +188,16 @@ namespace CWGenericBase
 		{
 			get { return m_ValidEnumItems; }
 			set { m_ValidEnumItems = value; }
+		}
+
+		public void AddDelegate(DelegateValueChanged handler)
+		{
+			m_ValueChanged = (DelegateValueChanged)Delegate.Combine(m_ValueChanged, handler);
+		}
+
+		public void RemoveDelegate(DelegateValueChanged handler)
+		{
+			m_ValueChanged = (DelegateValueChanged)Delegate.Remove(m_ValueChanged, handler);
 		}
 
 		public void AddAvailableDelegate(AvailableChanged handler)

@@ -104,6 +104,9 @@ namespace CWGenericBase
 
 		public event Action<string, short, bool> Progress;
 		public event Action<string> ErrorMessage;
+		public event Action<string, bool> InvokedFunctionFinished;
+		public event Action<string, string> ItemListResponse;
+		public event Action<string, string> WriteResponse;
 
 		public CWEvents(CWBaseDTM DTMModule)
 		{
@@ -124,6 +127,37 @@ namespace CWGenericBase
 			Action<string> handler = ErrorMessage;
 			if (handler != null)
 				handler(text);
+		}
+
+		/// <summary>
+		/// A function started by InvokeFunctionRequest has finished (success or not).
+		/// </summary>
+		public void OnInvokedFunctionFinished(string invokeId, bool success)
+		{
+			m_DTMModule.Tracer.Trace(TRACE_MODULE.TM_GENERIC, TRACE_LEVEL.TL_INFO, "Function " + invokeId + (success ? " finished" : " failed"));
+			Action<string, bool> handler = InvokedFunctionFinished;
+			if (handler != null)
+				handler(invokeId, success);
+		}
+
+		/// <summary>
+		/// Answer to an item list request of the single device data access (item list XML).
+		/// </summary>
+		public void OnItemListResponse(string invokeId, string itemList)
+		{
+			Action<string, string> handler = ItemListResponse;
+			if (handler != null)
+				handler(invokeId, itemList);
+		}
+
+		/// <summary>
+		/// Answer to a write request of the single device data access (items written, XML).
+		/// </summary>
+		public void OnWriteResponse(string invokeId, string itemList)
+		{
+			Action<string, string> handler = WriteResponse;
+			if (handler != null)
+				handler(invokeId, itemList);
 		}
 	}
 

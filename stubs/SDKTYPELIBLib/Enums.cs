@@ -36,6 +36,24 @@ namespace SDKTYPELIBLib
 
 		// the values read from the device (online data set)
 		enumSDKOnline = 3,
+
+		// names of the UCF77 screens: user values and writes ...
+		ACCESSTYPE_WRITE = 1,
+		SDK_ACCESS_WRITE = 1,
+		satWrite = 1,
+		Value = 1,
+		SDKAccessTypeValue = 1,
+		ReadAndWrite = 1,
+		// ... and the values read from the device
+		ACCESSTYPE_READONLY = 3,
+		Read = 3,
+		ReadOnlyAccess = 3,
+		SDK_READ = 3,
+		enSDKAccessRead = 3,
+		SDK_ACCESS_OBSERVER = 3,
+		SDKACC_OBSERVER = 3,
+		standardDiagnosticsViewTop = 3,
+		standardDiagnosticsViewBottom = 3,
 	}
 
 	public enum enumSDKQueryDisconnectResult
@@ -51,6 +69,9 @@ namespace SDKTYPELIBLib
 		SDK_CS_ONLINE = 1,
 		enumSDKOnline = 1,
 		SDK_CS_COMERROR = 2,
+		CONNECTIONSTATE_OFF = 0,
+		Disconnected = 0,
+		STATE_ONLINE = 1,
 	}
 
 	public enum enumSDKMessageBoxTypes
@@ -144,6 +165,17 @@ namespace SDKTYPELIBLib
 		OBSERVER_DISPLAY = 13,
 		AttrDisplayValue = 13,
 		SDKAO_WRITEUSER = 14,
+
+		// names of the UCF77 screens for the value (the value to be written, as desired)
+		SDKStdAttributeValue = 0,
+		SDKVAR_ATTRIB_VALUE = 0,
+		STDATTROBSERVER_MODE_READ = 0,
+		enSDKAttributeChangedValue = 0,
+		enumAttribute_Value = 0,
+		cwDesiredValue = 0,
+		SDK_ATT_TOBEWRITTEN_STATE = 0,
+		// the value's character attributes: not observed
+		SDK_ATT_CHAR = 15,
 	}
 
 	/// <summary>

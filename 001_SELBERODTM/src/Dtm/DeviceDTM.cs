@@ -1,9 +1,16 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Runtime.InteropServices;
+using System.Xml;
 using Jigfdt.Fdt100;
 using CWGenericBase;
 using CWBaseDefinitions;
+using SELBERO.DTM.BusinessObject;
 using SELBERO.DTM.Communication;
+using SELBERO.DTM.SingleDataAccess;
+using SELBERO.DTM.SingleDataAccess.Data;
 
 namespace SELBERO.DTM.Dtm{
 	/// <summary>
@@ -15,6 +22,15 @@ namespace SELBERO.DTM.Dtm{
 	public abstract class DeviceDTM : CWBaseDTM, IDtm{
 		//---------------------------------------------
 		public DeviceDTM() : base(){
+		}
+
+		/// <summary>
+		/// The business object of the DTM.
+		/// </summary>
+		public new BaseBo BOModule {
+			get {
+				return base.BOModule as BaseBo;
+			}
 		}
 
 		/// <summary>
@@ -58,5 +74,174 @@ namespace SELBERO.DTM.Dtm{
 		internal void SetCommunicationState(FDT_STATE state){
 			CurrentState = state;
 		}
+
+		#region single data access
+		public const String CSCHEMA_ITEMS = "x-schema:DTMItemSchema.xml";
+
+		/// <summary>
+		/// The items of the single data access: the parameters of the business object, in the
+		/// data set the user works on, readable and writable.
+		/// </summary>
+		protected virtual List<DtmItemInfo> GetItemInfos(){
+			List<DtmItemInfo> items = new List<DtmItemInfo>();
+			BaseBo bo = BOModule as BaseBo;
+			if (bo != null) {
+				foreach (String name in bo.ParameterList) {
+					Int32 id = bo.GetIdByName(DATASET.DATASET, name);
+					CWGenericDataType obj = bo.GetObject(DATASET.DATASET, id);
+					if (obj != null) {
+						DtmItemInfo item = new DtmItemInfo(id, DATASET.DATASET, name, GetItemDataType(obj.DataType),
+							enumFDTItemType.Type_specific, bo.GetLangString(name, name));
+						item.WriteAccess = true;
+						items.Add(item);
+					}
+				}
+			}
+			return items;
+		}
+
+		private static enumFDTDataType GetItemDataType(DATATYPES datatype){
+			switch (datatype) {
+				case DATATYPES.tt_BOOLEAN:
+					return enumFDTDataType.Type_byte;
+				case DATATYPES.tt_INTEGER:
+					return enumFDTDataType.Type_int;
+				case DATATYPES.tt_ENUM:
+					return enumFDTDataType.Type_enumerator;
+				case DATATYPES.tt_BITENUM:
+					return enumFDTDataType.Type_bitEnumerator;
+				case DATATYPES.tt_REAL:
+					return enumFDTDataType.Type_float;
+				default:
+					return enumFDTDataType.Type_ascii;
+			}
+		}
+
+		/// <summary>
+		/// IDtmSingleInstanceDataAccess.GetItemList: the description of every item.
+		/// </summary>
+		public String GetItemList(){
+			return MakeItemDocument("DtmItemInfoList", delegate(XmlWriter xw){
+				foreach (DtmItemInfo item in GetItemInfos()) {
+					item.AddXmlInfo(xw);
+				}
+			});
+		}
+
+		/// <summary>
+		/// IDtmSingleInstanceDataAccess.Read: the values of the items whose ids the selection
+		/// names; an unknown id is answered with an error item.
+		/// </summary>
+		public String Read(String itemSelectionList){
+			List<DtmItemInfo> items = GetItemInfos();
+			BaseBo bo = BOModule as BaseBo;
+			return MakeItemDocument("DtmItemList", delegate(XmlWriter xw){
+				foreach (String id in GetItemIds(itemSelectionList)) {
+					DtmItemInfo item = items.Find(delegate(DtmItemInfo i){ return i.VarId.ToString(CultureInfo.InvariantCulture) == id; });
+					if (item != null) {
+						item.AddXmlItem(xw, bo);
+					} else {
+						DtmItemInfo.AddXmlError(xw, id, enumFDTItemErrorDescription.Type_invalidValue, "Unknown item");
+					}
+				}
+			});
+		}
+
+		/// <summary>
+		/// IDtmSingleInstanceDataAccess.Write: stores the value of each item (NumberData/@number
+		/// or StringData/@string) as the user interface would, and answers with the values the
+		/// items then have; an unknown item or a value that is refused gives an error item.
+		/// </summary>
+		public String Write(String itemList){
+			List<DtmItemInfo> items = GetItemInfos();
+			BaseBo bo = BOModule as BaseBo;
+			XmlDocument doc = new XmlDocument();
+			doc.XmlResolver = null;
+			try {
+				doc.LoadXml(itemList ?? "");
+			} catch (XmlException) {
+				return "";
+			}
+			return MakeItemDocument("DtmItemList", delegate(XmlWriter xw){
+				foreach (XmlElement element in doc.SelectNodes("//*[local-name()='DtmItem']")) {
+					String id = GetAttribute(element, "id");
+					XmlElement data = element.SelectSingleNode(".//*[@*[local-name()='number' or local-name()='string']]") as XmlElement;
+					DtmItemInfo item = items.Find(delegate(DtmItemInfo i){ return i.VarId.ToString(CultureInfo.InvariantCulture) == id; });
+					Object value = (data != null) ? (Object)(GetAttribute(data, "number") ?? GetAttribute(data, "string")) : null;
+					if (item != null && value != null && bo.PreValidateGUIValue(item.Dataset, item.VarId, ref value)
+						&& bo.WriteGUIValue(item.Dataset, item.VarId, value)) {
+						item.AddXmlItem(xw, bo);
+					} else {
+						DtmItemInfo.AddXmlError(xw, id ?? "", enumFDTItemErrorDescription.Type_invalidValue);
+					}
+				}
+			});
+		}
+
+		/// <summary>
+		/// IDtmSingleDeviceDataAccess: the requests are answered at once, so none can be
+		/// cancelled.
+		/// </summary>
+		public Boolean CancelRequest(String invokeId){
+			return false;
+		}
+
+		/// <summary>
+		/// IDtmSingleDeviceDataAccess.ItemListRequest: the item list, through the DTM's events.
+		/// </summary>
+		public void ItemListRequest(String invokeId){
+			Events.OnItemListResponse(invokeId, GetItemList());
+		}
+
+		/// <summary>
+		/// IDtmSingleDeviceDataAccess.WriteRequest: writes the items (while online the business
+		/// object sends them to the device) and answers through the DTM's events.
+		/// </summary>
+		public void WriteRequest(String invokeId, String itemList){
+			Events.OnWriteResponse(invokeId, Write(itemList));
+		}
+
+		/// <summary>
+		/// The ids (id attributes, with or without namespace) of the selection, in order.
+		/// </summary>
+		private static List<String> GetItemIds(String selection){
+			List<String> ids = new List<String>();
+			XmlDocument doc = new XmlDocument();
+			doc.XmlResolver = null;
+			try {
+				doc.LoadXml(selection ?? "");
+				foreach (XmlAttribute attribute in doc.SelectNodes("//@*[local-name()='id']")) {
+					ids.Add(attribute.Value);
+				}
+			} catch (XmlException) {
+			}
+			return ids;
+		}
+
+		private static String GetAttribute(XmlElement element, String localname){
+			foreach (XmlAttribute attribute in element.Attributes) {
+				if (attribute.LocalName == localname) {
+					return attribute.Value;
+				}
+			}
+			return null;
+		}
+
+		private static String MakeItemDocument(String listname, Action<XmlWriter> write){
+			StringWriter sw = new StringWriter(CultureInfo.InvariantCulture);
+			XmlWriterSettings settings = new XmlWriterSettings();
+			settings.Indent = true;
+			settings.OmitXmlDeclaration = true;
+			using(XmlWriter xw = XmlWriter.Create(sw, settings)) {
+				xw.WriteStartElement("FDT", CSCHEMA_ITEMS);
+				xw.WriteAttributeString("xmlns", "fdt", null, FDTDataTypeBase.CNS_DATATYPES);
+				xw.WriteStartElement(listname, CSCHEMA_ITEMS);
+				write(xw);
+				xw.WriteEndElement();
+				xw.WriteEndElement();
+			}
+			return sw.ToString();
+		}
+		#endregion
 	}
 }

@@ -1,7 +1,11 @@
 using System;
 using System.Globalization;
 using System.Runtime.InteropServices;
+using System.Xml;
+using Microsoft.Win32;
 using CWGenericBase;
+using CWBaseDefinitions;
+using SELBERO.DTM.BusinessObject;
 
 namespace SELBERO.DTM.General{
 	/// <summary>
@@ -100,6 +104,88 @@ namespace SELBERO.DTM.General{
 		/// </summary>
 		public static Byte ToByte(String text){
 			return String.IsNullOrEmpty(text) ? (Byte)0 : Convert.ToByte(text, CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// Integer from its text (invariant; a decimal number is cut to its integer part); text
+		/// that is no number gives 0. Example: "12" gives 12, "7.9" gives 7, "x" gives 0.
+		/// </summary>
+		public static Int32 ToInt(this String text){
+			Int32 value;
+			Double number;
+			if (String.IsNullOrEmpty(text)) {
+				return 0;
+			}
+			if (Int32.TryParse(text.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out value)) {
+				return value;
+			}
+			if (Double.TryParse(text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out number)
+				&& number >= Int32.MinValue && number <= Int32.MaxValue) {
+				return (Int32)number;
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Integer from a value of any type (numbers, booleans, text as ToInt(String)); null or a
+		/// value that does not convert gives 0.
+		/// </summary>
+		public static Int32 ToInt(Object value){
+			if (value == null) {
+				return 0;
+			}
+			if (value is String) {
+				return ToInt((String)value);
+			}
+			try {
+				return Convert.ToInt32(value, CultureInfo.InvariantCulture);
+			} catch (FormatException) {
+				return 0;
+			} catch (InvalidCastException) {
+				return 0;
+			} catch (OverflowException) {
+				return 0;
+			}
+		}
+		#endregion
+
+		#region enums, xml, registry
+		/// <summary>
+		/// The member of T named text (any case); defaultvalue when there is none.
+		/// </summary>
+		public static T ParseEnum<T>(String text, T defaultvalue) where T : struct{
+			T value;
+			if (!String.IsNullOrEmpty(text) && Enum.TryParse<T>(text.Trim(), true, out value) && Enum.IsDefined(typeof(T), value)) {
+				return value;
+			}
+			return defaultvalue;
+		}
+
+		/// <summary>
+		/// The attribute's value, or defaultvalue when the element does not have it.
+		/// </summary>
+		public static String GetXmlAttribute(this XmlElement element, String name, String defaultvalue){
+			return (element != null && element.HasAttribute(name)) ? element.GetAttribute(name) : defaultvalue;
+		}
+
+		/// <summary>
+		/// The value name of the key path below root as text; defaultvalue when the key or the
+		/// value does not exist.
+		/// </summary>
+		public static String GetRegValue(RegistryKey root, String path, String name, String defaultvalue){
+			return RegistryHelper.GetRegValue(root, path, "", name, defaultvalue).ToString();
+		}
+		#endregion
+
+		#region messages
+		/// <summary>
+		/// Shows the message of key (the DTM's label, %1 replaced by text) as an error in the
+		/// DTM's name.
+		/// </summary>
+		public static void ShowErrorMessage(CWBaseDTM dtm, String key, String text){
+			BaseBo bo = dtm.BOModule as BaseBo;
+			String message = (bo != null) ? bo.GetLangStringMsg(key, text) : key + ": " + text;
+			dtm.Dialog.FdtMessageBox(message, MSGBOXTYPE.MB_TYPE_ERROR, MSGBOXBTNGROUP.MB_BTNGROUP_OK, MSGBOXBTN.MB_BTN_OK);
 		}
 		#endregion
 	}

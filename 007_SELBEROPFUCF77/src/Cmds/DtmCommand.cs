@@ -499,19 +499,18 @@ namespace SELBERO.PF.UCF77.Cmds
             if (iolinksubindex == 0 || iolinksubindex == 6)
             {
                 value = base.GetObject(CVARCYCLETIME);
-                // A missing two-byte field skips only one byte, not two. In the whole-record case
-                // this shifts every later field one byte earlier than its layout position.
-                if (value != null) { myret[nIndex++] = ToolFunctions.HighByte(value.Int); myret[nIndex++] = ToolFunctions.LowByte(value.Int); } else { nIndex += 1; }
+                // A missing two-byte field skips both of its bytes.
+                if (value != null) { myret[nIndex++] = ToolFunctions.HighByte(value.Int); myret[nIndex++] = ToolFunctions.LowByte(value.Int); } else { nIndex += 2; }
             }
             if (iolinksubindex == 0 || iolinksubindex == 7)
             {
                 value = base.GetObject(CVARFOREGROUNDSUPPRESSION);
-                if (value != null) { myret[nIndex++] = ToolFunctions.HighByte(value.Int); myret[nIndex++] = ToolFunctions.LowByte(value.Int); } else { nIndex += 1; }
+                if (value != null) { myret[nIndex++] = ToolFunctions.HighByte(value.Int); myret[nIndex++] = ToolFunctions.LowByte(value.Int); } else { nIndex += 2; }
             }
             if (iolinksubindex == 0 || iolinksubindex == 8)
             {
                 value = base.GetObject(CVARBACKGROUNDSUPPRESSION);
-                if (value != null) { myret[nIndex++] = ToolFunctions.HighByte(value.Int); myret[nIndex++] = ToolFunctions.LowByte(value.Int); } else { nIndex += 1; }
+                if (value != null) { myret[nIndex++] = ToolFunctions.HighByte(value.Int); myret[nIndex++] = ToolFunctions.LowByte(value.Int); } else { nIndex += 2; }
             }
             return myret;
         }

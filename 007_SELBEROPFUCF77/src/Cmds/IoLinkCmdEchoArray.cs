@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using SELBERO.PROTOCOL.IOLINK.Basic;
 using SELBERO.DTM.BusinessObject;
 using SELBERO.PROTOCOL.IOLINK.Cmds;
 using System.Runtime.InteropServices;

@@ -1,9 +1,7 @@
 using System;
-using SELBERO.PROTOCOL.IOLINK.Basic;
 using SELBERO.DTM.BusinessObject;
 using SELBERO.PROTOCOL.IOLINK.Cmds;
 using System.Runtime.InteropServices;
-using SELBERO.DTM.General;
 using CWGenericBase;
 
 namespace SELBERO.PF.UCF77.Cmds

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using CWGenericBase;
-using System.Windows.Forms;
 using System.Text;
 
 namespace SELBERO.PF.UCF77.Cmds
@@ -91,13 +90,13 @@ namespace SELBERO.PF.UCF77.Cmds
         {
             m_NoEchoTrendValue = noechotrendvalue;
             m_CalculateAnalogValue = calculateanalogvalue;
-            m_StateObj = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarState);
-            m_ModeObj = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarTrendMode);
+            m_StateObj = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogActive);
+            m_ModeObj = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogMode);
 
             // The state object drives logging on and off. Dispose removes this delegate again, so
             // both calls must stay paired.
             m_StateObj.AddDelegate(OnLogActiveChanged);
-            m_FileObj = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarFile);
+            m_FileObj = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogFilename);
 
             m_BeforeList = new List<string>();
             // Subscribing with Delegate.Combine must be matched by Delegate.Remove with the same
@@ -283,7 +282,7 @@ namespace SELBERO.PF.UCF77.Cmds
                         {
                             // The text for ValueNoEchoOrSNRError depends on the measurement mode:
                             // mode 0 shows "No Echo", and any other mode shows the NE error text.
-                            if (Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarMeasurementMode).Int == 0)
+                            if (Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarNoEcho).Int == 0)
                                 pdObject.Value = m_NoEchoStr;
                             else
                                 pdObject.Value = m_ErrorStr;
@@ -301,8 +300,8 @@ namespace SELBERO.PF.UCF77.Cmds
                 if (m_CalculateAnalogValue)
                 {
                     float value = 0;
-                    int currentvoltage = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarCurrentVoltage).Int;
-                    int directionExtern = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarDirectionExtern).Int;
+                    int currentvoltage = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarOutputTypeAnalog1).Int;
+                    int directionExtern = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarOutputModeAnalog1).Int;
                     // currentvoltage 0 means a current output in mA. Any other value means a
                     // voltage output in V.
                     string unit = currentvoltage == 0 ? "mA" : "V";
@@ -315,26 +314,26 @@ namespace SELBERO.PF.UCF77.Cmds
                         // minimum value maps to the far end of the range.
                         if (directionExtern == 0)
                         {
-                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarStartCurrent).Float;
-                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarEndCurrent).Float;
+                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputCurrent1).Float;
+                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputCurrent1).Float;
                         }
                         else
                         {
-                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarStartCurrent).Float;
-                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarEndCurrent).Float;
+                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputCurrent1).Float;
+                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputCurrent1).Float;
                         }
                     }
                     else
                     {
                         if (directionExtern == 0)
                         {
-                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarStartVoltage).Float;
-                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarEndVoltage).Float;
+                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputVoltage1).Float;
+                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputVoltage1).Float;
                         }
                         else
                         {
-                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarStartVoltage).Float;
-                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarEndVoltage).Float;
+                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputVoltage1).Float;
+                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputVoltage1).Float;
                         }
                     }
 
@@ -345,11 +344,11 @@ namespace SELBERO.PF.UCF77.Cmds
                     {
                         // In measurement mode 0 an error always drives the output to the maximum.
                         // Only in other modes does the configured error handling apply.
-                        if (Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarMeasurementMode).Int == 0)
+                        if (Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarNoEcho).Int == 0)
                             value = maxmA;
                         else
                         {
-                            int errhandling = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarErrorHandling).Int;
+                            int errhandling = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarErrorModeAnalogOutput1).Int;
                             switch (errhandling)
                             {
                                 case 0: // Remain Last Value
@@ -362,9 +361,9 @@ namespace SELBERO.PF.UCF77.Cmds
                                     break;
                                 default: // Go to user specified value
                                     if (currentvoltage == 0)
-                                        value = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarErrorCurrent).Float;
+                                        value = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarErrorReplacementValueCurrentOutput1).Float;
                                     else
-                                        value = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarErrorVoltage).Float;
+                                        value = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarErrorReplacementValueVoltageOutput1).Float;
                                     break;
                             }
                         }
@@ -375,8 +374,8 @@ namespace SELBERO.PF.UCF77.Cmds
                         // both ends. For example, window 200..1000 mm and range 4..20 mA with
                         // distance 600 gives 4 + 400/800*16 = 12 mA. Clamping also keeps an equal
                         // minEcho and maxEcho from reaching the division.
-                        int minEcho = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarCurrentStart).Int;
-                        int maxEcho = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarCurrentEnd).Int;
+                        int minEcho = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarNearLimit1).Int;
+                        int maxEcho = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarFarLimit1).Int;
 
                         // Formel: Value = minmA + (distance - minEcho) / (maxEcho - minEcho) * (maxmA - minmA)
                         if (distance <= minEcho)
@@ -394,14 +393,14 @@ namespace SELBERO.PF.UCF77.Cmds
 
                     // The display string uses the current culture with two decimals, while the
                     // trend record uses the invariant culture.
-                    Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarAnalogValueWithUnit).String = value.ToString("0.00") + " " + unit;
+                    Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarAnalogOutputText).String = value.ToString("0.00") + " " + unit;
                     trendData.Append(value.ToString(CultureInfo.InvariantCulture));
                 }
                 else
                     trendData.Append("0");
 
                 if (pdHexObject != null)
-                    pdHexObject.Value = trendData;
+                    pdHexObject.Value = trendData.ToString();
 
                 // Serializes the trend logging state against logging being toggled from other
                 // threads.
@@ -430,7 +429,7 @@ namespace SELBERO.PF.UCF77.Cmds
                                     m_Timer = new PerformanceTime();
                                     m_Timer.SetStart();
                                 }
-                                else if (m_Timer.TimeElapstMS > (Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarTrendTimer).Int * 100d))
+                                else if (m_Timer.TimeElapstMS > (Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogTimeInterval).Int * 100d))
                                 {
                                     store = true;
                                     m_Timer.SetStart();
@@ -442,7 +441,7 @@ namespace SELBERO.PF.UCF77.Cmds
 	                            {
                                     // Edge selection: 1 is falling (1 to 0), 2 is rising (0 to 1),
                                     // 3 is any change. Any other value never stores.
-                                    switch (Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarOutput1Chanagedt).Int)
+                                    switch (Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogOutput1).Int)
                                     {
                                         case 1:
                                             store = ((m_LastOutput1.Value == 1) && (state == 0));
@@ -459,7 +458,7 @@ namespace SELBERO.PF.UCF77.Cmds
                                 // a store.
                                 if (!store && m_LastOutput2.HasValue)
 	                            {
-                                    switch (Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarOutput2Chanagedt).Int)
+                                    switch (Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogOutput2).Int)
                                     {
                                         case 1:
                                             store = ((m_LastOutput2.Value == 1) && (output2 == 0));
@@ -477,7 +476,7 @@ namespace SELBERO.PF.UCF77.Cmds
                                 checkChange = true;
                                 if (m_LastMeasurementValue.HasValue)
 	                            {
-                                    int kind = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarPresentValueChanged).Int;
+                                    int kind = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogToleranceUnit).Int;
                                     int displayunit =  Bo.GetObject(DATASET.DATASET_RW, VARCHANGEDDISPLAYUNIT).Int;
                                     // The analog value is truncated to an int before comparing, so
                                     // changes under one unit are not seen in analog mode.
@@ -486,7 +485,7 @@ namespace SELBERO.PF.UCF77.Cmds
                                     // m_LastMeasurementValue, so it has a value whenever the
                                     // HasValue check passes.
                                     float b = displayunit == 0 ? (float)m_LastMeasurementValue.Value : (float)m_LastAnalogValue.Value;
-                                    float sensitivity = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarPresentValueSensitivity).Float;
+                                    float sensitivity = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogToleranceValue).Float;
                                     switch (kind)
                                     {
                                         case 0: // Variation of Present Value in Unit
@@ -508,13 +507,13 @@ namespace SELBERO.PF.UCF77.Cmds
                                     int dispval = Bo.GetObject(DATASET.DATASET_RW, VAREXCEEDEDDISPLAYUNIT).Int;
                                     float newVal = dispval == 0 ? (float)distance : (float)(int)analogvalue;
                                     float oldVal = 0;
-                                    float limit = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarPresentValueExceeded).Float;
+                                    float limit = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogLimitValue).Float;
                                     checkChange = true;
                                     if (m_LastMeasurementValue.HasValue)
 	                                {
                                         oldVal = dispval == 0 ? (float)m_LastMeasurementValue.Value : (float)m_LastAnalogValue.Value;
 	                                }
-                                    int upordown = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarExceedDirection).Int;
+                                    int upordown = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogLimitTrigger).Int;
                                     // Direction 0 fires on a crossing in either direction.
                                     // Otherwise the record stores whenever the value is above the
                                     // limit, not only when it first crosses.
@@ -592,7 +591,7 @@ namespace SELBERO.PF.UCF77.Cmds
                                 // are written, as long as an after-sequence is pending.
                                 if (checkChange && m_LastWriteValue != "")
                                 {
-                                    int after = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarTrendNumberDataRecordsAfter).Int;
+                                    int after = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogAfter).Int;
                                     if (after > 0)
                                     {
                                         if (m_AfterCount < after)
@@ -612,7 +611,7 @@ namespace SELBERO.PF.UCF77.Cmds
                                     }
                                     if (!nextWrite)
                                     {
-                                        int before = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarTrendNumberDataRecordsBefore).Int;
+                                        int before = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogBefore).Int;
                                         if (before > 0)
                                         {
                                             m_BeforeList.Add(trendData.ToString());

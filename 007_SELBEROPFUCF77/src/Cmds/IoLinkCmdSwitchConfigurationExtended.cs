@@ -1,9 +1,7 @@
 using SELBERO.DTM.BusinessObject;
 using SELBERO.DTM.General;
 using System.Runtime.InteropServices;
-using CWBaseDefinitions;
 using CWGenericBase;
-using SELBERO.PF.UCF77.Dtm;
 using SELBERO.PROTOCOL.IOLINK.Cmds;
 
 namespace SELBERO.PF.UCF77.Cmds

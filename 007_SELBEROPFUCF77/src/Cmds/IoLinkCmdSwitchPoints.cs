@@ -1,11 +1,8 @@
 using SELBERO.DTM.BusinessObject;
 using SELBERO.DTM.General;
 using System.Runtime.InteropServices;
-using CWBaseDefinitions;
 using CWGenericBase;
-using SELBERO.PF.UCF77.Dtm;
 using SELBERO.PROTOCOL.IOLINK.Cmds;
-using CWIoLinkCommunication;
 
 namespace SELBERO.PF.UCF77.Cmds
 {

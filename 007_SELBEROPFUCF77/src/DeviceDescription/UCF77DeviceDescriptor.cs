@@ -1,10 +1,7 @@
-using System;
 using System.Xml;
 using System.Runtime.InteropServices;
 using SELBERO.DTM.General;
-using SELBERO.DTM.DeviceDescription;
 using SELBERO.PROTOCOL.IOLINK.DeviceDescription;
-using SELBERO.PROTOCOL.IOLINK.EventInfo;
 
 
 namespace SELBERO.PF.UCF77.DeviceDescription

@@ -1,7 +1,3 @@
-using CWIoLinkCommunication;
-using SELBERO.PROTOCOL.IOLINK.Protocol;
-using SELBERO.DTM.General;
-
 namespace SELBERO.PF.UCF77.DeviceDescription
 {
 	/// <summary>

@@ -1,17 +1,7 @@
-using Jigfdt.FdtThroughFieldbus;
 using SELBERO.PROTOCOL.IOLINK.Communication;
 using SELBERO.PROTOCOL.IOLINK.DeviceDescription;
 using SELBERO.DTM.Communication;
 using CWGenericBase;
-using SELBERO.PROTOCOL.IOLINK.Cmds;
-using SELBERO.PROTOCOL.IOLINK;
-using SELBERO.PROTOCOL.IOLINK.Basic;
-using Jigfdt.Fdt100;
-using SELBERO.DTM.SDKManagerBase;
-using SELBERO.DTM.SDKManager;
-using SELBERO.DTM.General;
-using SELBERO.PF.UCF77.DeviceDescription;
-using SELBERO.PF.UCF77.Cmds;
 using CWIOLink = CWIoLinkCommunication;
 
 namespace SELBERO.PF.UCF77.Dtm

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using SELBERO.DTM.DeviceDescription;
 using CWGenericBase;
 using CWBaseDefinitions;
-using SELBERO.DTM.Drawing;
 using SELBERO.PROTOCOL.IOLINK.DeviceDescription;
+using SELBERO.PF.UCF77.DeviceDescription;
 using SELBERO.DTM.General;
 using System.Reflection;
 

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using Jigfdt.FdtThroughFieldbus;
 using CWGenericBase;
 using Jigfdt.Fdt100;
 using System.Windows.Forms;
@@ -9,8 +7,8 @@ using SELBERO.DTM.General;
 using System.Runtime.InteropServices;
 using SELBERO.DTM.Printing;
 using CWBaseDefinitions;
-using SELBERO.DTM.Dtm;
 using SELBERO.PROTOCOL.IOLINK.Dtm;
+using SELBERO.PROTOCOL.IOLINK.BusinessObject;
 using SELBERO.PROTOCOL.IOLINK.DeviceDescription;
 
 namespace SELBERO.PF.UCF77.Dtm
@@ -70,7 +68,7 @@ namespace SELBERO.PF.UCF77.Dtm
     {
       Tracer.TraceIn();
 
-      List<int> languages = ((DtmBo)(IoLinkDeviceBO)BOModule).DianavLoc.GetSupportedLanguages();
+      List<int> languages = ((DtmBo)(IoLinkBaseBo)BOModule).DianavLoc.GetSupportedLanguages();
 
       parameterinfo.Initialize(DtmDeviceName, DtmConsts.CDEV_COMPANY,
         DTMACCESS.READ_ONLY, DtmConsts.CDEV_VERSION, DtmConsts.CDEV_DATE);

@@ -466,5 +466,20 @@ namespace SELBERO.PF.UCF77.Dtm
         checkboxLocalScaling,
         SELBERO_POWERED_BY,
         UC_POWERED_BY,
+
+        // Values of VarLogMode (the log mode's enum items are these ids)
+        ValueTrendModeTimerBased,
+        ValueTrendModeTimerControlled,
+        ValueTrendModeSwitchOutputOutput1Changed,
+        ValueTrendModePresentValueChanged,
+        ValueTrendModePresentValueHasExceeded,
+
+        /// <summary>
+        /// Codes the sensor sends in the 14-bit distance of the process data instead of a
+        /// distance. They stand last and above every other member, so no name shares a value.
+        /// </summary>
+        ValueNoEchoOrSNRErrorTransmit = 0x3FFD,
+        ValueHWErrorTransmit = 0x3FFE,
+        ValueNoEchoOrSNRError = 0x3FFF,
     }
 }
