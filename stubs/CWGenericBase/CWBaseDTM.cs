@@ -247,6 +247,36 @@ namespace CWGenericBase
 		#endregion
 
 		#region FDT: environment and device type
+		private IDtmEvents m_FrameEvents;
+
+		/// <summary>
+		/// IDtm.Environment: the frame's tag for this DTM instance and the frame's callbacks.
+		/// </summary>
+		public bool Environment(string systemTag, IDtmEvents callback)
+		{
+			SystemTag = systemTag ?? "";
+			m_FrameEvents = callback;
+			return true;
+		}
+
+		/// <summary>
+		/// The frame's callbacks (null before Environment); the frame may offer IFdtActiveX and
+		/// IFdtDialog on the same object.
+		/// </summary>
+		public IDtmEvents FrameEvents
+		{
+			get { return m_FrameEvents; }
+		}
+
+		/// <summary>
+		/// IDtm.PrivateDialogEnabled: whether the frame lets the DTM open windows of its own.
+		/// </summary>
+		public bool PrivateDialogEnabled(bool enabled)
+		{
+			IsPrivateDialogEnabled = enabled;
+			return true;
+		}
+
 		/// <summary>
 		/// IDtm2.Environment2: the frame's tag for this DTM instance and its container.
 		/// </summary>

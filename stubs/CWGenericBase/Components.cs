@@ -113,13 +113,57 @@ namespace CWGenericBase
 			return string.Empty;
 		}
 
+		/// <summary>
+		/// The frame has created the user interface control of a function (the call given to
+		/// OnInit): the component that handles such a control starts it as the function's module.
+		/// </summary>
 		public void OnInnerControlCreated(string strInvokeId, object oInner)
 		{
+			int functionId = GetFunctionId(strInvokeId);
+			if (functionId < 0)
+				return;
+			foreach (IComponent component in m_Components.Values)
+			{
+				ICompModuleProvider provider = component as ICompModuleProvider;
+				if (provider != null && provider.IsHandlingControl(oInner))
+				{
+					provider.StartActiveXModule(provider.GetInnerProgID(functionId), functionId, strInvokeId, oInner);
+					return;
+				}
+			}
 		}
 
+		/// <summary>
+		/// The frame closes the user interface: its module is closed and the call forgotten.
+		/// </summary>
 		public bool OnPrepareToRelease(string strInvokeId)
 		{
+			int functionId = GetFunctionId(strInvokeId);
+			if (functionId >= 0)
+			{
+				foreach (IComponent component in m_Components.Values)
+				{
+					ICompModuleProvider provider = component as ICompModuleProvider;
+					if (provider != null)
+						provider.CloseActiveXModule(functionId, strInvokeId);
+				}
+			}
 			return m_Invokes.Remove(strInvokeId);
+		}
+
+		/// <summary>
+		/// The functionId of the call remembered for an invoke id, or -1.
+		/// </summary>
+		private int GetFunctionId(string strInvokeId)
+		{
+			string functionCall;
+			int functionId;
+			if (strInvokeId == null || !m_Invokes.TryGetValue(strInvokeId, out functionCall))
+				return -1;
+			System.Xml.XmlNode node = new XmlSeeker(functionCall ?? "").SelectSingleNode("//@*[local-name()='functionId']");
+			if (node != null && int.TryParse(node.Value, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out functionId))
+				return functionId;
+			return -1;
 		}
 
 		public void OnError(string strInvokeId, string strMessage)

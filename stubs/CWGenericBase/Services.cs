@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CWBaseDefinitions;
+using Jigfdt.Fdt100;
 
 namespace CWGenericBase
 {
@@ -20,8 +21,9 @@ namespace CWGenericBase
 		}
 
 		/// <summary>
-		/// Shows a message box and returns the button pressed. When the frame does not allow
-		/// private dialogs, nothing is shown and the default button is returned.
+		/// Shows a message box and returns the button pressed. A frame that offers IFdtDialog
+		/// shows it; otherwise, when the frame does not allow private dialogs, nothing is shown
+		/// and the default button is returned.
 		/// </summary>
 		public MSGBOXBTN FdtMessageBox(string text, MSGBOXTYPE type, MSGBOXBTNGROUP buttons, MSGBOXBTN defaultButton)
 		{
@@ -55,6 +57,24 @@ namespace CWGenericBase
 					break;
 			}
 			int defaultIndex = Array.IndexOf(order, defaultButton);
+			IFdtDialog frameDialog = m_DTMModule.FrameEvents as IFdtDialog;
+			if (frameDialog != null)
+			{
+				// the frame's message box: type, buttons and answer by name
+				string[] names = Array.ConvertAll(order, ButtonName);
+				string typeName;
+				switch (type)
+				{
+					case MSGBOXTYPE.MB_TYPE_ERROR: typeName = "Error"; break;
+					case MSGBOXTYPE.MB_TYPE_WARNING: typeName = "Warning"; break;
+					case MSGBOXTYPE.MB_TYPE_INFORMATION: typeName = "Information"; break;
+					case MSGBOXTYPE.CW_MSG_CONFIRM: typeName = "Question"; break;
+					default: typeName = "None"; break;
+				}
+				string answer = frameDialog.UserDialog(m_DTMModule.SystemTag, text, typeName, names, names[defaultIndex >= 0 ? defaultIndex : 0]);
+				int pressed = Array.IndexOf(names, answer);
+				return pressed >= 0 ? order[pressed] : MSGBOXBTN.MB_BTN_DEFAULT;
+			}
 			if (!m_DTMModule.IsPrivateDialogEnabled)
 				return defaultIndex >= 0 ? defaultButton : order[0];
 
@@ -92,11 +112,30 @@ namespace CWGenericBase
 				default: return MSGBOXBTN.MB_BTN_DEFAULT;
 			}
 		}
+
+		/// <summary>
+		/// Name of a message box button as the frame's dialog knows it.
+		/// </summary>
+		private static string ButtonName(MSGBOXBTN button)
+		{
+			switch (button)
+			{
+				case MSGBOXBTN.MB_BTN_OK: return "OK";
+				case MSGBOXBTN.MB_BTN_CANCEL: return "Cancel";
+				case MSGBOXBTN.MB_BTN_ABORT: return "Abort";
+				case MSGBOXBTN.MB_BTN_RETRY: return "Retry";
+				case MSGBOXBTN.MB_BTN_IGNORE: return "Ignore";
+				case MSGBOXBTN.MB_BTN_YES: return "Yes";
+				case MSGBOXBTN.MB_BTN_NO: return "No";
+				default: return "";
+			}
+		}
 	}
 
 	/// <summary>
-	/// Notifications from the DTM to the frame (progress, error messages). The frame listens
-	/// through the .NET events; every notification is traced as well.
+	/// Notifications from the DTM to the frame (progress, error messages, ends of functions and
+	/// transfers). They go to the frame's IDtmEvents (given with Environment) and to the .NET
+	/// events; every notification is traced as well.
 	/// </summary>
 	public class CWEvents
 	{
@@ -119,6 +158,8 @@ namespace CWGenericBase
 			Action<string, short, bool> handler = Progress;
 			if (handler != null)
 				handler(title, percent, show);
+			if (m_DTMModule.FrameEvents != null)
+				m_DTMModule.FrameEvents.OnProgress(m_DTMModule.SystemTag, title, percent, show);
 		}
 
 		public void OnErrorMessage(string text)
@@ -127,6 +168,8 @@ namespace CWGenericBase
 			Action<string> handler = ErrorMessage;
 			if (handler != null)
 				handler(text);
+			if (m_DTMModule.FrameEvents != null)
+				m_DTMModule.FrameEvents.OnErrorMessage(m_DTMModule.SystemTag, text);
 		}
 
 		/// <summary>
@@ -138,6 +181,28 @@ namespace CWGenericBase
 			Action<string, bool> handler = InvokedFunctionFinished;
 			if (handler != null)
 				handler(invokeId, success);
+			if (m_DTMModule.FrameEvents != null)
+				m_DTMModule.FrameEvents.OnInvokedFunctionFinished(invokeId, success);
+		}
+
+		/// <summary>
+		/// An upload started by IDtmOnlineParameter.UploadRequest has ended.
+		/// </summary>
+		public void OnUploadFinished(bool success)
+		{
+			m_DTMModule.Tracer.Trace(TRACE_MODULE.TM_GENERIC, TRACE_LEVEL.TL_INFO, "Upload " + (success ? "finished" : "failed"));
+			if (m_DTMModule.FrameEvents != null)
+				m_DTMModule.FrameEvents.OnUploadFinished(m_DTMModule.SystemTag, success);
+		}
+
+		/// <summary>
+		/// A download started by IDtmOnlineParameter.DownloadRequest has ended.
+		/// </summary>
+		public void OnDownloadFinished(bool success)
+		{
+			m_DTMModule.Tracer.Trace(TRACE_MODULE.TM_GENERIC, TRACE_LEVEL.TL_INFO, "Download " + (success ? "finished" : "failed"));
+			if (m_DTMModule.FrameEvents != null)
+				m_DTMModule.FrameEvents.OnDownloadFinished(m_DTMModule.SystemTag, success);
 		}
 
 		/// <summary>
@@ -163,7 +228,8 @@ namespace CWGenericBase
 
 	/// <summary>
 	/// Requests to the frame to open or close the user interface of a function. Each open
-	/// request gets an invoke id; the frame listens through the .NET events.
+	/// request gets an invoke id; the frame gets them through its IFdtActiveX (given with
+	/// Environment) and the .NET events.
 	/// </summary>
 	public class CWActiveX
 	{
@@ -189,20 +255,39 @@ namespace CWGenericBase
 			Action<int, string> handler = OpenRequested;
 			if (handler != null)
 				handler(functionId, invokeId);
+			IFdtActiveX frame = m_DTMModule.FrameEvents as IFdtActiveX;
+			if (frame != null)
+				return frame.OpenActiveXControlRequest(invokeId, FunctionCall(functionId));
 			return true;
 		}
 
 		/// <summary>
-		/// Asks to close a user interface opened by OpenActiveXRequest; false for an unknown id.
+		/// Asks to close a user interface opened by OpenActiveXRequest, or one the frame opened
+		/// itself (when the frame offers IFdtActiveX); false for an unknown id.
 		/// </summary>
 		public bool CloseActiveXRequest(string invokeId)
 		{
-			if (invokeId == null || !m_Open.Remove(invokeId))
+			if (invokeId == null)
 				return false;
-			Action<string> handler = CloseRequested;
-			if (handler != null)
-				handler(invokeId);
-			return true;
+			bool known = m_Open.Remove(invokeId);
+			if (known)
+			{
+				Action<string> handler = CloseRequested;
+				if (handler != null)
+					handler(invokeId);
+			}
+			IFdtActiveX frame = m_DTMModule.FrameEvents as IFdtActiveX;
+			if (frame != null)
+				return frame.CloseActiveXControlRequest(invokeId) || known;
+			return known;
+		}
+
+		/// <summary>
+		/// The FDT function call of a function id.
+		/// </summary>
+		public static string FunctionCall(int functionId)
+		{
+			return "<FDT xmlns=\"x-schema:FDTFunctionCallSchema.xml\"><FunctionCall functionId=\"" + functionId.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\"/></FDT>";
 		}
 
 		/// <summary>

@@ -1,16 +1,20 @@
 // Stand-in for the CW generic SDK module library (namespace CWGenericSDKModule): the user
 // control an SDK manager starts as GUI module. Initialize hands it the SDK manager and its module
 // id; it then holds the component manager its observers are registered with and passes
-// connection state and language changes on to the derived container.
+// connection state and language changes on to the derived container. A frame places it as the
+// user interface of a DTM function (FDT IDtmActiveXControl).
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using CWBASEINTERFACESLib;
+using CWGenericBase;
+using Jigfdt.Fdt100;
 using SDKTYPELIBLib;
 
 namespace CWGenericSDKModule
 {
-	public class FDTCWSDKGuiContainer : UserControl, ISDKModule
+	public class FDTCWSDKGuiContainer : UserControl, ISDKModule, IDtmActiveXControl
 	{
 		private delegate void ConnectionStateDelegate(enumSDKConnectionState state);
 		private delegate void LanguageDelegate(string languageid);
@@ -25,6 +29,8 @@ namespace CWGenericSDKModule
 		private string m_LanguageId = "";
 		private Panel m_StatusPanel;
 		private Label m_StatusLabel;
+		private ICWGUIConnector m_GUIConnector;
+		private string m_InvokeId;
 
 		public FDTCWSDKGuiContainer() : this(true)
 		{
@@ -252,6 +258,36 @@ namespace CWGenericSDKModule
 		public bool OnFdtPrint(ref string strXmlDocument)
 		{
 			return false;
+		}
+		#endregion
+
+		#region IDtmActiveXControl
+		/// <summary>
+		/// The frame hands over the DTM and the function call this control was opened for: the
+		/// DTM's GUI connector starts the control as the function's module. True when it was
+		/// initialised.
+		/// </summary>
+		public bool Init(IDtm dtm, string invokeId, string functionCall)
+		{
+			CWBaseDTM basedtm = dtm as CWBaseDTM;
+			if (basedtm == null)
+				return false;
+			m_GUIConnector = basedtm.Components;
+			m_InvokeId = invokeId;
+			if (!m_GUIConnector.OnInit(invokeId, functionCall))
+				return false;
+			m_GUIConnector.OnInnerControlCreated(invokeId, this);
+			return m_Initialized;
+		}
+
+		/// <summary>
+		/// The frame is about to close the control: the DTM closes the module.
+		/// </summary>
+		public bool PrepareToRelease()
+		{
+			ICWGUIConnector connector = m_GUIConnector;
+			m_GUIConnector = null;
+			return connector == null || connector.OnPrepareToRelease(m_InvokeId);
 		}
 		#endregion
 

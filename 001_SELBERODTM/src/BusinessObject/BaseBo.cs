@@ -147,6 +147,46 @@ namespace SELBERO.DTM.BusinessObject{
 			}
 			return cmd;
 		}
+
+		/// <summary>
+		/// Upload of all parameters: a read of every command that carries a parameter or only
+		/// read-only variables (the device's information), in the order the commands were made.
+		/// </summary>
+		public virtual TransactionBlock GetUploadBlock(String commref){
+			TransactionBlock block = new TransactionBlock(TRANSACTION_TYPE.UPLOAD);
+			foreach (BaseCmd cmd in m_Cmds) {
+				Boolean parameter = false;
+				Boolean readonlyonly = true;
+				foreach (Int32 id in cmd.VarList) {
+					CWGenericDataType obj = GetObject(cmd.Dataset, id);
+					if (obj != null) {
+						parameter |= m_ParameterList.Contains(obj.Name);
+						readonlyonly &= (obj.Handling == HANDLING.READONLY);
+					}
+				}
+				if (parameter || readonlyonly) {
+					block.Add(cmd.GetReadTransaction(commref));
+				}
+			}
+			return block;
+		}
+
+		/// <summary>
+		/// Download of all parameters: a write of every command that carries a parameter.
+		/// </summary>
+		public virtual TransactionBlock GetDownloadBlock(String commref){
+			TransactionBlock block = new TransactionBlock(TRANSACTION_TYPE.DOWNLOAD);
+			foreach (BaseCmd cmd in m_Cmds) {
+				foreach (Int32 id in cmd.VarList) {
+					CWGenericDataType obj = GetObject(cmd.Dataset, id);
+					if (obj != null && m_ParameterList.Contains(obj.Name)) {
+						block.Add(cmd.GetWriteTransaction(commref));
+						break;
+					}
+				}
+			}
+			return block;
+		}
 		#endregion
 
 		#region values

@@ -19,7 +19,7 @@ namespace SELBERO.DTM.Dtm{
 	/// the DTM's online state.
 	/// </summary>
 	[ComVisible(true)]
-	public abstract class DeviceDTM : CWBaseDTM, IDtm{
+	public abstract class DeviceDTM : CWBaseDTM, IDtm, IDtmOnlineParameter{
 		//---------------------------------------------
 		public DeviceDTM() : base(){
 		}
@@ -67,6 +67,59 @@ namespace SELBERO.DTM.Dtm{
 			}
 			return true;
 		}
+
+		#region online parameter
+		/// <summary>
+		/// Passes a transfer's answers to the business object and tells the frame its end.
+		/// </summary>
+		private class TransferCallback : ITransactionCallback{
+			private DeviceDTM m_Dtm;
+
+			public TransferCallback(DeviceDTM dtm){
+				m_Dtm = dtm;
+			}
+
+			public void OnTransactionResponse(BaseTransactionInfo TBaseInfo){
+				m_Dtm.BOModule.OnTransactionResponse(TBaseInfo);
+			}
+
+			public void OnTransactionBlockStateChange(TransactionBlock TBlock, TBLOCK_STATE blockState){
+				m_Dtm.BOModule.OnTransactionBlockStateChange(TBlock, blockState);
+				if (blockState == TBLOCK_STATE.PROCESSING) {
+					return;
+				}
+				if (TBlock.Type == TRANSACTION_TYPE.UPLOAD) {
+					m_Dtm.Events.OnUploadFinished(blockState == TBLOCK_STATE.COMPLETE);
+				} else {
+					m_Dtm.Events.OnDownloadFinished(blockState == TBLOCK_STATE.COMPLETE);
+				}
+			}
+		}
+
+		/// <summary>
+		/// IDtmOnlineParameter.UploadRequest: reads all parameters from the device (the business
+		/// object's upload block). False when not online.
+		/// </summary>
+		public virtual Boolean UploadRequest(String parameterPath){
+			DeviceComm comm = CommModule as DeviceComm;
+			if (comm == null || BOModule == null || CurrentState != FDT_STATE.FDT_STATE_ONLINE) {
+				return false;
+			}
+			return comm.TransactionRequest(BOModule.GetUploadBlock(comm.CommunicationReference), new TransferCallback(this));
+		}
+
+		/// <summary>
+		/// IDtmOnlineParameter.DownloadRequest: writes all parameters to the device (the business
+		/// object's download block). False when not online.
+		/// </summary>
+		public virtual Boolean DownloadRequest(String parameterPath){
+			DeviceComm comm = CommModule as DeviceComm;
+			if (comm == null || BOModule == null || CurrentState != FDT_STATE.FDT_STATE_ONLINE) {
+				return false;
+			}
+			return comm.TransactionRequest(BOModule.GetDownloadBlock(comm.CommunicationReference), new TransferCallback(this));
+		}
+		#endregion
 
 		/// <summary>
 		/// Called by the communication module when the connection goes online or offline.
