@@ -86,6 +86,7 @@ namespace CWGenericBase
 				CWGenericDataType variable = new CWGenericDataType(name, datatype, value);
 				variable.Unit = unit;
 				variable.DataSet = dataset;
+				variable.AddDelegate(OnVariableChanged);
 				set[id] = variable;
 			}
 			m_Ids[name] = id;
@@ -211,7 +212,24 @@ namespace CWGenericBase
 		/// </summary>
 		public virtual bool ShowObject(DATASET dataset, int id)
 		{
-			return GetObject(dataset, id) != null;
+			CWGenericDataType variable = GetObject(dataset, id);
+			if (variable == null)
+				return false;
+			OnVariableChanged(variable);
+			return true;
+		}
+
+		/// <summary>
+		/// Raised when a variable changed its value or is to be shown again: the user interface
+		/// (the SDK manager's observers) shows it.
+		/// </summary>
+		public event DelegateValueChanged ObjectShown;
+
+		private void OnVariableChanged(CWGenericDataType variable)
+		{
+			DelegateValueChanged handler = ObjectShown;
+			if (handler != null)
+				handler(variable);
 		}
 		#endregion
 

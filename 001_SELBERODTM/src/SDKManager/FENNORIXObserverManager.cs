@@ -36,6 +36,7 @@ namespace SELBERO.DTM.SDKManager
 		internal bool Initialize(CWBaseBusinessObject BOModule)
 		{
 			m_BO = BOModule;
+			m_BO.ObjectShown += OnObjectShown;
 			return true;
 		}
 
@@ -49,6 +50,8 @@ namespace SELBERO.DTM.SDKManager
 				entry.Info.ObjectObserver.Release();
 			}
 			m_Observers.Clear();
+			if (m_BO != null)
+				m_BO.ObjectShown -= OnObjectShown;
 			m_BO = null;
 		}
 
@@ -146,6 +149,22 @@ namespace SELBERO.DTM.SDKManager
 		internal void ShowObject(enumSDKAccessType AccessType, CWGenericDataType changedObject)
 		{
 			ShowObject(null, AccessType, changedObject);
+		}
+
+		/// <summary>
+		/// A business-object variable changed or is to be shown again: every enabled observer
+		/// without a channel that watches it shows it.
+		/// </summary>
+		private void OnObjectShown(CWGenericDataType changedObject)
+		{
+			ArrayList entries = new ArrayList(m_Observers.Values);
+			foreach (ObserverEntry entry in entries)
+			{
+				if (entry.Info.bEnabled && !entry.Info.bToRemove && entry.Info.Channel == null && entry.DataObject == changedObject)
+				{
+					entry.Info.ObjectObserver.ShowObject(changedObject);
+				}
+			}
 		}
 
 		/// <summary>

@@ -22,7 +22,7 @@ namespace SELBERO.PF.UCF77.Dtm
   /// and the values taken from the descriptor of the DTM's device type.
   /// </summary>
   [ComVisible(false)]
-  public class DtmBo : IoLinkBaseBo
+  public partial class DtmBo : IoLinkBaseBo
   {
     #region Constants
 
