@@ -48,6 +48,11 @@ namespace SELBERO.PF.UCF77.Dtm
 
     private IoLinkCmdProcessData m_ProcessData = null;
 
+    /// <summary>
+    /// What a write of a screen variable (a button, a dialog choice) sets off, by variable.
+    /// </summary>
+    private readonly Dictionary<VAR, Action<DATASET, object>> m_Reactions = new Dictionary<VAR, Action<DATASET, object>>();
+
     #endregion
 
     #region Constructors
@@ -63,6 +68,47 @@ namespace SELBERO.PF.UCF77.Dtm
       AddVariables();
       AddCommands();
       AddParameters();
+      AddConfigurationReactions();
+      AddOutputReactions();
+      AddEvaluationReactions();
+      AddAnalysisReactions();
+      AddObservationReactions();
+      AddServiceReactions();
+      AddExtendedFunctionReactions();
+      AddConnectUpDownloadReactions();
+      AddFrameServiceReactions();
+    }
+
+    #endregion
+
+    #region Reactions
+
+    // Each job's screen variables are handled in a file of its own (DtmBo.<Job>.cs).
+    partial void AddConfigurationReactions();
+    partial void AddOutputReactions();
+    partial void AddEvaluationReactions();
+    partial void AddAnalysisReactions();
+    partial void AddObservationReactions();
+    partial void AddServiceReactions();
+    partial void AddExtendedFunctionReactions();
+    partial void AddConnectUpDownloadReactions();
+    partial void AddFrameServiceReactions();
+
+    /// <summary>
+    /// Registers what a write of this variable from the screens sets off, after the value is stored.
+    /// </summary>
+    private void AddReaction(VAR var, Action<DATASET, object> reaction)
+    {
+      m_Reactions[var] = reaction;
+    }
+
+    public override bool WriteGUIValue(DATASET enDataSet, int ObjectId, object Value)
+    {
+      bool rtrn = base.WriteGUIValue(enDataSet, ObjectId, Value);
+      Action<DATASET, object> reaction;
+      if (rtrn && m_Reactions.TryGetValue((VAR)ObjectId, out reaction))
+        reaction(enDataSet, Value);
+      return rtrn;
     }
 
     #endregion
