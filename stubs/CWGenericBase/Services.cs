@@ -206,6 +206,16 @@ namespace CWGenericBase
 		}
 
 		/// <summary>
+		/// The DTM has ended its use of the channel the frame is about to release.
+		/// </summary>
+		public void OnPreparedToReleaseCommunication()
+		{
+			m_DTMModule.Tracer.Trace(TRACE_MODULE.TM_GENERIC, TRACE_LEVEL.TL_INFO, "Prepared to release the communication");
+			if (m_DTMModule.FrameEvents != null)
+				m_DTMModule.FrameEvents.OnPreparedToReleaseCommunication(m_DTMModule.SystemTag);
+		}
+
+		/// <summary>
 		/// Answer to an item list request of the single device data access (item list XML).
 		/// </summary>
 		public void OnItemListResponse(string invokeId, string itemList)

@@ -159,10 +159,12 @@ namespace CWGenericSDKModule
 			m_SDKManager = SDKManager;
 			m_ComponentManager = new CWComponentManager(SDKManager, m_UseLabelModule);
 			m_Initialized = true;
+			// the module starts unlocked (OnLock/OnUnlock: the GUI is locked and freed again)
+			MethodInvoker start = delegate { OnInitialized(); OnUnlock(); };
 			if (InvokeRequired)
-				Invoke(new MethodInvoker(OnInitialized));
+				Invoke(start);
 			else
-				OnInitialized();
+				start();
 		}
 
 		/// <summary>

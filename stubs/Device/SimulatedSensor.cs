@@ -343,7 +343,7 @@ namespace Stubs.Device
 		/// Writes an index (sub-index 0: the whole record, n: its n-th field). A value out of
 		/// range, or a length that does not fit, leaves the record unchanged.
 		/// </summary>
-		public int Write(ushort index, byte subindex, byte[] data)
+		public virtual int Write(ushort index, byte subindex, byte[] data)
 		{
 			if (data == null)
 				data = new byte[0];
@@ -458,11 +458,11 @@ namespace Stubs.Device
 		}
 
 		/// <summary>
-		/// Echo level of the target: strong near the sensor, weaker far away.
+		/// Echo level of the target in percent: strong near the sensor, weaker far away.
 		/// </summary>
 		private int TargetLevel(int distance)
 		{
-			return Math.Max(0, Math.Min(255, 250 - 100 * (distance - m_RangeMin) / Math.Max(1, m_RangeMax - m_RangeMin)));
+			return Math.Max(0, Math.Min(100, 90 - 50 * (distance - m_RangeMin) / Math.Max(1, m_RangeMax - m_RangeMin)));
 		}
 
 		/// <summary>
@@ -582,7 +582,7 @@ namespace Stubs.Device
 			List<int[]> echoes = new List<int[]>();
 			int bracket = m_RangeMin + (m_RangeMax - m_RangeMin) * 15 / 100;
 
-			echoes.Add(new int[] { bracket, 90, 40 });
+			echoes.Add(new int[] { bracket, 35, 40 });
 			echoes.Add(new int[] { target, TargetLevel(target), 100 });
 			if (2 * target <= m_RangeMax)
 				echoes.Add(new int[] { 2 * target, TargetLevel(target) / 3, 30 });
@@ -623,7 +623,7 @@ namespace Stubs.Device
 		private byte[] ThresholdInfo()
 		{
 			int target = TargetDistance;
-			int sensitivity = 30;
+			int sensitivity = 10;
 			int slopenear = Math.Min(255, 100 * 1000 / Math.Max(1, m_RangeMax));
 			int slopefar = Math.Max(1, slopenear / 2);
 			byte[] data = new byte[17];
@@ -635,7 +635,7 @@ namespace Stubs.Device
 			data[4] = (byte)(target >> 8);
 			data[5] = (byte)target;
 			for (int i = 0; i < 10; i++)
-				data[6 + i] = (byte)(110 + 5 * i);
+				data[6 + i] = (byte)(30 + 5 * i);
 			data[16] = (byte)sensitivity;
 			return data;
 		}

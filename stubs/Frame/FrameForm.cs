@@ -296,6 +296,10 @@ namespace Stubs.Frame
 				if (gui != null)
 					gui.PrepareToRelease();
 			}
+			// Mono's TabControl fails to paint when its selected page goes while a control of the
+			// page was just clicked (a dialog closing itself): another page, or none, is selected first.
+			if (m_Tabs.SelectedTab == page)
+				m_Tabs.SelectedIndex = (m_Tabs.TabCount > 1) ? ((m_Tabs.SelectedIndex == 0) ? 1 : m_Tabs.SelectedIndex - 1) : -1;
 			m_Tabs.TabPages.Remove(page);
 			page.Dispose();
 		}

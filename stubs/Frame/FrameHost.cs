@@ -7,6 +7,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using System.Xml;
 using Jigfdt.Fdt100;
 using SELBERO.PF.UCF77.Dtm;
@@ -46,12 +48,18 @@ namespace Stubs.Frame
 		public const string CSYSTEMTAG = "UCF77_1";
 		private const string CFRAMEINFO = "<FDT><FrameInfo name=\"Frame\"/></FDT>";
 
+		/// <summary>
+		/// How long the frame waits for the DTM to end its use of the channel (ms).
+		/// </summary>
+		private const int CRELEASE_TIMEOUT = 5000;
+
 		private readonly IFrameView m_View;
 		private readonly List<string> m_Messages = new List<string>();
 		private DtmMain m_Dtm;
 		private SimulatedSensor m_Sensor;
 		private IoLinkChannel m_Channel;
 		private bool m_ChannelSet;
+		private readonly ManualResetEvent m_PreparedToReleaseCommunication = new ManualResetEvent(false);
 
 		/// <summary>
 		/// view may be null: messages are then only kept, message boxes answered with their
@@ -157,12 +165,12 @@ namespace Stubs.Frame
 		}
 
 		/// <summary>
-		/// The device in the field: the vendor id, device id and range of the first device type
-		/// of the DTM's data.
+		/// The device in the field: the vendor id, device id and range of the DTM's device type
+		/// (the first device type of the DTM's data when it has none yet).
 		/// </summary>
 		private SimulatedSensor CreateSensor()
 		{
-			string first = GetDeviceTypes()[0];
+			string first = (m_Dtm.DtmDeviceName != "") ? m_Dtm.DtmDeviceName : GetDeviceTypes()[0];
 			UCF77DeviceDescriptor descr = (UCF77DeviceDescriptor)((DtmBo)m_Dtm.BOModule).DeviceDescriptorList.GetDescriptionByName(first);
 			return new SimulatedSensor(descr.IoLinkVendorId1, descr.IoLinkVendorId2, descr.IoLinkDeviceId1, descr.IoLinkDeviceId2, descr.IoLinkDeviceId3,
 				first, descr.RangeMin, descr.RangeMax);
@@ -205,16 +213,34 @@ namespace Stubs.Frame
 		}
 
 		/// <summary>
-		/// Takes the channel away (IDtm.PrepareToReleaseCommunication, ReleaseCommunication).
+		/// Takes the channel away (IDtm.PrepareToReleaseCommunication, then, once the DTM tells
+		/// OnPreparedToReleaseCommunication, ReleaseCommunication).
 		/// </summary>
 		public void Disconnect()
 		{
 			if (!m_ChannelSet)
 				return;
-			((IDtm)m_Dtm).PrepareToReleaseCommunication();
+			m_PreparedToReleaseCommunication.Reset();
+			if (((IDtm)m_Dtm).PrepareToReleaseCommunication())
+				WaitPreparedToReleaseCommunication();
 			((IDtm)m_Dtm).ReleaseCommunication();
 			m_ChannelSet = false;
 			Report("Disconnected");
+		}
+
+		/// <summary>
+		/// Waits at most CRELEASE_TIMEOUT for OnPreparedToReleaseCommunication; the frame's window
+		/// goes on handling its messages meanwhile.
+		/// </summary>
+		private void WaitPreparedToReleaseCommunication()
+		{
+			DateTime end = DateTime.UtcNow.AddMilliseconds(CRELEASE_TIMEOUT);
+			bool window = SynchronizationContext.Current is WindowsFormsSynchronizationContext;
+			while (!m_PreparedToReleaseCommunication.WaitOne(window ? 10 : CRELEASE_TIMEOUT) && DateTime.UtcNow < end)
+			{
+				if (window)
+					Application.DoEvents();
+			}
 		}
 
 		public bool Upload()
@@ -329,6 +355,11 @@ namespace Stubs.Frame
 		public void OnDownloadFinished(string systemTag, bool success)
 		{
 			Report(success ? "Download finished" : "Download failed");
+		}
+
+		public void OnPreparedToReleaseCommunication(string systemTag)
+		{
+			m_PreparedToReleaseCommunication.Set();
 		}
 		#endregion
 

@@ -1,6 +1,7 @@
 // Stand-in for the FDT frame application: its start. Frame.exe [--device NAME] [functionId]
 using System;
 using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Stubs.Frame
@@ -27,6 +28,10 @@ namespace Stubs.Frame
 					return 2;
 				}
 			}
+
+			// Help.ShowHelp starts the help viewer named by MONO_HELP_VIEWER: the one beside the frame.
+			if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("MONO_HELP_VIEWER")))
+				Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HelpViewer.exe"));
 
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);

@@ -294,7 +294,8 @@ namespace SELBERO.DTM.Communication{
 		}
 
 		/// <summary>
-		/// The connection is gone: transactions still open fail, the DTM goes offline.
+		/// The connection is gone: transactions still open fail, the DTM goes offline, and a
+		/// release of the channel the frame prepares is ready.
 		/// </summary>
 		private void FinishDisconnect(){
 			List<BaseTransactionInfo> aborted = new List<BaseTransactionInfo>();
@@ -327,6 +328,10 @@ namespace SELBERO.DTM.Communication{
 			}
 			if (wasonline) {
 				SetDtmState(FDT_STATE.FDT_STATE_OFFLINE);
+			}
+			DeviceDTM dtm = DTMModule as DeviceDTM;
+			if (dtm != null) {
+				dtm.CommunicationClosed();
 			}
 		}
 

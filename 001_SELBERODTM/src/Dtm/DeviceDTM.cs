@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Xml;
 using Jigfdt.Fdt100;
 using CWGenericBase;
@@ -50,14 +51,30 @@ namespace SELBERO.DTM.Dtm{
 		}
 
 		/// <summary>
-		/// Ends the connection before the frame takes the channel away.
+		/// 1 from PrepareToReleaseCommunication until the frame is told that the channel is free.
+		/// </summary>
+		private Int32 m_ReleasingCommunication = 0;
+
+		/// <summary>
+		/// Ends the connection before the frame takes the channel away; the frame is told
+		/// (OnPreparedToReleaseCommunication) once the connection is closed.
 		/// </summary>
 		public virtual Boolean PrepareToReleaseCommunication(){
 			DeviceComm comm = CommModule as DeviceComm;
-			if (comm != null) {
-				comm.Disconnect();
+			Interlocked.Exchange(ref m_ReleasingCommunication, 1);
+			if (comm == null || !comm.Disconnect()) {
+				CommunicationClosed();
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// Called by the communication module when its connection is closed.
+		/// </summary>
+		internal void CommunicationClosed(){
+			if (Interlocked.Exchange(ref m_ReleasingCommunication, 0) == 1) {
+				Events.OnPreparedToReleaseCommunication();
+			}
 		}
 
 		public virtual Boolean ReleaseCommunication(){
@@ -133,7 +150,8 @@ namespace SELBERO.DTM.Dtm{
 
 		/// <summary>
 		/// The items of the single data access: the parameters of the business object, in the
-		/// data set the user works on, readable and writable.
+		/// data set the user works on, readable and writable; then the device's read-only values
+		/// (variables of its commands the user cannot change), readable only.
 		/// </summary>
 		protected virtual List<DtmItemInfo> GetItemInfos(){
 			List<DtmItemInfo> items = new List<DtmItemInfo>();
@@ -148,6 +166,19 @@ namespace SELBERO.DTM.Dtm{
 						item.WriteAccess = true;
 						items.Add(item);
 					}
+				}
+				List<Int32> readonlyids = new List<Int32>();
+				foreach (CWGenericDataType obj in bo.GetObjects(DATASET.DATASET)) {
+					Int32 id = bo.GetIdByName(DATASET.DATASET, obj.Name);
+					if (obj.Handling == HANDLING.READONLY && bo.GetCmd(id) != null) {
+						readonlyids.Add(id);
+					}
+				}
+				readonlyids.Sort();
+				foreach (Int32 id in readonlyids) {
+					CWGenericDataType obj = bo.GetObject(DATASET.DATASET, id);
+					items.Add(new DtmItemInfo(id, DATASET.DATASET, obj.Name, GetItemDataType(obj.DataType),
+						enumFDTItemType.Type_specific, bo.GetLangString(obj.Name, obj.Name)));
 				}
 			}
 			return items;
@@ -203,7 +234,8 @@ namespace SELBERO.DTM.Dtm{
 		/// <summary>
 		/// IDtmSingleInstanceDataAccess.Write: stores the value of each item (NumberData/@number
 		/// or StringData/@string) as the user interface would, and answers with the values the
-		/// items then have; an unknown item or a value that is refused gives an error item.
+		/// items then have; a read-only item gives the error item "No write access", an unknown
+		/// item or a value that is refused an invalidValue error item.
 		/// </summary>
 		public String Write(String itemList){
 			List<DtmItemInfo> items = GetItemInfos();
@@ -221,7 +253,9 @@ namespace SELBERO.DTM.Dtm{
 					XmlElement data = element.SelectSingleNode(".//*[@*[local-name()='number' or local-name()='string']]") as XmlElement;
 					DtmItemInfo item = items.Find(delegate(DtmItemInfo i){ return i.VarId.ToString(CultureInfo.InvariantCulture) == id; });
 					Object value = (data != null) ? (Object)(GetAttribute(data, "number") ?? GetAttribute(data, "string")) : null;
-					if (item != null && value != null && bo.PreValidateGUIValue(item.Dataset, item.VarId, ref value)
+					if (item != null && !item.WriteAccess) {
+						DtmItemInfo.AddXmlError(xw, id, enumFDTItemErrorDescription.Type_dtmSpecific, "No write access");
+					} else if (item != null && value != null && bo.PreValidateGUIValue(item.Dataset, item.VarId, ref value)
 						&& bo.WriteGUIValue(item.Dataset, item.VarId, value)) {
 						item.AddXmlItem(xw, bo);
 					} else {

@@ -66,17 +66,13 @@ namespace SELBERO.DTM.Printing{
 		/// </summary>
 		internal void WriteXml(XmlWriter xw, BaseBo bo){
 			if (m_NodeType == enumPrintNodeType.Variable) {
-				CWGenericDataType obj = bo.GetObject(DATASET.DATASET, m_VariableId);
-				if (obj != null) {
+				String[] texts = GetVariableTexts(bo);
+				if (texts != null) {
 					xw.WriteStartElement("Variable", PrintRootMenu.CSCHEMA);
-					xw.WriteAttributeString("name", obj.Name);
-					xw.WriteAttributeString("label", bo.GetLangString(obj.Name, obj.Name));
-					String value = obj.String;
-					if (obj.DataType == DATATYPES.tt_ENUM) {
-						value = bo.GetLangString(obj.Name + "." + value, value);
-					}
-					xw.WriteAttributeString("value", value);
-					xw.WriteAttributeString("unit", obj.Unit ?? "");
+					xw.WriteAttributeString("name", texts[0]);
+					xw.WriteAttributeString("label", texts[1]);
+					xw.WriteAttributeString("value", texts[2]);
+					xw.WriteAttributeString("unit", texts[3]);
 					xw.WriteEndElement();
 				}
 			} else {
@@ -87,6 +83,47 @@ namespace SELBERO.DTM.Printing{
 					node.WriteXml(xw, bo);
 				}
 				xw.WriteEndElement();
+			}
+		}
+
+		/// <summary>
+		/// Name, label, value and unit of a variable node from the data set the user works on (an
+		/// enumerated value as the text of its item); null when the variable does not exist.
+		/// </summary>
+		private String[] GetVariableTexts(BaseBo bo){
+			CWGenericDataType obj = bo.GetObject(DATASET.DATASET, m_VariableId);
+			if (obj == null) {
+				return null;
+			}
+			String value = obj.String;
+			if (obj.DataType == DATATYPES.tt_ENUM) {
+				value = bo.GetLangString(obj.Name + "." + value, value);
+			}
+			return new String[] { obj.Name, bo.GetLangString(obj.Name, obj.Name), value, obj.Unit ?? "" };
+		}
+
+		/// <summary>
+		/// The same as WriteXml for a reader: a menu is a heading (level; menus below it one level
+		/// more) with a table of its variables' label, value and unit.
+		/// </summary>
+		internal void WriteHtml(XmlWriter xw, BaseBo bo, Int32 level){
+			xw.WriteElementString("h" + Math.Min(level, 6).ToString(CultureInfo.InvariantCulture), bo.GetLangString(m_Name, m_Name));
+			xw.WriteStartElement("table");
+			foreach (PrintMenuNode node in m_Nodes) {
+				String[] texts = (node.m_NodeType == enumPrintNodeType.Variable) ? node.GetVariableTexts(bo) : null;
+				if (texts != null) {
+					xw.WriteStartElement("tr");
+					xw.WriteElementString("td", texts[1]);
+					xw.WriteElementString("td", texts[2]);
+					xw.WriteElementString("td", texts[3]);
+					xw.WriteEndElement();
+				}
+			}
+			xw.WriteFullEndElement();
+			foreach (PrintMenuNode node in m_Nodes) {
+				if (node.m_NodeType != enumPrintNodeType.Variable) {
+					node.WriteHtml(xw, bo, level + 1);
+				}
 			}
 		}
 	}
@@ -128,6 +165,41 @@ namespace SELBERO.DTM.Printing{
 				xw.WriteAttributeString("tag", CNS_FDT, dtm.SystemTag);
 				xw.WriteAttributeString("date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
 				WriteXml(xw, m_Bo);
+				xw.WriteEndElement();
+				xw.WriteEndElement();
+			}
+			return sw.ToString();
+		}
+
+		/// <summary>
+		/// The documentation as a page to print: the root menu's label as title, the device type,
+		/// tag and date, then each page with its values. "" when the menu holds no page.
+		/// </summary>
+		public String GetPrintHtml(CWBaseDTM dtm){
+			if (Nodes.Count == 0) {
+				return "";
+			}
+			StringWriter sw = new StringWriter(CultureInfo.InvariantCulture);
+			XmlWriterSettings settings = new XmlWriterSettings();
+			settings.Indent = true;
+			settings.OmitXmlDeclaration = true;
+			using(XmlWriter xw = XmlWriter.Create(sw, settings)) {
+				String title = m_Bo.GetLangString(Name, Name);
+				xw.WriteStartElement("html");
+				xw.WriteStartElement("head");
+				xw.WriteStartElement("meta");
+				xw.WriteAttributeString("charset", "utf-8");
+				xw.WriteEndElement();
+				xw.WriteElementString("title", dtm.DtmDeviceName + " - " + title);
+				xw.WriteEndElement();
+				xw.WriteStartElement("body");
+				xw.WriteElementString("h1", dtm.DtmDeviceName + " - " + title);
+				xw.WriteElementString("p", dtm.SystemTag + " " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
+				foreach (PrintMenuNode node in Nodes) {
+					if (node.NodeType != enumPrintNodeType.Variable) {
+						node.WriteHtml(xw, m_Bo, 2);
+					}
+				}
 				xw.WriteEndElement();
 				xw.WriteEndElement();
 			}

@@ -527,7 +527,9 @@ namespace SELBERO.PF.BaseUi.UI.Display
         #region Help
         protected void btHelp_Click(object sender, EventArgs e)
         {
-            base.ShowHelp();
+            // A help button with a topic of its own opens that topic, any other the page's.
+            BaseButton button = sender as BaseButton;
+            base.ShowHelp((button != null) ? button.HelpContextId : null);
         }
         #endregion
     }

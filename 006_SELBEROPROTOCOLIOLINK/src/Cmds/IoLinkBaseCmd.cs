@@ -270,7 +270,8 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 
         public override bool OnWriteTransactionResponse(BaseTransactionInfo info)
         {
-            bool ok = base.OnWriteTransactionResponse(info);
+            // A write the device answers with an IO-Link error code did not go through either.
+            bool ok = base.OnWriteTransactionResponse(info) && !((info is IOLinkWriteTransactionInfo) && (((IOLinkWriteTransactionInfo)info).IoLinkErrorCode != 0));
 
             // After a successful DATASET_1 write the written values are copied into DATASET_0, so
             // DATASET_0 matches the device again.

@@ -589,10 +589,10 @@ namespace SELBERO.PF.UCF77.Cmds
                                 bool nextWrite = false;
                                 // After an event, up to the configured number of following samples
                                 // are written, as long as an after-sequence is pending.
-                                if (checkChange && m_LastWriteValue != "")
+                                if (checkChange)
                                 {
                                     int after = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogAfter).Int;
-                                    if (after > 0)
+                                    if (after > 0 && m_LastWriteValue != "")
                                     {
                                         if (m_AfterCount < after)
                                         {

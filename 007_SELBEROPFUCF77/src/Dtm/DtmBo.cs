@@ -139,6 +139,7 @@ namespace SELBERO.PF.UCF77.Dtm
           m_ProcessData = new IoLinkCmdProcessData(this, enumIOLinkDirection.input,
             descr.OutputType1 == enumOutputKind.Analog, descr.NoEchoTrendValue,
             (int)VAR.VarDistance, (int)VAR.VarDistanceText, (int)VAR.VarOutput1, (int)VAR.VarOutput2, (int)VAR.VarTrendData);
+          AddProcessDataPolling();
         }
       }
       else
@@ -277,16 +278,14 @@ namespace SELBERO.PF.UCF77.Dtm
       #region Evaluation (0x0061, 0x0063, 0x0064, 0x0065)
       SetEnum(VAR.VarEvaluationViewSelection, 0, 0, 1);
       SetEnum(VAR.VarBeamWidth, 1, 0, 1, 2);
-      // The beam widths select one of the ten threshold offsets (10..109).
-      SetVar(VAR.VarSmallBeamWidth, DATATYPES.tt_INTEGER, 30, "%");
-      SetVar(VAR.VarMediumBeamWidth, DATATYPES.tt_INTEGER, 60, "%");
-      SetVar(VAR.VarWideBeamWidth, DATATYPES.tt_INTEGER, 90, "%");
-      foreach (VAR var in new VAR[] { VAR.VarSmallBeamWidth, VAR.VarMediumBeamWidth, VAR.VarWideBeamWidth })
-        SetRange(var, 10, 100);
+      // The beam widths select one of the ten threshold offsets (10..109); the page offers one
+      // item per offset.
+      SetEnum(VAR.VarSmallBeamWidth, 30, Steps(10, 100, 10));
+      SetEnum(VAR.VarMediumBeamWidth, 60, Steps(10, 100, 10));
+      SetEnum(VAR.VarWideBeamWidth, 90, Steps(10, 100, 10));
       SetEnum(VAR.VarEchoEvaluation, 0, 0, 1, 2);
       SetEnum(VAR.VarEvaluationMethod, 0, 0, 1, 2);
-      SetVar(VAR.VarAverageSkipCount, DATATYPES.tt_INTEGER, 3);
-      SetRange(VAR.VarAverageSkipCount, 1, 20);
+      SetEnum(VAR.VarAverageSkipCount, 3, Steps(1, 20, 1));
       SetVar(VAR.VarWeighting, DATATYPES.tt_INTEGER, 50, "%");
       SetRange(VAR.VarWeighting, 0, 100);
       SetVar(VAR.VarAllowedDeviation, DATATYPES.tt_INTEGER, 10, "mm");
@@ -300,8 +299,7 @@ namespace SELBERO.PF.UCF77.Dtm
       SetVar(VAR.VarBackgroundSuppression, DATATYPES.tt_INTEGER, 1000, "mm");
       SetVar(VAR.VarSensorCycleTime, DATATYPES.tt_INTEGER, 50, "ms");
       SetRange(VAR.VarSensorCycleTime, 1, 1000);
-      SetVar(VAR.VarPulseLength, DATATYPES.tt_INTEGER, 10);
-      SetRange(VAR.VarPulseLength, 1, 255);
+      SetEnum(VAR.VarPulseLength, 10, Steps(1, 255, 1));
       SetEnum(VAR.VarSynchronizationMode, 0, 0, 1, 2);
       SetEnum(VAR.VarNoEcho, 0, 0, 1);
       #endregion
@@ -357,13 +355,10 @@ namespace SELBERO.PF.UCF77.Dtm
       SetEnum(VAR.VarLogActive, 0, 0, 1);
       SetEnum(VAR.VarLogMode, (int)VAR.ValueTrendModeTimerBased, (int)VAR.ValueTrendModeTimerBased, (int)VAR.ValueTrendModeTimerControlled,
         (int)VAR.ValueTrendModeSwitchOutputOutput1Changed, (int)VAR.ValueTrendModePresentValueChanged, (int)VAR.ValueTrendModePresentValueHasExceeded);
-      // The log interval counts in 100 ms.
-      SetVar(VAR.VarLogTimeInterval, DATATYPES.tt_INTEGER, 10, "x 100 ms");
-      SetRange(VAR.VarLogTimeInterval, 1, 36000);
-      SetVar(VAR.VarLogBefore, DATATYPES.tt_INTEGER, 0);
-      SetRange(VAR.VarLogBefore, 0, 1000);
-      SetVar(VAR.VarLogAfter, DATATYPES.tt_INTEGER, 0);
-      SetRange(VAR.VarLogAfter, 0, 1000);
+      // The log interval counts in 100 ms; interval and records before / after are chosen from lists.
+      SetEnum(VAR.VarLogTimeInterval, 10, 1, 2, 5, 10, 20, 50, 100, 300, 600, 3000, 6000, 18000, 36000);
+      SetEnum(VAR.VarLogBefore, 0, 0, 1, 2, 3, 4, 5, 10, 20, 50, 100);
+      SetEnum(VAR.VarLogAfter, 0, 0, 1, 2, 3, 4, 5, 10, 20, 50, 100);
       // Tolerance and limit compare the distance (0) or the analog value (1).
       SetEnum(VAR.VarLogToleranceMode, 0, 0, 1);
       SetVar(VAR.VarLogToleranceValue, DATATYPES.tt_REAL, 10f);

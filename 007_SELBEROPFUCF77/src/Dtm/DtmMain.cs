@@ -10,6 +10,7 @@ using CWBaseDefinitions;
 using SELBERO.PROTOCOL.IOLINK.Dtm;
 using SELBERO.PROTOCOL.IOLINK.BusinessObject;
 using SELBERO.PROTOCOL.IOLINK.DeviceDescription;
+using SELBERO.PROTOCOL.IOLINK.Events;
 
 namespace SELBERO.PF.UCF77.Dtm
 {
@@ -53,11 +54,27 @@ namespace SELBERO.PF.UCF77.Dtm
       Components.AddComponent("SDKManager", new SELBERO.DTM.SDKManager.FENNORIXManager());
       //add label module
       SELBERO.DTM.Dtm.DTMStaticHelpers.LoadLabelModule(Components);
+      //device events: subscribed after each connect, kept in the event list variable and told to the frame
+      ((DtmComm)CommModule).SetEventListVariable(BOModule.GetObject(DATASET.DEVICE, (int)VAR.displayListDiagnosisList));
+      ((DtmComm)CommModule).IoLinkEventListChanged += DtmComm_IoLinkEventListChanged;
       //is export supported
       m_ExportSupported = RegistryHelper.GetRegValue(Microsoft.Win32.Registry.CurrentUser,
         DtmConsts.CREGBASE, "", "ExportSupported", "").ToString() == "YES";
 
       Tracer.TraceOut();
+    }
+
+    #endregion
+
+    #region Device events
+
+    /// <summary>
+    /// Each new event of the device goes to the frame as a message ("type, mode, instance, code").
+    /// </summary>
+    private void DtmComm_IoLinkEventListChanged(object sender, EventArgsIoLinkEventData e)
+    {
+      foreach (CWIoLinkCommunication.IoLinkEventData eventdata in e.EventList)
+        Events.OnErrorMessage(BOModule.GetLangStringMsg(VAR.displayListDiagnosisList.ToString(), eventdata.Serialize()));
     }
 
     #endregion
@@ -189,7 +206,7 @@ namespace SELBERO.PF.UCF77.Dtm
           directresult = true;
           break;
         case DtmConsts.CFUNCID_EXPORT:
-          // Exports with an empty file name and no extra arguments.
+          // Asks the user for the file (no raw variable, no extra arguments); cancelling gives false.
           rtrn = new ExportImportDeviceData(Tracer, (BaseBo)BOModule).ExportToFile("", new string[0]);
           directresult = true;
           break;

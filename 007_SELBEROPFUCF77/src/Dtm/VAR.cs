@@ -474,6 +474,11 @@ namespace SELBERO.PF.UCF77.Dtm
         ValueTrendModePresentValueChanged,
         ValueTrendModePresentValueHasExceeded,
 
+        // Buttons below the pages of the configuration window (variables made in DtmBo.Configuration.cs)
+        ButtonApply,
+        ButtonDiscard,
+        ButtonClose,
+
         /// <summary>
         /// Codes the sensor sends in the 14-bit distance of the process data instead of a
         /// distance. They stand last and above every other member, so no name shares a value.

@@ -13,6 +13,12 @@ namespace Jigfdt.Fdt100
 		void OnInvokedFunctionFinished(string invokeId, bool success);
 		void OnUploadFinished(string systemTag, bool success);
 		void OnDownloadFinished(string systemTag, bool success);
+
+		/// <summary>
+		/// After IDtm.PrepareToReleaseCommunication: the DTM no longer uses the channel, the frame
+		/// may call ReleaseCommunication.
+		/// </summary>
+		void OnPreparedToReleaseCommunication(string systemTag);
 	}
 
 	/// <summary>

@@ -78,6 +78,7 @@ namespace SELBERO.PF.UCF77.UI.Container
 
 			// buttons
 			SetTreeButttonVariables(VAR.MenuExtendedFunctions.ToString(), VAR.ButtonUpload.ToString(), VAR.ButtonDownload.ToString());
+			SetButttonVariables(VAR.ButtonClose.ToString(), VAR.ButtonApply.ToString(), VAR.ButtonDiscard.ToString(), "");
 		}
 
 		/// <summary>

@@ -1534,12 +1534,19 @@ namespace SELBERO.PF.UCF77.UI.Controls
 			
 			foreach(SuppressionArea area in tempsuppressionlist)
 			{
-				// Only the kept zone is changed here, in memory. Its new amplitude and length are
-				// not written back to the device by this method.
+				// The kept zone takes the merged amplitude and length, the others are cleared.
 				if (area.Index == selectedindex)
 				{
 					area.Amplitude = amplitude;
 					area.Length = length - area.StartPoint;
+					m_VariableWriter.WriteVariable(enumSDKAccessType.ACCESSTYPE_WRITE,
+						m_DisplayManager.WriteMenuName,
+						"VarSuppressionAmplitude" + area.Index.ToString(),
+						area.Amplitude);
+					m_VariableWriter.WriteVariable(enumSDKAccessType.ACCESSTYPE_WRITE,
+						m_DisplayManager.WriteMenuName,
+						"VarSuppressionLength" + area.Index.ToString(),
+						area.Length);
 				}
 				else
 				{

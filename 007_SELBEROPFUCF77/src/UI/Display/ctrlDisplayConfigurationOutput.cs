@@ -294,12 +294,13 @@ namespace SELBERO.PF.UCF77.UI.Display
 			this.ctrlVarSwitchPointHysteresis.Name = "ctrlVarSwitchPointHysteresis";
 			this.ctrlVarSwitchPointHysteresis.ShowBorder = false;
 			this.ctrlVarSwitchPointHysteresis.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.Idx_slash_Text;
-			this.ctrlVarSwitchPointHysteresis.Size = new System.Drawing.Size(382, 26);
+			this.ctrlVarSwitchPointHysteresis.Size = new System.Drawing.Size(314, 26);
 			this.ctrlVarSwitchPointHysteresis.TabIndex = 144;
 			this.ctrlVarSwitchPointHysteresis.Text = "#SwitchpointHysteresis#";
+			this.ctrlVarSwitchPointHysteresis.UnitsVisible = true;
 			this.ctrlVarSwitchPointHysteresis.UseValidity = true;
 			this.ctrlVarSwitchPointHysteresis.ValidationVariableName = "VarValidateVariable";
-			this.ctrlVarSwitchPointHysteresis.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Enum;
+			this.ctrlVarSwitchPointHysteresis.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Numeric;
 			this.ctrlVarSwitchPointHysteresis.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.KeyAndClick;
 			this.ctrlVarSwitchPointHysteresis.WriteVariableName = "VarWriteValue";
 			// 

@@ -48,8 +48,8 @@ namespace SELBERO.PF.UCF77.UI.Display
             ctrlVarOutputType.VariableName = VAR.VarOutputTypeAnalog1.ToString();
             ctrlVarSwitchPoint1.VariableName = VAR.VarNearLimit1.ToString();
             ctrlVarSwitchPoint2.VariableName = VAR.VarFarLimit1.ToString();
-            // The voltage controls sit at the same positions as the current controls, so the two
-            // sets overlap on the page.
+            // The voltage controls sit at the same positions as the current controls; only the set
+            // the output type makes valid is shown.
             ctrlVarLowerOutputValueVoltage.VariableName = VAR.VarLowerOutputVoltage1.ToString();
             ctrlVarUpperOutputValueVoltage.VariableName = VAR.VarUpperOutputVoltage1.ToString();
             ctrlVarLowerOutputValueCurrent.VariableName = VAR.VarLowerOutputCurrent1.ToString();

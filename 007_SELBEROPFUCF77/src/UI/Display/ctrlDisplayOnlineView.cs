@@ -108,7 +108,7 @@ namespace SELBERO.PF.UCF77.UI.Display
             // 
             // lblDistance
             // 
-            this.lblDistance.AccessType = (SDKTYPELIBLib.enumSDKAccessType)0;
+            this.lblDistance.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_ACCESS_OBSERVER;
             this.lblDistance.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblDistance.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblDistance.LabelType = (SELBERO.BaseUI.GenericControl.EnumBaseLabelType)1;

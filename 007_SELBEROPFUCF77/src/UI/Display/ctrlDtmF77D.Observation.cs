@@ -1100,7 +1100,7 @@ namespace SELBERO.PF.UCF77.UI.Display
 
                         case 8: m_TimeIntervall = 1800000; break;
 
-                        case 9: m_TimeIntervall = 3200000; break;
+                        case 9: m_TimeIntervall = 3600000; break;
 
                         default: m_TimeIntervall = 0; break;
                     }

@@ -190,7 +190,8 @@ namespace SELBERO.BaseUI.Container
 			bool result = false;
 			if (m_HelpfileName != "")
 			{
-				Help.ShowHelp(this, m_HelpfileName, HelpNavigator.Topic, helpcontextid);
+				// The keyword form shows the topic as HelpNavigator.Topic does; Mono passes only this form to its help viewer.
+				Help.ShowHelp(this, m_HelpfileName, helpcontextid);
 				result = true;
 			}
 			return result;

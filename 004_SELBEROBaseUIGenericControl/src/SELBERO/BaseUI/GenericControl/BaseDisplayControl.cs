@@ -102,9 +102,10 @@ namespace SELBERO.BaseUI.GenericControl
 		#endregion
 
 		/// <summary>
-		/// Opens the help topic HelpContextId through the container's help file.
+		/// Opens the help topic helpcontextid (none given: HelpContextId) through the container's
+		/// help file.
 		/// </summary>
-		public void ShowHelp()
+		public void ShowHelp(string helpcontextid = null)
 		{
 			FDTBaseContainerControl container = DisplayManager as FDTBaseContainerControl;
 			for (Control ctrl = Parent; container == null && ctrl != null; ctrl = ctrl.Parent)
@@ -113,7 +114,7 @@ namespace SELBERO.BaseUI.GenericControl
 			}
 			if (container != null)
 			{
-				container.ShowHelp(m_HelpContextId);
+				container.ShowHelp(string.IsNullOrEmpty(helpcontextid) ? m_HelpContextId : helpcontextid);
 			}
 		}
 

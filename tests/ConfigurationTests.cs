@@ -1,0 +1,126 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+using CWBaseDefinitions;
+using DevExpress.XtraTab;
+using Jigfdt.Fdt100;
+using SELBERO.BaseUI.GenericControl;
+using SELBERO.PF.UCF77.Dtm;
+using SELBERO.PF.UCF77.UI.Container;
+using Stubs.Device;
+using Stubs.Frame;
+using Xunit;
+
+namespace UCF77.Tests
+{
+    /// <summary>
+    /// The configuration window (function 100) against the simulated sensor: the sensor
+    /// information page, the Upload, Download and Apply buttons.
+    /// </summary>
+    public class ConfigurationTests : IDisposable
+    {
+        /// <summary>
+        /// A sensor that refuses every write.
+        /// </summary>
+        private class LockedSensor : SimulatedSensor
+        {
+            public LockedSensor() : base(0x00, 0x01, 0x10, 0x07, 0x05)
+            {
+            }
+
+            public override int Write(ushort index, byte subindex, byte[] data)
+            {
+                return CERR_ACCESS_DENIED;
+            }
+        }
+
+        private readonly FrameHost m_Frame = new FrameHost(null);
+        private readonly Form m_Form = new Form();
+        private readonly ctrlConfiguration m_Configuration = new ctrlConfiguration();
+
+        private Control OpenPage(SimulatedSensor sensor, VAR page)
+        {
+            Assert.True(m_Frame.Start(null, sensor));
+            m_Frame.GetFunctions();
+            m_Form.Controls.Add(m_Configuration);
+            m_Form.Show();
+            Assert.True(((IDtmActiveXControl)m_Configuration).Init(m_Frame.Dtm, FrameHost.NewInvokeId(), FrameHost.FunctionCall(100)));
+            Assert.True(m_Configuration.ShowDisplay(page.ToString()));
+            XtraTabControl tabs = (XtraTabControl)Find(m_Configuration, "tabData");
+            return Find(tabs.SelectedTabPage, page.ToString());
+        }
+
+        private static Control Find(Control parent, string name)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                Control found = (child.Name == name) ? child : Find(child, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private string SensorText(ushort index)
+        {
+            byte[] data;
+            Assert.Equal(0, m_Frame.Sensor.Read(index, 0, out data));
+            return Encoding.ASCII.GetString(data).TrimEnd(' ', '\0');
+        }
+
+        public void Dispose()
+        {
+            m_Form.Close();
+            m_Frame.Release();
+        }
+
+        [Fact]
+        public void UploadFillsTheSensorInformationPageAndAnEditedTagReachesTheSensor()
+        {
+            Control page = OpenPage(null, VAR.MenuSensorInformation);
+            Control vendor = Find(Find(page, "ctrlVarVendor"), "txtVar");
+            Assert.Equal("", vendor.Text);
+
+            ((Button)Find(m_Configuration, "btUpload")).PerformClick();
+            // the page shows the values read on its own thread
+            for (int i = 0; i < 100 && vendor.Text == ""; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.Equal("Northwind Sensors", vendor.Text);
+
+            Find(Find(page, "ctrlVarTag"), "txtVar").Text = "Tank 4";
+            ((Button)Find(m_Configuration, "btApply")).PerformClick();
+            Assert.Equal("Tank 4", SensorText(0xC0));
+        }
+
+        [Fact]
+        public void ApplyRefusesAValueOutsideItsRangeAndWritesNothing()
+        {
+            Control page = OpenPage(null, VAR.MenuConfigurationOutput1);
+            byte[] before;
+            m_Frame.Sensor.Read(0x3C, 0, out before);
+
+            Find(Find(page, "ctrlVarSwitchPoint1"), "txtVar").Text = "50000";
+            ((Button)Find(m_Configuration, "btApply")).PerformClick();
+
+            byte[] after;
+            m_Frame.Sensor.Read(0x3C, 0, out after);
+            Assert.Equal(before, after);
+            Assert.Equal(VAR.VarSwitchPoint11.ToString(),
+                ((DtmBo)m_Frame.Dtm.BOModule).GetObject(DATASET.DEVICE, (int)VAR.VarLastValidationFailVariable).String);
+        }
+
+        [Fact]
+        public void ADownloadTheSensorRefusesShowsTheDownloadErrorMessage()
+        {
+            OpenPage(new LockedSensor(), VAR.MenuSensorInformation);
+
+            ((Button)Find(m_Configuration, "btDownload")).PerformClick();
+
+            string message = ((DtmBo)m_Frame.Dtm.BOModule).GetLangStringMsg("MsgDownloadError", "");
+            Assert.Contains(m_Frame.Messages, text => text.StartsWith("Error: " + message.Replace("%1", "")));
+        }
+    }
+}

@@ -1,0 +1,141 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using CWBaseDefinitions;
+using DevExpress.XtraTab;
+using Jigfdt.Fdt100;
+using SELBERO.BaseUI.GenericControl;
+using SELBERO.PF.UCF77.Dtm;
+using SELBERO.PF.UCF77.UI.Container;
+using SELBERO.PF.UCF77.UI.Display;
+using Stubs.Frame;
+using Xunit;
+
+namespace UCF77.Tests
+{
+    /// <summary>
+    /// The output pages of the configuration window (function 100) against the simulated sensor:
+    /// values typed on the switch page, the teach-in buttons and the page chosen by the output kind.
+    /// </summary>
+    public class OutputTests : IDisposable
+    {
+        private readonly FrameHost m_Frame = new FrameHost(null);
+        private readonly Form m_Form = new Form();
+        private readonly ctrlConfiguration m_Configuration = new ctrlConfiguration();
+
+        private Control OpenPage(string devicetype, VAR page)
+        {
+            Assert.True(m_Frame.Start(devicetype, null));
+            m_Frame.GetFunctions();
+            m_Form.Controls.Add(m_Configuration);
+            m_Form.Show();
+            Assert.True(((IDtmActiveXControl)m_Configuration).Init(m_Frame.Dtm, FrameHost.NewInvokeId(), FrameHost.FunctionCall(100)));
+            return ShowPage(page);
+        }
+
+        /// <summary>
+        /// Shows the tree item of the page and selects the tab the page is in.
+        /// </summary>
+        private Control ShowPage(VAR page)
+        {
+            Assert.True(m_Configuration.ShowDisplay(page.ToString()));
+            XtraTabControl tabs = (XtraTabControl)Find(m_Configuration, "tabData");
+            foreach (XtraTabPage tab in tabs.TabPages)
+            {
+                tabs.SelectedTabPage = tab;
+                if (Find(tab, page.ToString()) != null)
+                    return Find(tab, page.ToString());
+            }
+            return null;
+        }
+
+        private static Control Find(Control parent, string name)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                Control found = (child.Name == name) ? child : Find(child, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Types the value into the text box of the row and presses Enter.
+        /// </summary>
+        private static void Enter(Control page, string row, string value)
+        {
+            BaseTextBox text = (BaseTextBox)Find(Find(page, row), "txtVar");
+            text.Text = value;
+            typeof(TextBox).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(text, new object[] { new KeyPressEventArgs('\r') });
+        }
+
+        /// <summary>
+        /// Switch point 1 and 2 as the sensor holds them at the index.
+        /// </summary>
+        private int[] SensorPoints(ushort index)
+        {
+            byte[] data;
+            Assert.Equal(0, m_Frame.Sensor.Read(index, 0, out data));
+            return new int[] { (data[0] << 8) | data[1], (data[2] << 8) | data[3] };
+        }
+
+        public void Dispose()
+        {
+            m_Form.Close();
+            m_Frame.Release();
+        }
+
+        [Fact]
+        public void ASwitchPointTypedOnThePageReachesTheSensorAndTeachTakesTheDistance()
+        {
+            Control page = OpenPage(null, VAR.MenuConfigurationOutput1);
+
+            Enter(page, "ctrlVarSwitchPoint1", "500");
+            Assert.Equal(500, SensorPoints(0x3C)[0]);
+
+            // the answer may come on the communication's thread, the page shows it on its own
+            Control point2 = Find(Find(page, "ctrlVarSwitchPoint2"), "txtVar");
+            string shown = point2.Text;
+            int before = m_Frame.Sensor.TargetDistance;
+            ((BaseButton)Find(page, "btTeachSwitchPoint2")).PerformClick();
+            for (int i = 0; i < 100 && point2.Text == shown; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            int after = m_Frame.Sensor.TargetDistance;
+            int taught = SensorPoints(0x3C)[1];
+            Assert.InRange(taught, Math.Min(before, after) - 1, Math.Max(before, after) + 1);
+            Assert.Equal(taught.ToString(), point2.Text);
+            Assert.Equal(500, SensorPoints(0x3C)[0]);
+        }
+
+        [Fact]
+        public void ASwitchPointOutsideTheRangeIsRefused()
+        {
+            Control page = OpenPage(null, VAR.MenuConfigurationOutput2);
+            int[] points = SensorPoints(0x3E);
+
+            Enter(page, "ctrlVarSwitchPoint1", "5000");
+            Assert.Equal(points, SensorPoints(0x3E));
+            Assert.NotEqual(5000, ((DtmBo)m_Frame.Dtm.BOModule).GetObject(DATASET.DEVICE, (int)VAR.VarSwitchPoint12).Int);
+        }
+
+        [Fact]
+        public void AnAnalogOutputGetsTheAnalogPageWithTheLimitsOfItsType()
+        {
+            Control page = OpenPage("UCF77-1600-AS", VAR.MenuConfigurationOutput1);
+            Assert.IsType<ctrlDisplayConfigurationOutputAnalog>(page);
+            Assert.True(Find(page, "ctrlVarLowerOutputValueCurrent").Visible);
+            Assert.False(Find(page, "ctrlVarLowerOutputValueVoltage").Visible);
+
+            ((DtmBo)m_Frame.Dtm.BOModule).GetObject(DATASET.DEVICE, (int)VAR.VarOutputTypeAnalog1).Value = 1;
+            Assert.True(Find(page, "ctrlVarLowerOutputValueVoltage").Visible);
+            Assert.False(Find(page, "ctrlVarLowerOutputValueCurrent").Visible);
+
+            Assert.IsType<ctrlDisplayConfigurationOutput>(ShowPage(VAR.MenuConfigurationOutput2));
+        }
+    }
+}
