@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Windows.Forms;
 using CWBaseDefinitions;
 using SELBERO.PF.UCF77.Dtm;
 using Stubs.Device;
@@ -20,6 +22,12 @@ namespace UCF77.Tests
             Assert.True(frame.IsOnline);
 
             Assert.True(frame.Upload());
+            // the upload may end on the polling thread after Upload() returned
+            for (int i = 0; i < 50 && !frame.Messages.Contains("Upload finished"); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
 
             DtmBo bo = (DtmBo)frame.Dtm.BOModule;
             byte[] points;
