@@ -17,7 +17,7 @@ namespace UCF77.Tests
     /// The configuration window (function 100) against the simulated sensor: the sensor
     /// information page, the Upload, Download and Apply buttons.
     /// </summary>
-    public class ConfigurationTests : IDisposable
+    public class ConfigurationTests : ConfigurationWindowTests
     {
         /// <summary>
         /// A sensor that refuses every write.
@@ -34,44 +34,12 @@ namespace UCF77.Tests
             }
         }
 
-        private readonly FrameHost m_Frame = new FrameHost(null);
-        private readonly Form m_Form = new Form();
-        private readonly ctrlConfiguration m_Configuration = new ctrlConfiguration();
-
-        private Control OpenPage(SimulatedSensor sensor, VAR page)
-        {
-            Assert.True(m_Frame.Start(null, sensor));
-            m_Frame.GetFunctions();
-            m_Form.Controls.Add(m_Configuration);
-            m_Form.Show();
-            Assert.True(((IDtmActiveXControl)m_Configuration).Init(m_Frame.Dtm, FrameHost.NewInvokeId(), FrameHost.FunctionCall(100)));
-            Assert.True(m_Configuration.ShowDisplay(page.ToString()));
-            XtraTabControl tabs = (XtraTabControl)Find(m_Configuration, "tabData");
-            return Find(tabs.SelectedTabPage, page.ToString());
-        }
-
-        private static Control Find(Control parent, string name)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                Control found = (child.Name == name) ? child : Find(child, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
 
         private string SensorText(ushort index)
         {
             byte[] data;
             Assert.Equal(0, m_Frame.Sensor.Read(index, 0, out data));
             return Encoding.ASCII.GetString(data).TrimEnd(' ', '\0');
-        }
-
-        public void Dispose()
-        {
-            m_Form.Close();
-            m_Frame.Release();
         }
 
         [Fact]
@@ -115,7 +83,7 @@ namespace UCF77.Tests
         [Fact]
         public void ADownloadTheSensorRefusesShowsTheDownloadErrorMessage()
         {
-            OpenPage(new LockedSensor(), VAR.MenuSensorInformation);
+            OpenPage(null, VAR.MenuSensorInformation, new LockedSensor());
 
             ((Button)Find(m_Configuration, "btDownload")).PerformClick();
 

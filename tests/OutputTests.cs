@@ -17,59 +17,8 @@ namespace UCF77.Tests
     /// The output pages of the configuration window (function 100) against the simulated sensor:
     /// values typed on the switch page, the teach-in buttons and the page chosen by the output kind.
     /// </summary>
-    public class OutputTests : IDisposable
+    public class OutputTests : ConfigurationWindowTests
     {
-        private readonly FrameHost m_Frame = new FrameHost(null);
-        private readonly Form m_Form = new Form();
-        private readonly ctrlConfiguration m_Configuration = new ctrlConfiguration();
-
-        private Control OpenPage(string devicetype, VAR page)
-        {
-            Assert.True(m_Frame.Start(devicetype, null));
-            m_Frame.GetFunctions();
-            m_Form.Controls.Add(m_Configuration);
-            m_Form.Show();
-            Assert.True(((IDtmActiveXControl)m_Configuration).Init(m_Frame.Dtm, FrameHost.NewInvokeId(), FrameHost.FunctionCall(100)));
-            return ShowPage(page);
-        }
-
-        /// <summary>
-        /// Shows the tree item of the page and selects the tab the page is in.
-        /// </summary>
-        private Control ShowPage(VAR page)
-        {
-            Assert.True(m_Configuration.ShowDisplay(page.ToString()));
-            XtraTabControl tabs = (XtraTabControl)Find(m_Configuration, "tabData");
-            foreach (XtraTabPage tab in tabs.TabPages)
-            {
-                tabs.SelectedTabPage = tab;
-                if (Find(tab, page.ToString()) != null)
-                    return Find(tab, page.ToString());
-            }
-            return null;
-        }
-
-        private static Control Find(Control parent, string name)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                Control found = (child.Name == name) ? child : Find(child, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// Types the value into the text box of the row and presses Enter.
-        /// </summary>
-        private static void Enter(Control page, string row, string value)
-        {
-            BaseTextBox text = (BaseTextBox)Find(Find(page, row), "txtVar");
-            text.Text = value;
-            typeof(TextBox).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(text, new object[] { new KeyPressEventArgs('\r') });
-        }
 
         /// <summary>
         /// Switch point 1 and 2 as the sensor holds them at the index.
@@ -79,12 +28,6 @@ namespace UCF77.Tests
             byte[] data;
             Assert.Equal(0, m_Frame.Sensor.Read(index, 0, out data));
             return new int[] { (data[0] << 8) | data[1], (data[2] << 8) | data[3] };
-        }
-
-        public void Dispose()
-        {
-            m_Form.Close();
-            m_Frame.Release();
         }
 
         [Fact]
