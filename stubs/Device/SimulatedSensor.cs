@@ -534,10 +534,10 @@ namespace Stubs.Device
 
 			if (distance == CPD_NOECHO)
 			{
-				// error mode: 0 inactive, 1 active, 2 keep the last state
+				// error mode, as the DTM labels it: 0 keep the last state, 1 off, 2 on
 				int errormode = Get(extended, 6, 1);
-				if (errormode != 2)
-					active = (errormode == 1);
+				if (errormode != 0)
+					active = (errormode == 2);
 				if (mode == 128)
 					active = true;
 			}
