@@ -153,31 +153,24 @@ namespace SELBERO.DTM.SDKManager
 
 		/// <summary>
 		/// A business-object variable changed or is to be shown again: every enabled observer
-		/// without a channel that watches it shows it.
+		/// without a channel that watches it shows it, whatever its access type.
 		/// </summary>
 		private void OnObjectShown(CWGenericDataType changedObject)
 		{
-			ArrayList entries = new ArrayList(m_Observers.Values);
-			foreach (ObserverEntry entry in entries)
-			{
-				if (entry.Info.bEnabled && !entry.Info.bToRemove && entry.Info.Channel == null && entry.DataObject == changedObject)
-				{
-					entry.Info.ObjectObserver.ShowObject(changedObject);
-				}
-			}
+			ShowObject(null, null, changedObject);
 		}
 
 		/// <summary>
 		/// Passes a changed variable to the enabled observers of this channel and access type
-		/// that watch it.
+		/// (any access type when null) that watch it.
 		/// </summary>
-		internal void ShowObject(FSSDKGUIChannel Channel, enumSDKAccessType AccessType, CWGenericDataType changedObject)
+		internal void ShowObject(FSSDKGUIChannel Channel, enumSDKAccessType? AccessType, CWGenericDataType changedObject)
 		{
 			// copied, as an observer may detach while it is updated
 			ArrayList entries = new ArrayList(m_Observers.Values);
 			foreach (ObserverEntry entry in entries)
 			{
-				if (entry.Info.bEnabled && !entry.Info.bToRemove && entry.Info.Channel == Channel && entry.AccessType == AccessType && entry.DataObject == changedObject)
+				if (entry.Info.bEnabled && !entry.Info.bToRemove && entry.Info.Channel == Channel && (AccessType == null || entry.AccessType == AccessType) && entry.DataObject == changedObject)
 				{
 					entry.Info.ObjectObserver.ShowObject(changedObject);
 				}
