@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using CWBaseDefinitions;
@@ -64,14 +65,40 @@ namespace UCF77.Tests
         }
 
         [Fact]
-        public void ApplyRefusesAValueOutsideItsRangeAndWritesNothing()
+        public void AnEditLeftIsKeptUntilApplyAndDiscardRestoresIt()
+        {
+            Control page = OpenPage(null, VAR.MenuSensorInformation);
+            TextBox tag = (TextBox)Find(Find(page, "ctrlVarTag"), "txtVar");
+            string before = tag.Text;
+
+            tag.Text = "Discard-Me";
+            typeof(TextBox).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tag, new object[] { EventArgs.Empty });
+            Assert.Equal("***", SensorText(0xC0));
+
+            ((Button)Find(m_Configuration, "btDiscard")).PerformClick();
+            Assert.Equal(before, tag.Text);
+            ((Button)Find(m_Configuration, "btApply")).PerformClick();
+            Assert.Equal("***", SensorText(0xC0));
+        }
+
+        [Fact]
+        public void ApplyRefusesAValueOutsideItsRangeShowsTheStoredOneAndWritesNothing()
         {
             Control page = OpenPage(null, VAR.MenuConfigurationOutput1);
             byte[] before;
             m_Frame.Sensor.Read(0x3C, 0, out before);
+            Control point = Find(Find(page, "ctrlVarSwitchPoint1"), "txtVar");
+            string shown = point.Text;
 
-            Find(Find(page, "ctrlVarSwitchPoint1"), "txtVar").Text = "50000";
+            point.Text = "50000";
             ((Button)Find(m_Configuration, "btApply")).PerformClick();
+            // the stored value comes back through the DTM's job queue
+            for (int i = 0; i < 100 && point.Text != shown; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.Equal(shown, point.Text);
 
             byte[] after;
             m_Frame.Sensor.Read(0x3C, 0, out after);

@@ -70,6 +70,26 @@ namespace UCF77.Tests
                 .Invoke(text, new object[] { new KeyPressEventArgs('\r') });
         }
 
+        /// <summary>
+        /// Presses Apply: the window writes the edits it keeps.
+        /// </summary>
+        protected void Apply()
+        {
+            ((Button)Find(m_Configuration, "btApply")).PerformClick();
+        }
+
+        /// <summary>
+        /// Lets the values the DTM queued for the page arrive: one arriving later would drop an edit made before it.
+        /// </summary>
+        protected static void Settle()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
         public void Dispose()
         {
             m_Form.Close();

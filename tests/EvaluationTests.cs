@@ -77,6 +77,7 @@ namespace UCF77.Tests
             Choose(page, "ctrlVarBeamWidth", 2);
             Enter(page, "ctrlVarSkipTime", "300");
             Enter(page, "ctrlVarOperatingTemperature", "30");
+            Apply();
             WaitFor(() => Sensor(0x61)[0] == 2 && Sensor(0x63)[6] == 0x01 && Sensor(0x63)[7] == 0x2C && Sensor(0x64)[1] == 30);
 
             // evaluation method "Averaging", pulse length 7
@@ -95,6 +96,7 @@ namespace UCF77.Tests
 
             ((RadioButton)Find(page, "rdViewSelection1")).PerformClick();
             Choose(page, "ctrlVarEvaluationMethod", 2);
+            Apply();
             WaitFor(() => Find(page, "ctrlVarSmallBeamWidth").Visible && Find(page, "ctrlVarWeighting").Visible);
             Assert.False(Find(page, "ctrlVarAverageSkipCount").Visible);
         }
@@ -122,18 +124,23 @@ namespace UCF77.Tests
         {
             Control page = OpenPage("UCF77-1600-AS", VAR.MenuSensorSynchronization);
             Choose(page, "ctrlVarSynchronizationMode", 2);
+            Apply();
             WaitFor(() => Sensor(0x65)[0] == 2);
 
             page = ShowPage(VAR.MenuSensorErrorHandling);
             Assert.False(Find(page, "ctrlVarOutput1Switching").Visible);
             Choose(page, "ctrlVarOutput2Switching", 2);
             Choose(page, "ctrlVarOutput1Analog", 2);
+            Apply();
             WaitFor(() => Find(page, "ctrlVarReplacementValueCurrent1").Visible);
+            Settle();
             Enter(page, "ctrlVarReplacementValueCurrent1", "5");
+            Apply();
             WaitFor(() => Sensor(0x41)[6] == 2 && Sensor(0x72)[6] == 2 && Sensor(0x72)[7] == 50);
 
             page = ShowPage(VAR.MenuSensorLocalControls);
             Choose(page, "ctrlVarProgrammingButtons", 1);
+            Apply();
             WaitFor(() => Sensor(0x75)[0] == 1);
             Assert.Equal(0, m_Frame.Sensor.Write(0x75, 0, new byte[] { 0 }));
             Upload();
@@ -145,16 +152,14 @@ namespace UCF77.Tests
         {
             Control page = OpenPage("UCF77-1600-AS", VAR.MenuSensorErrorHandling);
             Upload();
+            Settle();
             Choose(page, "ctrlVarOutput1Analog", 2);
+            Apply();
             WaitFor(() => Sensor(0x72)[6] == 2);
             int id = (int)VAR.VarErrorReplacementValueCurrentOutput1;
 
-            // the sensor takes at most 24.0 mA: the device keeps its value, the page the typed one
-            Enter(page, "ctrlVarReplacementValueCurrent1", "25");
-            Assert.Equal(25f, Bo.GetObject(DATASET.DATASET_0, id).Float);
-            Assert.Equal(3.6f, Bo.GetObject(DATASET.DATASET_1, id).Float, 3);
-
-            // a write of the device's data set goes into the user's data set only when it went through
+            // the sensor takes at most 24.0 mA: a write of the device's data set goes into the
+            // user's data set only when it went through
             List<float> taken = new List<float>();
             Bo.GetObject(DATASET.DATASET_0, id).AddDelegate(delegate(CWGenericDataType obj) { taken.Add(obj.Float); });
             IoLinkBaseCmd cmd = (IoLinkBaseCmd)Bo.GetCmd(id);

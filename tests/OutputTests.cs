@@ -36,6 +36,7 @@ namespace UCF77.Tests
             Control page = OpenPage(null, VAR.MenuConfigurationOutput1);
 
             Enter(page, "ctrlVarSwitchPoint1", "500");
+            Apply();
             Assert.Equal(500, SensorPoints(0x3C)[0]);
 
             // the answer may come on the communication's thread, the page shows it on its own

@@ -7,7 +7,8 @@ namespace SELBERO.DTM.SDKManager
 	/// <summary>
 	/// Common part of the observers that report one attribute of a variable: a changed value
 	/// (or the first one) goes to every enabled module, a newly enabled module gets the
-	/// current value at once.
+	/// current value at once. The value itself goes on also when unchanged: a variable is shown
+	/// again (e.g. after a refused entry) so that the control drops what it shows instead.
 	/// </summary>
 	public abstract class FENNORIXAttributeObserver : FENNORIXObserver
 	{
@@ -28,10 +29,15 @@ namespace SELBERO.DTM.SDKManager
 		/// </summary>
 		protected virtual bool QueueUpdates { get { return false; } }
 
+		/// <summary>
+		/// An attribute shown again is passed on even when it did not change.
+		/// </summary>
+		protected virtual bool ShowsUnchanged { get { return false; } }
+
 		public override void ShowObject(CWGenericBase.CWGenericDataType changedObject)
 		{
 			object newValue = GetAttribute(changedObject);
-			if (!m_bUpdated || !AttributeEquals(newValue, m_OldValue))
+			if (!m_bUpdated || ShowsUnchanged || !AttributeEquals(newValue, m_OldValue))
 			{
 				m_OldValue = newValue;
 				m_bUpdated = true;
@@ -115,6 +121,7 @@ namespace SELBERO.DTM.SDKManager
 		protected override object GetAttribute(CWGenericBase.CWGenericDataType dataObject) { return dataObject.Value; }
 		protected override string AttributeName { get { return "value"; } }
 		protected override bool QueueUpdates { get { return true; } }
+		protected override bool ShowsUnchanged { get { return true; } }
 	}
 	#endregion
 

@@ -121,6 +121,8 @@ namespace SELBERO.DTM.SDKManager
                     AttributeObservers.Add ((int)idStdAttributeObserver, pAttributeObserver);
                     pAttributeObserver.Initialize ((int)idStdAttributeObserver, this);
                     pAttributeObserver.SetDataObject (m_DataObject, m_DTMModule);
+                    // A new handling observer starts from its object's handling, which Enable sends.
+                    if (pAttributeObserver is FENNORIXObserverHandling && m_DataObject != null) pAttributeObserver.ShowObject (m_DataObject);
                 }
             }
             else

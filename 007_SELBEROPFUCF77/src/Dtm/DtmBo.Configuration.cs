@@ -78,6 +78,8 @@ namespace SELBERO.PF.UCF77.Dtm
         }
         if (id == 0 || !PreValidateGUIValue(dataset, id, ref value))
         {
+          // the control shows the stored value again instead of the refused one
+          ShowObject(dataset, id);
           result = varname;
           break;
         }

@@ -182,6 +182,9 @@ namespace SELBERO.PF.UCF77.Dtm
       SetRange(VAR.VarForegroundSuppression, 0, descr.RangeMax);
       SetRange(VAR.VarBackgroundSuppression, descr.RangeMin, descr.RangeMax);
       SetRange(VAR.VarLogLimitValue, 0, descr.RangeMax);
+      // Hystereses and reflector offsets span at most the range.
+      foreach (VAR var in new VAR[] { VAR.VarSwitchingHysteresis1, VAR.VarSwitchingHysteresis2, VAR.VarRetroReflectiveModeOffset1, VAR.VarRetroReflectiveModeOffset2 })
+        SetRange(var, 0, descr.RangeMax - descr.RangeMin);
 
       // The header shows the family of the device type.
       SetValue(VAR.LabelDeviceFamily, GetLangString(VAR.LabelDeviceFamily.ToString(), descr.Name));
@@ -262,17 +265,17 @@ namespace SELBERO.PF.UCF77.Dtm
       SetEnum(VAR.VarOutputTypeAnalog1, 0, 0, 1);
       SetEnum(VAR.VarOutputModeAnalog1, 0, 0, 1);
       SetEnum(VAR.VarErrorModeAnalogOutput1, 0, 0, 1, 2);
-      // Currents and voltages travel in tenths in one byte, so 25.5 is the most they can be.
+      // Currents and voltages travel in tenths in one byte; the sensor takes up to 24 mA and 11 V.
       SetVar(VAR.VarLowerOutputCurrent1, DATATYPES.tt_REAL, 4f, "mA");
       SetVar(VAR.VarUpperOutputCurrent1, DATATYPES.tt_REAL, 20f, "mA");
       SetVar(VAR.VarErrorReplacementValueCurrentOutput1, DATATYPES.tt_REAL, 3.6f, "mA");
       foreach (VAR var in new VAR[] { VAR.VarLowerOutputCurrent1, VAR.VarUpperOutputCurrent1, VAR.VarErrorReplacementValueCurrentOutput1 })
-        SetRange(var, 0, 25.5f);
+        SetRange(var, 0, 24f);
       SetVar(VAR.VarLowerOutputVoltage1, DATATYPES.tt_REAL, 0f, "V");
       SetVar(VAR.VarUpperOutputVoltage1, DATATYPES.tt_REAL, 10f, "V");
       SetVar(VAR.VarErrorReplacementValueVoltageOutput1, DATATYPES.tt_REAL, 10.5f, "V");
       foreach (VAR var in new VAR[] { VAR.VarLowerOutputVoltage1, VAR.VarUpperOutputVoltage1, VAR.VarErrorReplacementValueVoltageOutput1 })
-        SetRange(var, 0, 25.5f);
+        SetRange(var, 0, 11f);
       #endregion
 
       #region Evaluation (0x0061, 0x0063, 0x0064, 0x0065)

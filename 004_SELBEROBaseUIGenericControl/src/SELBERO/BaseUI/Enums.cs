@@ -3,11 +3,12 @@ using System;
 namespace SELBERO.BaseUI
 {
 	/// <summary>
-	/// When a control writes an edited value. The controls act on three modes only: AutoWrite
+	/// When a control writes an edited value. The controls act on four modes: AutoWrite
 	/// (written when the field is left or Enter is pressed, at once for check boxes and lists),
-	/// EnterKeyTrigger (written on Enter only, dropped when the field is left) and
-	/// UseContainerSetting (the container's DefaultWriteValueMode decides). Every other name the
-	/// parts use stands for one of these.
+	/// EnterKeyTrigger (written on Enter only, dropped when the field is left), AtDisplayChanging
+	/// (kept pending and marked until the container writes it on Apply, Close or a change of
+	/// display, or Discard restores the shown value) and UseContainerSetting (the container's
+	/// DefaultWriteValueMode decides). Every other name the parts use stands for one of these.
 	/// </summary>
 	public enum enumWriteValueMode
 	{
@@ -17,7 +18,6 @@ namespace SELBERO.BaseUI
 		NONE = 0,
 		Always = 0,
 		AlwaysOnline = 0,
-		AtDisplayChanging = 0,
 		ConstantValue = 0,
 		Direct = 0,
 		Disabled = 0,
@@ -40,6 +40,8 @@ namespace SELBERO.BaseUI
 		WRITEVALUEMODE_DEFAULT = 1,
 
 		EnterKeyTrigger = 2,
+
+		AtDisplayChanging = 3,
 	}
 
 	/// <summary>

@@ -66,7 +66,7 @@ namespace SELBERO.BaseUI.GenericControl
         private enumControlOrientation m_ControlOrientation = enumControlOrientation.Horizontal;
         private string m_HelpContextId = null;
         private string m_HelpAnchor = null;
-        private enumWriteValueMode m_WriteValueMode;
+        private enumWriteValueMode m_WriteValueMode = enumWriteValueMode.Default;
 
         /// <summary>
         /// The last scale factor, applied to LabelWidth and UnitsWidth in UpdateControlSize. A

@@ -666,7 +666,7 @@ namespace SELBERO.BaseUI.Container
 		}
 
 		#region private member functions ...
-		private bool WriteValues(Control pctrl)
+		internal bool WriteValues(Control pctrl)
 		{
 			bool bresult = true;
 			foreach (Control ctrl in pctrl.Controls)

@@ -107,11 +107,7 @@ namespace SELBERO.BaseUI.GenericControl
 		/// </summary>
 		public void ShowHelp(string helpcontextid = null)
 		{
-			FDTBaseContainerControl container = DisplayManager as FDTBaseContainerControl;
-			for (Control ctrl = Parent; container == null && ctrl != null; ctrl = ctrl.Parent)
-			{
-				container = ctrl as FDTBaseContainerControl;
-			}
+			FDTBaseContainerControl container = DisplayContainer;
 			if (container != null)
 			{
 				container.ShowHelp(string.IsNullOrEmpty(helpcontextid) ? m_HelpContextId : helpcontextid);
@@ -143,11 +139,29 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// Asked before the display is hidden; false keeps it shown.
+		/// Asked before the display is hidden; false keeps it shown. The edits its controls keep
+		/// pending (AtDisplayChanging) are written now; a refused write keeps the display shown.
 		/// </summary>
 		public virtual bool PrepareSetInvisible()
 		{
-			return true;
+			FDTBaseContainerControl container = DisplayContainer;
+			return container == null || container.WriteValues(this);
+		}
+
+		/// <summary>
+		/// The container the display is shown in.
+		/// </summary>
+		private FDTBaseContainerControl DisplayContainer
+		{
+			get
+			{
+				FDTBaseContainerControl container = DisplayManager as FDTBaseContainerControl;
+				for (Control ctrl = Parent; container == null && ctrl != null; ctrl = ctrl.Parent)
+				{
+					container = ctrl as FDTBaseContainerControl;
+				}
+				return container;
+			}
 		}
 
 		/// <summary>
