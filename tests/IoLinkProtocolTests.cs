@@ -155,7 +155,7 @@ namespace UCF77.Tests
         }
 
         [Fact]
-        public void SingleFieldWriteUsesTheFieldsSubIndex()
+        public void SingleFieldWriteUsesTheFieldsSubIndexAndTheOnlineValueFollows()
         {
             for (int id = 20; id <= 27; id++)
                 m_Bo.AddVariable(id, "VarBit" + id, DATATYPES.tt_INTEGER, 0);
@@ -169,6 +169,8 @@ namespace UCF77.Tests
             string request = m_Channel.Requests[m_Channel.Requests.Count - 1];
             Assert.Contains("<WriteRequest communicationReference=\"CR1\" index=\"117\" subIndex=\"3\">", request);
             Assert.Contains("<fdt:CommunicationData byteArray=\"01\"/>", request);
+            // the device took it: the online data set holds what the device now holds
+            Assert.Equal(1, m_Bo.GetObject(DATASET.ONLINEDS, 22).Int);
         }
 
         [Fact]

@@ -273,11 +273,12 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
             // A write the device answers with an IO-Link error code did not go through either.
             bool ok = base.OnWriteTransactionResponse(info) && !((info is IOLinkWriteTransactionInfo) && (((IOLinkWriteTransactionInfo)info).IoLinkErrorCode != 0));
 
-            // After a successful DATASET_1 write the written values are copied into DATASET_0, so
-            // DATASET_0 matches the device again.
-            if (ok && (info is IOLinkWriteTransactionInfo) && (Dataset == DATASET.DATASET_1))
+            // After a successful write the written values are copied into the other data set, so
+            // the online data set (DATASET_1) and DATASET_0 both match the device again.
+            if (ok && (info is IOLinkWriteTransactionInfo))
             {
                 IOLinkWriteTransactionInfo writeinfo = (IOLinkWriteTransactionInfo)info;
+                DATASET other = (Dataset == DATASET.DATASET_1) ? DATASET.DATASET_0 : DATASET.DATASET_1;
 
                 // Request sub-index 0 means the whole index was written, so every variable is
                 // copied.
@@ -288,8 +289,8 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 
                     foreach (int var in VarList)
                     {
-                        variable1 = Bo.GetObject(DATASET.DATASET_0, var);
-                        variable2 = Bo.GetObject(DATASET.DATASET_1, var);
+                        variable1 = Bo.GetObject(other, var);
+                        variable2 = Bo.GetObject(Dataset, var);
 
                         if ((variable1 != null) && (variable2 != null))
                         {
@@ -307,8 +308,8 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
                     if (varlist != null)
                     {
                         foreach(int var in varlist){
-                            variable1 = Bo.GetObject(DATASET.DATASET_0, var);
-                            variable2 = Bo.GetObject(DATASET.DATASET_1, var);
+                            variable1 = Bo.GetObject(other, var);
+                            variable2 = Bo.GetObject(Dataset, var);
 
                             if ((variable1 != null) && (variable2 != null))
                             {

@@ -16,7 +16,7 @@ namespace SELBERO.PF.UCF77.Dtm
 
     /// <summary>
     /// Receives the answer of the system command: a refused command shows its failure message,
-    /// an executed one has the parameters read back from the device.
+    /// an executed one has the parameters and the locator read back from the device.
     /// </summary>
     private class RestoreFactorySettingsCallback : ITransactionCallback
     {
@@ -38,7 +38,12 @@ namespace SELBERO.PF.UCF77.Dtm
           m_Bo.ErrorMessage(GeneralConsts.CMSG_RESTOREFACTORYSETTINGSFAIL,
             "ErrorCode: " + wt.IoLinkErrorCode.ToString() + " AdditionalCode: " + wt.IoLinkAdditionalCode.ToString());
         else
-          m_Bo.CommModule.TransactionRequest(m_Bo.GetUploadBlock(m_Bo.CommModule.CommunicationReference), m_Bo);
+        {
+          // the locator is no parameter, but the device switches it off too
+          TransactionBlock block = m_Bo.GetUploadBlock(m_Bo.CommModule.CommunicationReference);
+          block.Add(m_Bo.GetCmd((int)VAR.VarLocatorIndication).GetReadTransaction(m_Bo.CommModule.CommunicationReference));
+          m_Bo.CommModule.TransactionRequest(block, m_Bo);
+        }
       }
 
       public void OnTransactionBlockStateChange(TransactionBlock TBlock, TBLOCK_STATE blockState)
