@@ -108,6 +108,20 @@ namespace UCF77.Tests
         }
 
         [Fact]
+        public void TheOpenWindowFollowsDisconnectAndConnect()
+        {
+            OpenPage(null, VAR.MenuSensorInformation);
+            Assert.Equal(SDKTYPELIBLib.enumSDKConnectionState.SDK_CS_ONLINE, m_Configuration.CurrentConnectionState);
+
+            m_Frame.Disconnect();
+            Settle();
+            Assert.Equal(SDKTYPELIBLib.enumSDKConnectionState.SDK_CS_OFFLINE, m_Configuration.CurrentConnectionState);
+            m_Frame.Connect();
+            Settle();
+            Assert.Equal(SDKTYPELIBLib.enumSDKConnectionState.SDK_CS_ONLINE, m_Configuration.CurrentConnectionState);
+        }
+
+        [Fact]
         public void ADownloadTheSensorRefusesShowsTheDownloadErrorMessage()
         {
             OpenPage(null, VAR.MenuSensorInformation, new LockedSensor());

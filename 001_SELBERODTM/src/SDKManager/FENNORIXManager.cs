@@ -256,7 +256,7 @@ namespace SELBERO.DTM.SDKManager
 						sdkModuleData.Module.OnConnectionStatusChange("", enumSDKConnectionState.SDK_CS_COMERROR);
 					}
 				}
-				else if (oldState == FDT_STATE.FDT_STATE_COMMUNICATIONERROR && newState == FDT_STATE.FDT_STATE_OFFLINE)
+				else if (newState == FDT_STATE.FDT_STATE_OFFLINE)
 				{
 					foreach (DictionaryEntry moduleEntry in m_StartedGUIModules)
 					{

@@ -50,6 +50,8 @@ namespace SELBERO.PF.BaseUi.UI.Controls
             ctrlLED.SetColorValue(2, this.m_Color, this.m_Color);
 
             this.ctrlLED.Click += new EventHandler(ctrlLED_Click);
+            // A click anywhere on the item selects it, also where a click gives it no focus (Mono).
+            this.Click += new EventHandler(ctrlLED_Click);
         }
 
         private void SetChecked(bool value)

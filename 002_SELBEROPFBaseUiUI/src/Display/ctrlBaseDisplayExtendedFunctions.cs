@@ -8,10 +8,11 @@ namespace SELBERO.PF.BaseUi.UI.Display
 {
 	/// <summary>
 	/// A pop-up display: its content goes into panelData. It hides itself when it loses the focus
-	/// (CloseOnLeave) or on Escape, and then raises HideControl, which closes a dialog hosting it.
+	/// or a click lands outside it (CloseOnLeave) or on Escape, and then raises HideControl, which
+	/// closes a dialog hosting it.
 	/// </summary>
 	[ComVisible(false)]
-	public class ctrlBaseDisplayExtendedFunctions : ctrlBaseDisplayControl
+	public class ctrlBaseDisplayExtendedFunctions : ctrlBaseDisplayControl, IMessageFilter
 	{
 		protected Panel panelData;
 		private bool m_CloseOnLeave = true;
@@ -88,6 +89,37 @@ namespace SELBERO.PF.BaseUi.UI.Display
 			{
 				this.Select();
 			}
+		}
+
+		/// <summary>
+		/// The pop-up watches the clicks of the application, as a click that moves no focus
+		/// raises no Leave (Mono).
+		/// </summary>
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			Application.AddMessageFilter(this);
+		}
+
+		protected override void OnHandleDestroyed(EventArgs e)
+		{
+			Application.RemoveMessageFilter(this);
+			base.OnHandleDestroyed(e);
+		}
+
+		/// <summary>
+		/// A mouse button pressed outside the shown pop-up hides it.
+		/// </summary>
+		public bool PreFilterMessage(ref Message m)
+		{
+			const int WM_LBUTTONDOWN = 0x0201;
+			const int WM_RBUTTONDOWN = 0x0204;
+			if ((m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN) && m_CloseOnLeave && this.Visible &&
+				!this.RectangleToScreen(this.ClientRectangle).Contains(Control.MousePosition))
+			{
+				BeginInvoke(new MethodInvoker(CloseControl));
+			}
+			return false;
 		}
 
 		protected override void OnLeave(EventArgs e)
