@@ -96,9 +96,16 @@ namespace UCF77.Tests
             Assert.Equal("No write access", ItemError(written, serial));
             Assert.Equal("invalidValue", ItemError(written, 99999));
 
-            XmlDocument read = Load(dtm.Read("<FDT><DtmItemSelectionList><DtmItemSelection id=\"" + point + "\"/></DtmItemSelectionList></FDT>"));
+            // a read request is answered through the events: one item per id, an unknown id as error item
+            string answer = null;
+            dtm.Events.ReadResponse += (invokeId, list) => answer = list;
+            ((IDtmSingleDeviceDataAccess)dtm).ReadRequest("R1", "<FDT><DtmItemSelectionList><DtmItemSelection id=\"" + point +
+                "\"/><DtmItemSelection id=\"" + serial + "\"/><DtmItemSelection id=\"99999\"/></DtmItemSelectionList></FDT>");
+            XmlDocument read = Load(answer);
+            Assert.Equal(3, read.SelectNodes("//*[local-name()='DtmItem']").Count);
             Assert.Equal("good", read.SelectSingleNode("//*[local-name()='Quality']/@qualityBits").Value);
             Assert.Equal("450", read.SelectSingleNode("//@number").Value);
+            Assert.Equal("Unknown item", ItemError(read, 99999));
         }
 
         [Fact]

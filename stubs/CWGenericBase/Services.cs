@@ -146,6 +146,7 @@ namespace CWGenericBase
 		public event Action<string, bool> InvokedFunctionFinished;
 		public event Action<string, string> ItemListResponse;
 		public event Action<string, string> WriteResponse;
+		public event Action<string, string> ReadResponse;
 
 		public CWEvents(CWBaseDTM DTMModule)
 		{
@@ -221,6 +222,16 @@ namespace CWGenericBase
 		public void OnItemListResponse(string invokeId, string itemList)
 		{
 			Action<string, string> handler = ItemListResponse;
+			if (handler != null)
+				handler(invokeId, itemList);
+		}
+
+		/// <summary>
+		/// Answer to a read request of the single device data access (items read, XML).
+		/// </summary>
+		public void OnReadResponse(string invokeId, string itemList)
+		{
+			Action<string, string> handler = ReadResponse;
 			if (handler != null)
 				handler(invokeId, itemList);
 		}

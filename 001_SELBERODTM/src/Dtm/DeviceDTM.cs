@@ -281,6 +281,14 @@ namespace SELBERO.DTM.Dtm{
 		}
 
 		/// <summary>
+		/// IDtmSingleDeviceDataAccess.ReadRequest: the values of the selected items, as Read gives
+		/// them, through the DTM's events.
+		/// </summary>
+		public void ReadRequest(String invokeId, String itemSelectionList){
+			Events.OnReadResponse(invokeId, Read(itemSelectionList));
+		}
+
+		/// <summary>
 		/// IDtmSingleDeviceDataAccess.WriteRequest: writes the items (while online the business
 		/// object sends them to the device) and answers through the DTM's events.
 		/// </summary>

@@ -160,14 +160,6 @@ namespace SELBERO.DTM.SingleDataAccess
             {
                 AddXmlError(xw, m_Id, enumFDTItemErrorDescription.Type_dtmSpecific, "No read access");
             }
-            // A second DtmItem with the same id and good quality always follows, whichever branch
-            // ran above.
-            xw.WriteStartElement("DtmItem");
-            xw.WriteAttributeString("id", FDTDataTypeBase.CNS_DATATYPES, m_Id);
-            xw.WriteStartElement("Quality");
-            xw.WriteAttributeString("qualityBits", "good");
-            xw.WriteEndElement();
-            xw.WriteEndElement();
         }
     }
 }

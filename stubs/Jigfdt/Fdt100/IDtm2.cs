@@ -36,6 +36,7 @@ namespace Jigfdt.Fdt100
 	{
 		bool CancelRequest(string invokeId);
 		void ItemListRequest(string invokeId);
+		void ReadRequest(string invokeId, string itemSelectionList);
 		void WriteRequest(string invokeId, string itemList);
 	}
 }
