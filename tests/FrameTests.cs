@@ -36,6 +36,7 @@ namespace UCF77.Tests
             Assert.Equal("Northwind Sensors", bo.GetObject(DATASET.DEVICE, (int)VAR.VarDeviceManufacturer).String);
             Assert.Equal((points[0] << 8) | points[1], bo.GetObject(DATASET.DEVICE, (int)VAR.VarSwitchPoint11).Int);
             Assert.Equal("0x100705", bo.GetObject(DATASET.DEVICE, (int)VAR.VarIOLinkDeviceIdHex).String);
+            Assert.Equal(1, bo.GetObject(DATASET.DEVICE, (int)VAR.VarEvent3).Int);
             frame.Release();
         }
 

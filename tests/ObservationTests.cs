@@ -83,6 +83,25 @@ namespace UCF77.Tests
         }
 
         [Fact]
+        public void LimitLoggingStartedAboveTheLimitWritesOnlyARealCrossing()
+        {
+            m_Frame.Disconnect();
+            string file = Path.Combine(m_Dir, "limit.txt");
+            Write(VAR.VarLogFilename, file);
+            Write(VAR.VarLogMode, (int)VAR.ValueTrendModePresentValueHasExceeded);
+            Write(VAR.VarLogLimitValue, 400f);
+            Write(VAR.ButtonLogStart, 1);
+
+            foreach (int distance in new[] { 579, 590, 380, 370 })
+                Receive(new byte[] { (byte)(distance >> 6), (byte)(distance << 2) });
+
+            string[] lines = File.ReadAllLines(file);
+            // a marker, the crossing 590 -> 380 and a closing marker; nothing for the first sample
+            Assert.Equal(3, lines.Length);
+            Assert.EndsWith("|0|0|380|0", lines[1]);
+        }
+
+        [Fact]
         public void LoggingDoesNotStartOnAnExistingFileUnlessAgreedNorOnAnUnwritableOne()
         {
             string file = Path.Combine(m_Dir, "log.csv");

@@ -506,26 +506,25 @@ namespace SELBERO.PF.UCF77.Cmds
                                 {
                                     int dispval = Bo.GetObject(DATASET.DATASET_RW, VAREXCEEDEDDISPLAYUNIT).Int;
                                     float newVal = dispval == 0 ? (float)distance : (float)(int)analogvalue;
-                                    float oldVal = 0;
                                     float limit = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogLimitValue).Float;
                                     checkChange = true;
                                     if (m_LastMeasurementValue.HasValue)
 	                                {
-                                        oldVal = dispval == 0 ? (float)m_LastMeasurementValue.Value : (float)m_LastAnalogValue.Value;
-	                                }
-                                    int upordown = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogLimitTrigger).Int;
-                                    // Direction 0 fires on a crossing in either direction.
-                                    // Otherwise the record stores whenever the value is above the
-                                    // limit, not only when it first crosses.
-                                    if (upordown == 0)
-                                    {
-                                        if (oldVal < limit)
-                                            store = newVal > limit;
+                                        float oldVal = dispval == 0 ? (float)m_LastMeasurementValue.Value : (float)m_LastAnalogValue.Value;
+                                        int upordown = Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogLimitTrigger).Int;
+                                        // Direction 0 fires on a crossing in either direction.
+                                        // Otherwise the record stores whenever the value is above the
+                                        // limit, not only when it first crosses.
+                                        if (upordown == 0)
+                                        {
+                                            if (oldVal < limit)
+                                                store = newVal > limit;
+                                            else
+                                                store = newVal < limit;
+                                        }
                                         else
-                                            store = newVal < limit;
-                                    }
-                                    else
-                                        store = newVal > limit;
+                                            store = newVal > limit;
+	                                }
                                     break;
                                 }
                             default:

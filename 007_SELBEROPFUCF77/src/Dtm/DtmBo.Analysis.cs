@@ -55,9 +55,13 @@ namespace SELBERO.PF.UCF77.Dtm
         new ExportImportDeviceData(Tracer, this).ExportToFile(VAR.VarEchoArray.ToString(), VAR.VarThresholdInfo.ToString()));
       // A file of another kind (no #RAW# VarEchoArray) is loaded only when the user agrees.
       AddReaction(VAR.ButtonEchoLoadFile, (dataset, value) =>
+      {
+        // emptied first, so the page also shows echoes equal to the ones it held before
+        FillBoValue(GetObject(DATASET.DATASET_RW, (int)VAR.VarEchoArray), false, "");
         new ExportImportDeviceData(Tracer, this).ImportFromFile(VAR.VarEchoArray.ToString(), VAR.VarEchoArray.ToString(),
           GetLangString(VAR.MsgDataFileLoadErrorNoEchoInformation.ToString(), "The file holds no echo data. Load it anyway?"),
-          VAR.VarThresholdInfo.ToString()));
+          VAR.VarThresholdInfo.ToString());
+      });
       AddReaction(VAR.ButtonStartAutomaticEchoSuppression, (dataset, value) => SetAutomaticSuppressionAreas(dataset));
       AddReaction(VAR.ButtonClearAllSuppressionAreas, (dataset, value) =>
       {

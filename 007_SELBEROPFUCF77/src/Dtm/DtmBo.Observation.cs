@@ -53,7 +53,7 @@ namespace SELBERO.PF.UCF77.Dtm
         // emptied first, so the page also shows a file it showed before
         FillBoValue(GetObject(DATASET.DATASET_RW, (int)VAR.VarTrendDataLoad), false, "");
         new ExportImportDeviceData(Tracer, this).ImportFromFile(VAR.VarTrendDataLoad.ToString(), VAR.VarTrendData.ToString(),
-          GetLangString(VAR.MsgDataFileLoadErrorNoTrendInformation.ToString(), "No trend data"));
+          GetLangString(VAR.MsgDataFileLoadErrorNoTrendInformation.ToString(), "The file holds no trend data. Load it anyway?"));
       });
     }
 

@@ -550,7 +550,8 @@ namespace SELBERO.PF.UCF77.Dtm
         VAR.VarSensorCycleTime, VAR.VarForegroundSuppression, VAR.VarBackgroundSuppression,
         VAR.VarEchoEvaluation, VAR.VarNoEcho, VAR.VarEvaluationMethod, VAR.VarAverageSkipCount, VAR.VarWeighting,
         VAR.VarAllowedDeviation, VAR.VarSkipTime, VAR.VarTemperatureCompensation, VAR.VarOperatingTemperature,
-        VAR.VarSynchronizationMode, VAR.VarProgrammingButtons, VAR.VarEchoSuppression };
+        VAR.VarSynchronizationMode, VAR.VarProgrammingButtons, VAR.VarEchoSuppression,
+        VAR.VarEvent1, VAR.VarEvent2, VAR.VarEvent3 };
 
       foreach (VAR var in parameters)
         ParameterList.Add(var.ToString());
@@ -622,7 +623,7 @@ namespace SELBERO.PF.UCF77.Dtm
       root.AddMenu(VAR.MenuSensorSynchronization.ToString(), (int)VAR.VarSynchronizationMode);
       root.AddMenu(VAR.MenuSensorErrorHandling.ToString(), (int)VAR.VarNoEcho, (int)VAR.VarErrorModeOutput1,
         (int)VAR.VarErrorModeOutput2, (int)VAR.VarErrorModeAnalogOutput1, (int)VAR.VarErrorReplacementValueCurrentOutput1,
-        (int)VAR.VarErrorReplacementValueVoltageOutput1);
+        (int)VAR.VarErrorReplacementValueVoltageOutput1, (int)VAR.VarEvent1, (int)VAR.VarEvent2, (int)VAR.VarEvent3);
       root.AddMenu(VAR.MenuSensorLocalControls.ToString(), (int)VAR.VarProgrammingButtons);
       root.AddMenu(VAR.MenuInformationSensor.ToString(), (int)VAR.VarHardwareRevision, (int)VAR.VarFirmwareRevision);
       root.AddMenu(VAR.MenuInformationIoLink.ToString(), (int)VAR.VarIOLinkVendorIdHex, (int)VAR.VarIOLinkDeviceIdHex,

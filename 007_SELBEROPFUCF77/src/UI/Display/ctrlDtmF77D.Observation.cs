@@ -650,7 +650,8 @@ namespace SELBERO.PF.UCF77.UI.Display
                 TickmarkOffset = 1,
                 ShowTickMarks = true,
                 MinValue = 0,
-                MaxValue = 1.2f,
+                // output 2 is drawn doubled (on at 2) above output 1 (on at 1)
+                MaxValue = 2.4f,
                 AxisWidth = 30,
                 AxisPosition = enumYAxisPosition.Right,
                 TicMarcRotateText = true,
