@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using CWBaseDefinitions;
@@ -72,7 +71,7 @@ namespace UCF77.Tests
             string before = tag.Text;
 
             tag.Text = "Discard-Me";
-            typeof(TextBox).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tag, new object[] { EventArgs.Empty });
+            Leave(tag);
             Assert.Equal("***", SensorText(0xC0));
 
             ((Button)Find(m_Configuration, "btDiscard")).PerformClick();

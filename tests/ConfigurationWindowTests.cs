@@ -71,6 +71,14 @@ namespace UCF77.Tests
         }
 
         /// <summary>
+        /// The focus leaves the text box: the window has the value checked.
+        /// </summary>
+        protected static void Leave(TextBox text)
+        {
+            typeof(TextBox).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(text, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
         /// Presses Apply: the window writes the edits it keeps.
         /// </summary>
         protected void Apply()

@@ -68,6 +68,22 @@ namespace UCF77.Tests
         }
 
         [Fact]
+        public void ApplyWritesAnEditTheWindowCheckedWhenItWasLeft()
+        {
+            Control page = OpenPage("UCF77-1600-AS", VAR.MenuConfigurationOutput1);
+            TextBox upper = (TextBox)Find(Find(page, "ctrlVarUpperOutputValueCurrent"), "txtVar");
+            upper.Text = "8";
+            Leave(upper);
+            Settle();
+
+            // Apply checks it again and waits for the same answer as before
+            Apply();
+            byte[] data;
+            Assert.Equal(0, m_Frame.Sensor.Read(0x72, 0, out data));
+            Assert.Equal(80, data[3]);
+        }
+
+        [Fact]
         public void AnAnalogOutputGetsTheAnalogPageWithTheLimitsOfItsType()
         {
             Control page = OpenPage("UCF77-1600-AS", VAR.MenuConfigurationOutput1);

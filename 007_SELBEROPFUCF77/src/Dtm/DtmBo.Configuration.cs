@@ -85,9 +85,14 @@ namespace SELBERO.PF.UCF77.Dtm
         }
       }
 
-      // The window watches the answer in its own data set, read-only rows ask in the online one.
+      // The window watches the answer in its own data set, read-only rows ask in the online one;
+      // it is shown also when it equals the last one, as Apply waits for each answer.
       if (result != null)
+      {
         SetValue(VAR.VarLastValidationFailVariable, result);
+        foreach (CWGenericDataType obj in GetObjects(VAR.VarLastValidationFailVariable))
+          ShowObject(obj.DataSet, (int)VAR.VarLastValidationFailVariable);
+      }
     }
 
     /// <summary>
