@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using System.Threading;
 using System.Xml;
 using CWBaseDefinitions;
@@ -119,6 +120,52 @@ namespace UCF77.Tests
             // the write may wait behind a process data read
             Assert.True(WaitFor(() => SwitchPoint1(frame.Sensor) == 450));
             frame.Release();
+        }
+
+        [Fact]
+        public void ReadRequestWhileOnlineAnswersTheSensorsValues()
+        {
+            FrameHost frame = new FrameHost(null);
+            Assert.True(frame.Start(null, null));
+            Assert.True(WaitFor(() => frame.IsOnline));
+            int point = (int)VAR.VarSwitchPoint11;
+            int serial = (int)VAR.VarDeviceSerial;
+            int distance = (int)VAR.VarDistance;
+            byte[] sensorserial;
+            frame.Sensor.Read(0x15, 0, out sensorserial);
+
+            // a teach on the device: only the sensor holds the new switch point
+            Assert.Equal(0, frame.Sensor.Write(SimulatedSensor.CINDEX_SWITCHPOINTS1, 1, new byte[] { 350 >> 8, 350 & 0xFF }));
+            string answer = null;
+            frame.Dtm.Events.ReadResponse += (invokeId, list) => answer = list;
+            ((IDtmSingleDeviceDataAccess)frame.Dtm).ReadRequest("R2", "<FDT><DtmItemSelectionList><DtmItemSelection id=\"" + point +
+                "\"/><DtmItemSelection id=\"" + serial + "\"/><DtmItemSelection id=\"" + distance + "\"/></DtmItemSelectionList></FDT>");
+            Assert.True(WaitFor(() => answer != null));
+            XmlDocument read = Load(answer);
+            Assert.Equal(3, read.SelectNodes("//*[local-name()='DtmItem']").Count);
+            Assert.Equal("350", ItemValue(read, point));
+            Assert.Equal(Encoding.UTF8.GetString(sensorserial), ItemValue(read, serial));
+            Assert.NotEqual("0", ItemValue(read, distance));
+            // the process value is read where it is stored
+            Assert.Equal(ItemValue(read, distance), ItemValue(Load(frame.Dtm.Read(answer)), distance));
+            frame.Release();
+        }
+
+        [Fact]
+        public void SingleDataWriteRefusesAChoiceTheVariableHasNotAndATextLongerThanItsCommand()
+        {
+            DtmMain dtm = new DtmMain();
+            Assert.True(dtm.InitNew(CDEVICE));
+            int mode = (int)VAR.VarOutputMode1;
+            int tag = (int)VAR.VarUserTag;
+            int before = dtm.BOModule.GetObject(DATASET.DEVICE, mode).Int;
+
+            XmlDocument written = Load(dtm.Write("<FDT><DtmItemList><DtmItem id=\"" + mode + "\"><NumberData number=\"7\"/></DtmItem>" +
+                "<DtmItem id=\"" + tag + "\"><StringData string=\"" + new string('T', 33) + "\"/></DtmItem></DtmItemList></FDT>"));
+            Assert.Equal("invalidValue", ItemError(written, mode));
+            Assert.Equal("invalidValue", ItemError(written, tag));
+            Assert.Equal(before, dtm.BOModule.GetObject(DATASET.DEVICE, mode).Int);
+            Assert.NotEqual(33, dtm.BOModule.GetObject(DATASET.DEVICE, tag).String.Length);
         }
 
         [Fact]
@@ -299,6 +346,12 @@ namespace UCF77.Tests
         private static XmlElement ItemInfo(XmlDocument items, int id)
         {
             return (XmlElement)items.SelectSingleNode("//*[local-name()='DtmItemInfo'][@*[local-name()='id']='" + id + "']");
+        }
+
+        private static string ItemValue(XmlDocument answer, int id)
+        {
+            XmlElement item = (XmlElement)answer.SelectSingleNode("//*[local-name()='DtmItem'][@*[local-name()='id']='" + id + "']//*[@number or @string]");
+            return item.HasAttribute("number") ? item.GetAttribute("number") : item.GetAttribute("string");
         }
 
         private static string ItemError(XmlDocument answer, int id)

@@ -9,6 +9,7 @@ using Jigfdt.Fdt100;
 using CWGenericBase;
 using CWBaseDefinitions;
 using SELBERO.DTM.BusinessObject;
+using SELBERO.DTM.Cmds;
 using SELBERO.DTM.Communication;
 using SELBERO.DTM.SingleDataAccess;
 using SELBERO.DTM.SingleDataAccess.Data;
@@ -150,18 +151,21 @@ namespace SELBERO.DTM.Dtm{
 
 		/// <summary>
 		/// The items of the single data access: the parameters of the business object, in the
-		/// data set the user works on, readable and writable; then the device's read-only values
-		/// (variables of its commands the user cannot change), readable only.
+		/// given data set (the one the user works on, unless the device's values are asked for),
+		/// readable and writable; then the device's read-only values (variables of its commands
+		/// the user cannot change), readable only, where they are stored: process values, read
+		/// directly, only in the online data set when the business object has one.
 		/// </summary>
-		protected virtual List<DtmItemInfo> GetItemInfos(){
+		protected virtual List<DtmItemInfo> GetItemInfos(DATASET parameters = DATASET.DATASET){
 			List<DtmItemInfo> items = new List<DtmItemInfo>();
 			BaseBo bo = BOModule as BaseBo;
 			if (bo != null) {
+				DATASET readonlyset = bo.SupportOnlineVariables ? DATASET.ONLINEDS : DATASET.DATASET;
 				foreach (String name in bo.ParameterList) {
 					Int32 id = bo.GetIdByName(DATASET.DATASET, name);
 					CWGenericDataType obj = bo.GetObject(DATASET.DATASET, id);
 					if (obj != null) {
-						DtmItemInfo item = new DtmItemInfo(id, DATASET.DATASET, name, GetItemDataType(obj.DataType),
+						DtmItemInfo item = new DtmItemInfo(id, parameters, name, GetItemDataType(obj.DataType),
 							enumFDTItemType.Type_specific, bo.GetLangString(name, name));
 						item.WriteAccess = true;
 						items.Add(item);
@@ -177,7 +181,7 @@ namespace SELBERO.DTM.Dtm{
 				readonlyids.Sort();
 				foreach (Int32 id in readonlyids) {
 					CWGenericDataType obj = bo.GetObject(DATASET.DATASET, id);
-					items.Add(new DtmItemInfo(id, DATASET.DATASET, obj.Name, GetItemDataType(obj.DataType),
+					items.Add(new DtmItemInfo(id, readonlyset, obj.Name, GetItemDataType(obj.DataType),
 						enumFDTItemType.Type_specific, bo.GetLangString(obj.Name, obj.Name)));
 				}
 			}
@@ -217,7 +221,10 @@ namespace SELBERO.DTM.Dtm{
 		/// names; an unknown id is answered with an error item.
 		/// </summary>
 		public String Read(String itemSelectionList){
-			List<DtmItemInfo> items = GetItemInfos();
+			return Read(itemSelectionList, GetItemInfos());
+		}
+
+		private String Read(String itemSelectionList, List<DtmItemInfo> items){
 			BaseBo bo = BOModule as BaseBo;
 			return MakeItemDocument("DtmItemList", delegate(XmlWriter xw){
 				foreach (String id in GetItemIds(itemSelectionList)) {
@@ -281,10 +288,56 @@ namespace SELBERO.DTM.Dtm{
 		}
 
 		/// <summary>
-		/// IDtmSingleDeviceDataAccess.ReadRequest: the values of the selected items, as Read gives
-		/// them, through the DTM's events.
+		/// Answers a read request once the device was read (OnReadResponse).
+		/// </summary>
+		private class ReadCallback : ITransactionCallback{
+			private DeviceDTM m_Dtm;
+			private String m_InvokeId;
+			private String m_Selection;
+			private List<DtmItemInfo> m_Items;
+
+			public ReadCallback(DeviceDTM dtm, String invokeId, String selection, List<DtmItemInfo> items){
+				m_Dtm = dtm;
+				m_InvokeId = invokeId;
+				m_Selection = selection;
+				m_Items = items;
+			}
+
+			public void OnTransactionResponse(BaseTransactionInfo TBaseInfo){
+				m_Dtm.BOModule.OnTransactionResponse(TBaseInfo);
+			}
+
+			public void OnTransactionBlockStateChange(TransactionBlock TBlock, TBLOCK_STATE blockState){
+				if (blockState != TBLOCK_STATE.PROCESSING) {
+					m_Dtm.Events.OnReadResponse(m_InvokeId, m_Dtm.Read(m_Selection, m_Items));
+				}
+			}
+		}
+
+		/// <summary>
+		/// IDtmSingleDeviceDataAccess.ReadRequest: the values of the selected items, through the
+		/// DTM's events. While online the items' commands are read from the device in one block
+		/// (direct reads fill the online data set) and the values are answered from there once
+		/// the block has ended; offline the request is answered as Read does.
 		/// </summary>
 		public void ReadRequest(String invokeId, String itemSelectionList){
+			DeviceComm comm = CommModule as DeviceComm;
+			if (comm != null && BOModule != null && CurrentState == FDT_STATE.FDT_STATE_ONLINE) {
+				List<DtmItemInfo> items = GetItemInfos(BOModule.SupportOnlineVariables ? DATASET.ONLINEDS : DATASET.DATASET);
+				List<BaseCmd> cmds = new List<BaseCmd>();
+				TransactionBlock block = new TransactionBlock(TRANSACTION_TYPE.DIRECT);
+				foreach (String id in GetItemIds(itemSelectionList)) {
+					DtmItemInfo item = items.Find(delegate(DtmItemInfo i){ return i.VarId.ToString(CultureInfo.InvariantCulture) == id; });
+					BaseCmd cmd = (item != null) ? BOModule.GetCmd(item.VarId) : null;
+					if (cmd != null && !cmds.Contains(cmd)) {
+						cmds.Add(cmd);
+						block.Add(cmd.GetReadTransaction(comm.CommunicationReference));
+					}
+				}
+				if (comm.TransactionRequest(block, new ReadCallback(this, invokeId, itemSelectionList, items))) {
+					return;
+				}
+			}
 			Events.OnReadResponse(invokeId, Read(itemSelectionList));
 		}
 

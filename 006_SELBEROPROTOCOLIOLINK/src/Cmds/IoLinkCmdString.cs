@@ -19,6 +19,11 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         /// </summary>
         private int m_Datalength = 0;
 
+        public int DataLength
+        {
+            get { return m_Datalength; }
+        }
+
         /// <summary>
         /// Bei einem Schreib Kommando muss hier der Wert übergeben werden, wenn ein Wert benötigt wird
         /// </summary>

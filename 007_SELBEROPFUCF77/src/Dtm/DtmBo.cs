@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using CWGenericBase;
 using CWBaseDefinitions;
@@ -440,13 +441,15 @@ namespace SELBERO.PF.UCF77.Dtm
     }
 
     /// <summary>
-    /// A value outside the variable's range is refused, and the name of the variable is noted
+    /// A value outside the variable's range, a number that is none of its enum items and a
+    /// text longer than its command's length are refused, and the name of the variable is noted
     /// in VarLastValidationFailVariable.
     /// </summary>
     public override bool PreValidateGUIValue(DATASET dataset, int id, ref object value)
     {
       bool rtrn = base.PreValidateGUIValue(dataset, id, ref value);
       CWGenericDataType obj = GetObject(dataset, id);
+      IoLinkCmdString textcmd = GetCmd(id) as IoLinkCmdString;
 
       if (rtrn && obj != null && obj.Ranges is float[])
       {
@@ -454,6 +457,10 @@ namespace SELBERO.PF.UCF77.Dtm
         float number = Convert.ToSingle(value, CultureInfo.InvariantCulture);
         rtrn = number >= range[0] && number <= range[1];
       }
+      if (rtrn && obj != null && obj.ValidEnumItems != null && value is int)
+        rtrn = Array.IndexOf(obj.ValidEnumItems, (int)value) >= 0;
+      if (rtrn && textcmd != null && textcmd.DataLength > 0 && value is string)
+        rtrn = Encoding.UTF8.GetByteCount((string)value) <= textcmd.DataLength;
 
       if (!rtrn && obj != null)
       {
