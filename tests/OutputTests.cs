@@ -84,6 +84,24 @@ namespace UCF77.Tests
         }
 
         [Fact]
+        public void AnEditOnATabLeftForAnotherTabIsWrittenWhenAnotherTreePageIsChosen()
+        {
+            Control page = OpenPage(null, VAR.MenuConfigurationOutput1);
+            Settle();
+            TextBox point = (TextBox)Find(Find(page, "ctrlVarSwitchPoint1"), "txtVar");
+            point.Text = "440";
+            Leave(point);
+            Settle();
+
+            XtraTabControl tabs = (XtraTabControl)Find(m_Configuration, "tabData");
+            tabs.SelectedTabPage = tabs.TabPages[1];
+            Assert.NotEqual(440, SensorPoints(0x3C)[0]);
+            Assert.True(m_Configuration.ShowDisplay(VAR.MenuSensorInformation.ToString()));
+            Settle();
+            Assert.Equal(440, SensorPoints(0x3C)[0]);
+        }
+
+        [Fact]
         public void AnAnalogOutputGetsTheAnalogPageWithTheLimitsOfItsType()
         {
             Control page = OpenPage("UCF77-1600-AS", VAR.MenuConfigurationOutput1);

@@ -623,12 +623,22 @@ namespace SELBERO.PF.BaseUi.UI.Container
 						displayctrl=tabData.SelectedTabPage.Controls[0] as BaseDisplayControl;
 					}
 				}
+				// The displays of the other tabs are hidden with the page too, and write their
+				// pending edits as well.
+				foreach(DevExpress.XtraTab.XtraTabPage page in tabData.TabPages)
+				{
+					if(page!=tabData.SelectedTabPage && page.Controls.Count>0 && page.Controls[0] is BaseDisplayControl
+						&& !((BaseDisplayControl)page.Controls[0]).PrepareSetInvisible())
+					{
+						retval=false;
+					}
+				}
 			}
 
 			// With no current display, hiding is allowed.
 			if(displayctrl!=null)
 			{
-				retval=displayctrl.PrepareSetInvisible();
+				retval=displayctrl.PrepareSetInvisible() && retval;
 			}
 
 			return retval;
