@@ -151,16 +151,17 @@ namespace SELBERO.DTM.Dtm{
 
 		/// <summary>
 		/// The items of the single data access: the parameters of the business object, in the
-		/// given data set (the one the user works on, unless the device's values are asked for),
-		/// readable and writable; then the device's read-only values (variables of its commands
-		/// the user cannot change), readable only, where they are stored: process values, read
-		/// directly, only in the online data set when the business object has one.
+		/// data set the user works on (or, with devicevalues, where the device's values are
+		/// stored), readable and writable; then the device's read-only values (variables of its
+		/// commands the user cannot change), readable only, where they are stored: process
+		/// values, read directly, only in the online data set when the business object has one.
 		/// </summary>
-		protected virtual List<DtmItemInfo> GetItemInfos(DATASET parameters = DATASET.DATASET){
+		protected virtual List<DtmItemInfo> GetItemInfos(Boolean devicevalues = false){
 			List<DtmItemInfo> items = new List<DtmItemInfo>();
 			BaseBo bo = BOModule as BaseBo;
 			if (bo != null) {
 				DATASET readonlyset = bo.SupportOnlineVariables ? DATASET.ONLINEDS : DATASET.DATASET;
+				DATASET parameters = devicevalues ? readonlyset : DATASET.DATASET;
 				foreach (String name in bo.ParameterList) {
 					Int32 id = bo.GetIdByName(DATASET.DATASET, name);
 					CWGenericDataType obj = bo.GetObject(DATASET.DATASET, id);
@@ -323,7 +324,7 @@ namespace SELBERO.DTM.Dtm{
 		public void ReadRequest(String invokeId, String itemSelectionList){
 			DeviceComm comm = CommModule as DeviceComm;
 			if (comm != null && BOModule != null && CurrentState == FDT_STATE.FDT_STATE_ONLINE) {
-				List<DtmItemInfo> items = GetItemInfos(BOModule.SupportOnlineVariables ? DATASET.ONLINEDS : DATASET.DATASET);
+				List<DtmItemInfo> items = GetItemInfos(true);
 				List<BaseCmd> cmds = new List<BaseCmd>();
 				TransactionBlock block = new TransactionBlock(TRANSACTION_TYPE.DIRECT);
 				foreach (String id in GetItemIds(itemSelectionList)) {
