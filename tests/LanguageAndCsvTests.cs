@@ -75,7 +75,7 @@ namespace UCF77.Tests
         [Fact]
         public void CsvExportReadsBackQuotedValuesWithSeparators()
         {
-            AddParameter(1, "VarTag", DATATYPES.CW_DATATYPE_STRING, "tank, left");
+            AddParameter(1, "VarTag", DATATYPES.CW_DATATYPE_STRING, "tank \"A\", left");
             AddParameter(2, "VarRangeMax", DATATYPES.CW_DATATYPE_FLOAT, 3.5f);
             string file = Path.Combine(m_Dir, "data.csv");
             ExportImportDeviceData eidd = new ExportImportDeviceData(m_Dtm.Tracer, m_Bo);
@@ -85,7 +85,7 @@ namespace UCF77.Tests
             m_Bo.GetObject(DATASET.CW_DATASET_VALUE, 2).Value = 0f;
             Assert.True(ImportCsv(eidd, file));
 
-            Assert.Equal("tank, left", m_Bo.GetObject(DATASET.CW_DATASET_VALUE, 1).String);
+            Assert.Equal("tank \"A\", left", m_Bo.GetObject(DATASET.CW_DATASET_VALUE, 1).String);
             Assert.Equal(3.5f, m_Bo.GetObject(DATASET.CW_DATASET_VALUE, 2).Float);
         }
 

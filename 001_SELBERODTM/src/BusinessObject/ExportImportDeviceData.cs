@@ -194,7 +194,7 @@ namespace SELBERO.DTM.BusinessObject{
 										} else {
 											strValue = boObject.String;
 										}
-										writer.WriteLine("\"" + (String)lstVars[iIdx] + "\"" + m_CSVSeparator + "\"" + strValue + "\"");
+										writer.WriteLine("\"" + (String)lstVars[iIdx] + "\"" + m_CSVSeparator + "\"" + strValue.Replace("\"", "\"\"") + "\"");
 									}
 								}
 								if (rawvariablename != "") {
@@ -209,7 +209,7 @@ namespace SELBERO.DTM.BusinessObject{
 											String[] values = boObject.String.Split(new Char[] { '\n' });
 											foreach(String value in values) {
 												if (value != "") {
-													writer.WriteLine("\"" + rawvariablename + "\"" + m_CSVSeparator + "\"" + value + "\"");
+													writer.WriteLine("\"" + rawvariablename + "\"" + m_CSVSeparator + "\"" + value.Replace("\"", "\"\"") + "\"");
 												}
 											}
 										}
