@@ -46,6 +46,8 @@ namespace SELBERO.DTM.SDKManager
 					}
 					catch
 					{
+						m_CommContextInfo.AsyncStatus.Result=false;
+						m_CommContextInfo.AsyncStatus.Status = enumSDKAsyncStatus.ASYNCRESULT_COMMERROR;
 					}
 					break;
 			}
@@ -147,7 +149,6 @@ namespace SELBERO.DTM.SDKManager
 						case MODBUS_COMMAND.READ_DISCREATE_INPUT_STATUS:
 						case MODBUS_COMMAND.READ_HOLDING_REGISTERS:
 						case MODBUS_COMMAND.READ_INPUT_REGISTERS:
-						case MODBUS_COMMAND.READ_WRITE_MULTIPLE_REGISTERS:
 							// Read requests carry only a start register and a count, with no
 							// payload; the count is cast to ushort, so values above 65535 wrap.
 							tran = new ModBusTransactionInfo(null, cmd, 
@@ -162,12 +163,16 @@ namespace SELBERO.DTM.SDKManager
 							// Single-coil, single-register and mask writes build no transaction,
 							// so nothing is sent and the status is left unchanged.
 							break;
+						case MODBUS_COMMAND.READ_WRITE_MULTIPLE_REGISTERS:
 						case MODBUS_COMMAND.PRESET_MULTIPLE_REGISTERS:
 						case MODBUS_COMMAND.FORCE_MULTIPLE_COILS:
-							// Multiple writes pass SubFunction in place of a register range;
+							// Multiple writes pass the command, register range and payload;
 							// RequestData must be a ushort array or the cast throws into the outer
 							// catch.
-							tran = new ModBusTransactionInfo(null,Convert.ToByte(CommModule.BusAddress), (byte)m_MBProtocol.SubFunction,
+							tran = new ModBusTransactionInfo(null,cmd, 
+								Convert.ToByte(CommModule.BusAddress), 
+								(ushort)m_MBProtocol.RegisterStart,
+								(ushort)m_MBProtocol.RegisterQuantity,
 								BaseFunctions.ConvertUInt16ArrayToByteArray((ushort[])m_MBProtocol.RequestData),
 								new CommServerContextInfo(pStatus,data,DIRECT_PROTOCOL.MODBUS));
 							break;
@@ -206,6 +211,7 @@ namespace SELBERO.DTM.SDKManager
 				catch
 				{
 					m_MBProtocol = null;
+					pStatus.Status = enumSDKAsyncStatus.ASYNCRESULT_COMMERROR;
 				}
 			}// m_CbProtocol==null
 		}
