@@ -734,6 +734,7 @@ namespace SELBERO.BaseUI.GenericControl
                                 m_Button.VariableName = m_SDKVariable;
                                 m_Button.AccessType = m_SDKAccessType;
                                 m_Button.TextAlign = m_LabelTextAlign;
+                                m_Button.ShowToBeWrittenState = m_ShowToBeWrittenState;
                                 ctrlDeviceValueState.LabelType = EnumBaseLabelType.enumSDKTextfieldLabel;
                                 tmpControl = m_Button;
                                 break;
