@@ -610,7 +610,7 @@ namespace SELBERO.BaseUI.GenericControl
 				this.Font = new Font(this.Font,FontStyle.Regular);
 
 				r = m_VariableWriter.WriteVariable(m_UsedSDKAccessType,
-													m_DisplayManager.WriteMenuName,
+													(m_DisplayManager != null) ? m_DisplayManager.WriteMenuName : null,
 													m_SDKVariable,
 													(this.Checked==true)?1:0);
 				m_Changed = false;
