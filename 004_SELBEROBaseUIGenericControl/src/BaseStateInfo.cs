@@ -497,9 +497,9 @@ namespace SELBERO.BaseUI.GenericControl
 			{
 				m_Value = SDKTYPELIBLib.enumSDKObserverStatusType.OBSERVER_STATUS_CHANGED;
 			}
-			else if( m_BaseCodeValue == SDKTYPELIBLib.enumSDKObserverStatusType.OBSERVER_STATUS_INVALID )
+			else
 			{
-				m_Value = SDKTYPELIBLib.enumSDKObserverStatusType.OBSERVER_STATUS_INVALID;
+				m_Value = m_BaseCodeValue;
 			}
 			SetStatus();
 			//--------------------------------------------------------------------------
