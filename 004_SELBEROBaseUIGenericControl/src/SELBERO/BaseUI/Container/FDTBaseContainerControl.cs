@@ -601,8 +601,9 @@ namespace SELBERO.BaseUI.Container
 						SDKTYPELIBLib.ISDKDDObjectID variableid = 
 							SDKManager.GetObjectID(accesstype, variablename);
 						// If the variable cannot be resolved or no processing object exists,
-						// nothing is written, yet the method still returns true.
-						if ((variableid != null) && (this.SDKProcessing != null))
+						// nothing is written and the method returns false.
+						bresult = (variableid != null) && (this.SDKProcessing != null);
+						if (bresult)
 						{
 							if (lookupoptionmenu != null)
 							{
