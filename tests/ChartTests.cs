@@ -48,5 +48,31 @@ namespace UCF77.Tests
                 Assert.InRange(xs.Last(), area.Width - 3, area.Width - 1);
             }
         }
+
+        [Fact]
+        public void TheScrollBandsLeftHandleStopsAtItsRightHandle()
+        {
+            DateTime t0 = new DateTime(2024, 1, 1, 12, 0, 0);
+            using (ChartControl chart = new ChartControl { Size = new Size(400, 100) })
+            {
+                ChartXAxisDateTime xaxis = new ChartXAxisDateTime("X");
+                chart.AddXAxis(xaxis);
+                chart.AddYAxis(new ChartYAxis("Y"));
+                xaxis.SetRange(t0, t0.AddMinutes(10));
+                ChartScrollXArea band = new ChartScrollXArea("Band", xaxis);
+                chart.AddUserArea(band);
+                band.SetRange(t0.AddMinutes(2), t0.AddMinutes(4));
+                Control area = chart.Controls.OfType<ChartDataControl>().Single();
+                area.DrawToBitmap(new Bitmap(area.Width, area.Height), new Rectangle(Point.Empty, area.Size));
+
+                // grab the left handle at 2 of 10 minutes and drag it past the right one at 4
+                band.OnMouseDown(area, new MouseEventArgs(MouseButtons.Left, 1, area.Width / 5 + 2, 50, 0));
+                band.OnMouseMove(area, new MouseEventArgs(MouseButtons.Left, 1, area.Width * 3 / 5, 50, 0));
+                band.OnMouseUp(area, new MouseEventArgs(MouseButtons.Left, 1, area.Width * 3 / 5, 50, 0));
+
+                Assert.InRange(band.MinValue, t0.AddMinutes(3), t0.AddMinutes(4));
+                Assert.Equal(t0.AddMinutes(4), band.MaxValue);
+            }
+        }
     }
 }

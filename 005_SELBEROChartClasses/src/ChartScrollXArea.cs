@@ -130,11 +130,11 @@ namespace SELBERO.Chart.Classes {
                     m_MouseDownPosition = e.Location;
                     switch (m_MouseDownArea) {
                         case enumMouseDownArea.LeftButton:
-                            int newleft = m_LeftButtonRectangle.Left + delta;
+                            int newleft = m_LeftButtonRectangle.Left - delta;
                             long scalettck = XAxis.Range.Ticks;
                             long newleftttck;
                             if (delta < 0 && newleft + m_LeftButtonRectangle.Width >= m_RightButtonRectangle.Left) {
-                                delta = (m_RightButtonRectangle.Left - m_LeftButtonRectangle.Width - 1);
+                                delta = (m_RightButtonRectangle.Left - m_LeftButtonRectangle.Width - 1) - m_ChartBoundingRectangle.Left;
                                 // Ticks per pixel is the axis range over the chart width; example:
                                 // 600 s over 300 px gives 2 s per pixel.
                                 newleftttck = XAxis.MinValue.Ticks + (long) ((float) (delta) / (float) m_ChartBoundingRectangle.Width * scalettck);
@@ -153,7 +153,7 @@ namespace SELBERO.Chart.Classes {
                             // A rightward move of the right handle is a negative delta, so this
                             // branch applies only to leftward moves that reach the left handle.
                             if (delta > 0 && newright <= m_LeftButtonRectangle.Left + m_LeftButtonRectangle.Width) {
-                                delta = m_LeftButtonRectangle.Left + m_LeftButtonRectangle.Width + 1;
+                                delta = m_LeftButtonRectangle.Left + m_LeftButtonRectangle.Width + 1 - m_ChartBoundingRectangle.Left;
                                 newrightticj = XAxis.MinValue.Ticks + (long)((float)(delta) / m_ChartBoundingRectangle.Width * scaletick2);
                             } else {
                                 newrightticj = MaxValue.Ticks - (long) ((float) (delta) / m_ChartBoundingRectangle.Width * scaletick2);
