@@ -199,7 +199,7 @@ namespace SELBERO.Chart.Classes
                     {
                         foreach (KeyValuePair<float, string> axistickmark in AxisTickmarks)
                         {
-                            cont_y = scaleinfo.ScaleYOffset + scaleinfo.ScaleHeight - (Math.Abs(MinValue) + axistickmark.Key) * scaleinfo.ScaleY;
+                            cont_y = scaleinfo.ScaleYOffset + scaleinfo.ScaleHeight - (axistickmark.Key - (m_ScrollMinValue - m_MinValue)) * scaleinfo.ScaleY;
 
                             gr.DrawLine(pen, cliprectstart, cont_y, cliprectend, cont_y);
                         }
@@ -233,8 +233,8 @@ namespace SELBERO.Chart.Classes
                             startvalue = (float)MinTickmarkOffset;
                         }
                         // Float accumulation can drift, so the last tick at exactly m_MaxValue may
-                        // be skipped. A step of zero or less never ends the loop.
-                        for (float ytick = startvalue; ytick <= m_MaxValue; ytick += step)
+                        // be skipped. A step of zero or less draws no lines.
+                        for (float ytick = startvalue; step > 0.0f && ytick <= m_MaxValue; ytick += step)
                         {
                             cont_y = cont_y_start - ytick * scaleinfo.ScaleY;
 
@@ -453,11 +453,10 @@ namespace SELBERO.Chart.Classes
                         float cont_y_start;
                         if (!m_TicMarcRotateText)
                         {
-                            // This baseline uses Math.Abs(ScrollMin), while DrawChartArea and the
-                            // tick marks use ScrollMin - Min, so labels match the grid only when
-                            // both give the same offset.
+                            // This baseline uses ScrollMin - Min, as DrawChartArea and the tick
+                            // marks do, so labels match the grid.
                             cont_y_start = scaleinfo.ScaleYOffset + scaleinfo.ScaleHeight
-                            - (Math.Abs(m_ScrollMinValue)) * scaleinfo.ScaleY;
+                            + (m_ScrollMinValue - m_MinValue) * scaleinfo.ScaleY;
                         }
                         else
                         {
@@ -477,7 +476,7 @@ namespace SELBERO.Chart.Classes
                             {
                                 if (!m_TicMarcRotateText)
                                 {
-                                    xpos = scaleinfo.ScaleYOffset + scaleinfo.ScaleHeight - ((Math.Abs(m_ScrollMinValue)) + axistickmark.Key) * scaleinfo.ScaleY;
+                                    xpos = scaleinfo.ScaleYOffset + scaleinfo.ScaleHeight - (axistickmark.Key - (m_ScrollMinValue - m_MinValue)) * scaleinfo.ScaleY;
                                 }
                                 else
                                 {
@@ -503,7 +502,7 @@ namespace SELBERO.Chart.Classes
                             {
                                 start_value = (float)MinTickmarkOffset;
                             }
-                            for (float curTick = start_value; curTick <= m_MaxValue; curTick += axisstep)
+                            for (float curTick = start_value; axisstep > 0.0f && curTick <= m_MaxValue; curTick += axisstep)
                             {
                                 if (!m_TicMarcRotateText)
                                 {
@@ -528,7 +527,7 @@ namespace SELBERO.Chart.Classes
                             }
 
                             // Calculate the negative start and draw lines to cover min scrollarea
-                            for (float negTick = -axisstep; negTick >= m_ScrollMinValue; negTick -= axisstep)
+                            for (float negTick = -axisstep; axisstep > 0.0f && negTick >= m_ScrollMinValue; negTick -= axisstep)
                             {
                                 if (!m_TicMarcRotateText)
                                 {
@@ -557,7 +556,7 @@ namespace SELBERO.Chart.Classes
                                 {
                                     foreach (KeyValuePair<float, string> axistickmark in AxisTickmarks)
                                     {
-                                        xpos = scaleinfo.ScaleYOffset + scaleinfo.ScaleHeight - ((Math.Abs(m_ScrollMinValue)) + axistickmark.Key) * scaleinfo.ScaleY;
+                                        xpos = scaleinfo.ScaleYOffset + scaleinfo.ScaleHeight - (axistickmark.Key - (m_ScrollMinValue - m_MinValue)) * scaleinfo.ScaleY;
                                         if (AxisPosition == enumYAxisPosition.Right)
                                         {
                                             gr.DrawLine(pen, 0, xpos, 5, xpos);
@@ -578,7 +577,7 @@ namespace SELBERO.Chart.Classes
                                     int cliprect_yend = scaleinfo.ScaleYOffset + scaleinfo.ScaleHeight;
                                     float startvalue = m_MinValue;
 
-                                    for (float cont_x_tick = startvalue; cont_x_tick <= m_MaxValue; cont_x_tick += axisstep)
+                                    for (float cont_x_tick = startvalue; axisstep > 0.0f && cont_x_tick <= m_MaxValue; cont_x_tick += axisstep)
                                     {
                                         xpos = cont_y_start - cont_x_tick * scaleinfo.ScaleY;
 
@@ -675,7 +674,7 @@ namespace SELBERO.Chart.Classes
                             if ((bottombuttonpos + m_BottomButtonRectangle.Height) > m_ScrollRectangle.Height) m_ScrollMinValue = m_MinValue;
                             else//the minvalue depends on the position of the maxvalue,
                             //maxvalue has to be changed 1st!
-                                m_ScrollMinValue = MinValue + MaxValue - ((bottombuttonpos + m_BottomButtonRectangle.Height) / m_ScrollRectangle.Height) * Range;
+                                m_ScrollMinValue = MaxValue - ((bottombuttonpos + m_BottomButtonRectangle.Height) / m_ScrollRectangle.Height) * Range;
 
                             OnChanged();
 
@@ -691,12 +690,12 @@ namespace SELBERO.Chart.Classes
                             if (deltapo < 0)
                             {
                                 if (m_ScrollMaxValue - deltapo > m_MaxValue)
-                                    deltapo = m_MaxValue - m_ScrollMaxValue;
+                                    deltapo = m_ScrollMaxValue - m_MaxValue;
                             }
                             else
                             {
                                 if (m_ScrollMinValue - deltapo < m_MinValue)
-                                    deltapo = m_MinValue - m_ScrollMinValue;
+                                    deltapo = m_ScrollMinValue - m_MinValue;
                             }
 
                             m_ScrollMinValue -= deltapo;
