@@ -26,9 +26,9 @@ namespace SELBERO.Chart.Classes.Internal
             ScaleHeight = ctrl.Height - ctrl.Padding.Top - ctrl.Padding.Bottom - 1;
             ScaleWidth = ctrl.Width - ctrl.Padding.Left - ctrl.Padding.Right - 1;
             ScaleXOffset = ctrl.Padding.Left;
-            // The y offset is the bottom padding, because plot y is measured up from the bottom
-            // edge.
-            ScaleYOffset = ctrl.Padding.Bottom;
+            // The y offset is the top padding; adding ScaleHeight gives the bottom edge, from which
+            // plot y is measured up.
+            ScaleYOffset = ctrl.Padding.Top;
 
             UpdateZoom();
         }
@@ -207,9 +207,8 @@ namespace SELBERO.Chart.Classes.Internal
         /// </summary>
         public float GetScaledX(float x, bool usezoom = true)
         {
-            // This uses Abs(MinValueX), not MinValueX, so only a minimum of zero or below places
-            // the minimum at the left edge.
-            if (usezoom) return ScaleXOffset + ScaleX * (Math.Abs(Convert.ToSingle(MinValueX)) + x);
+            // Subtracting MinValueX places the minimum at the left edge.
+            if (usezoom) return ScaleXOffset + ScaleX * (-MinValueX + x);
             return ScaleXOffset + x;
         }
 
@@ -226,9 +225,8 @@ namespace SELBERO.Chart.Classes.Internal
         /// </summary>
         public int GetScaledY(float y)
         {
-            // This overload uses Abs(MinValueY) and truncates to int, so it agrees with the float
-            // overload only when MinValueY is zero or below.
-            return ScaleYOffset + ScaleHeight - (int)(ScaleY * (Math.Abs(Convert.ToSingle(MinValueY)) + y));
+            // This overload subtracts MinValueY like the float overload, but truncates to int.
+            return ScaleYOffset + ScaleHeight - (int)(ScaleY * (-MinValueY + y));
         }
 
         /// <summary>
