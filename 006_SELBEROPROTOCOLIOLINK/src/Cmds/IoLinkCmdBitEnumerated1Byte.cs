@@ -86,8 +86,8 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         }
 
         /// <summary>
-        /// Always unpacks every bit of the first byte whatever the sub-index, and returns false
-        /// even when values were set.
+        /// Always unpacks every bit of the first byte whatever the sub-index, and returns true
+        /// when a response with at least one byte was received.
         /// </summary>
         protected override bool SetCmdData(byte iolinksubindex, byte[] response)
         {
@@ -106,6 +106,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
                     }
                 }
 
+                ok = true;
             }
 
             return ok;

@@ -147,7 +147,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
             bool ok = false;
 
             // A response shorter than two bytes is ignored. Otherwise all sixteen bits are
-            // unpacked, but false is always returned.
+            // unpacked and true is returned.
             if ((response != null) && (response.Length >= 2))
             {
                 CWGenericDataType variable = null;
@@ -169,6 +169,8 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
                         variable.Value = ToolFunctions.GetBit(response[0], i);
                     }
                 }
+
+                ok = true;
             }
 
             return ok;
