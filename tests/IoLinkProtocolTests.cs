@@ -23,7 +23,7 @@ namespace UCF77.Tests
         /// <summary>
         /// Direct parameter page (index 0): vendor id 00 01, device id 10 07 05.
         /// </summary>
-        private const string CIDPAGE = "000A0500118200000110070500000000";
+        private const string CIDPAGE = "000A0500118281000110070500000000";
 
         /// <summary>
         /// In-test stand-in for the frame's IO-Link channel: accepts the connect with reference
@@ -152,6 +152,7 @@ namespace UCF77.Tests
             Assert.Equal("0x100705", m_Bo.GetObject(DATASET.CURRENTDS, 13).String);
             Assert.Equal("1.1", m_Bo.GetObject(DATASET.CURRENTDS, 14).String);
             Assert.Equal("24", m_Bo.GetObject(DATASET.CURRENTDS, 17).String);
+            Assert.Equal("16", m_Bo.GetObject(DATASET.CURRENTDS, 18).String);
         }
 
         [Fact]

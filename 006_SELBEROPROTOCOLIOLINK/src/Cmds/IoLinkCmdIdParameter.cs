@@ -164,13 +164,19 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
                     obj.Value = value.ToString();
                 }
 
-                // Output size uses only the low five bits, without the bit 7 scaling applied to
-                // the input size.
+                // Output size uses the same bit 7 unit switch as the input size.
                 obj = this.GetObject(CVARIOLINKDATAOUTPUT); //IoLink Data Size Output
                 if ((object)obj != null)
                 {
-                     bytevalue = (byte)(response[6] & 0x1F);
-                     obj.Value = bytevalue.ToString();
+                     if (ToolFunctions.GetBit(response[6], 7) == 0)
+                     {
+                         value = (byte)(response[6] & 0x1F);
+                     }
+                     else
+                     {
+                         value = ((response[6] & 0x1F) + 1)*8;
+                     }
+                     obj.Value = value.ToString();
                 }
 
                 // Bit 6 of the same byte as the input size, stored as a byte 0 or 1 rather than a
