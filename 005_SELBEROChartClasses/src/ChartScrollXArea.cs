@@ -32,7 +32,7 @@ namespace SELBERO.Chart.Classes {
         private Rectangle m_LeftButtonRectangle = Rectangle.Empty;
         private Rectangle m_RightButtonRectangle = Rectangle.Empty;
         private Rectangle m_ChartBoundingRectangle = Rectangle.Empty;
-        private bool m_Visble = true;
+        private bool m_Visible = true;
 
         private Point m_MouseDownPosition = Point.Empty;
 
@@ -131,41 +131,41 @@ namespace SELBERO.Chart.Classes {
                     switch (m_MouseDownArea) {
                         case enumMouseDownArea.LeftButton:
                             int newleft = m_LeftButtonRectangle.Left - delta;
-                            long scalettck = XAxis.Range.Ticks;
-                            long newleftttck;
+                            long rangeticksleft = XAxis.Range.Ticks;
+                            long newleftticks;
                             if (delta < 0 && newleft + m_LeftButtonRectangle.Width >= m_RightButtonRectangle.Left) {
                                 delta = (m_RightButtonRectangle.Left - m_LeftButtonRectangle.Width - 1) - m_ChartBoundingRectangle.Left;
                                 // Ticks per pixel is the axis range over the chart width; example:
                                 // 600 s over 300 px gives 2 s per pixel.
-                                newleftttck = XAxis.MinValue.Ticks + (long) ((float) (delta) / (float) m_ChartBoundingRectangle.Width * scalettck);
+                                newleftticks = XAxis.MinValue.Ticks + (long) ((float) (delta) / (float) m_ChartBoundingRectangle.Width * rangeticksleft);
                             } else {
                                 // Moving left (positive delta) lowers MinValue by delta pixels'
                                 // worth of time.
-                                newleftttck = MinValue.Ticks - (long) ((float) (delta) / (float) m_ChartBoundingRectangle.Width * scalettck);
+                                newleftticks = MinValue.Ticks - (long) ((float) (delta) / (float) m_ChartBoundingRectangle.Width * rangeticksleft);
                             }
-                            this.MinValue = new DateTime(newleftttck);
+                            this.MinValue = new DateTime(newleftticks);
                             this.OnRangeChanged();
                             break;
                         case enumMouseDownArea.RightButton:
                             int newright = m_RightButtonRectangle.Left - delta;
-                            long scaletick2 = XAxis.Range.Ticks;
-                            long newrightticj;
+                            long rangeticksright = XAxis.Range.Ticks;
+                            long newrightticks;
                             // A rightward move of the right handle is a negative delta, so this
                             // branch applies only to leftward moves that reach the left handle.
                             if (delta > 0 && newright <= m_LeftButtonRectangle.Left + m_LeftButtonRectangle.Width) {
                                 delta = m_LeftButtonRectangle.Left + m_LeftButtonRectangle.Width + 1 - m_ChartBoundingRectangle.Left;
-                                newrightticj = XAxis.MinValue.Ticks + (long)((float)(delta) / m_ChartBoundingRectangle.Width * scaletick2);
+                                newrightticks = XAxis.MinValue.Ticks + (long)((float)(delta) / m_ChartBoundingRectangle.Width * rangeticksright);
                             } else {
-                                newrightticj = MaxValue.Ticks - (long) ((float) (delta) / m_ChartBoundingRectangle.Width * scaletick2);
+                                newrightticks = MaxValue.Ticks - (long) ((float) (delta) / m_ChartBoundingRectangle.Width * rangeticksright);
                             }
-                            this.MaxValue = new DateTime(newrightticj);
+                            this.MaxValue = new DateTime(newrightticks);
                             this.OnRangeChanged();
                             break;
                         case enumMouseDownArea.MoveArea:
                             // The band width in ticks is kept fixed while panning.
                             long scaleticks = this.MaxValue.Ticks - this.MinValue.Ticks;
-                            long scalemetick = XAxis.Range.Ticks;
-                            long newmin = MinValue.Ticks - (long) ((float) (delta) / m_ChartBoundingRectangle.Width * scalemetick);
+                            long rangeticksmove = XAxis.Range.Ticks;
+                            long newmin = MinValue.Ticks - (long) ((float) (delta) / m_ChartBoundingRectangle.Width * rangeticksmove);
 
                             // Clamp the new start at the axis minimum.
                             if (newmin < XAxis.MinValue.Ticks) {
@@ -208,12 +208,12 @@ namespace SELBERO.Chart.Classes {
 
         public bool Visible {
             get {
-                return m_Visble;
+                return m_Visible;
             }
             set {
-                m_Visble = value;
+                m_Visible = value;
                 // An empty bounding rectangle makes OnMouseDown ignore presses while hidden.
-                if (m_Visble == false) {
+                if (m_Visible == false) {
                     m_BoundingRectangle = Rectangle.Empty;
                 }
             }

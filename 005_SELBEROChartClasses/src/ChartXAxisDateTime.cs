@@ -64,24 +64,24 @@ namespace SELBERO.Chart.Classes {
             if (this.Visible && this.ShowTickLines && NumberOfTickmarks > 0) {
                 scaleinfo.SetZoom(this, null);
 
-                DateFormatDesc datameasuretiki = null;
+                DateFormatDesc tickformatdesc = null;
                 // Wanted spacing between ticks; example: a 10-minute range with 10 ticks wants 1
                 // minute, which selects the Minute entry.
                 long timemeasureticks = this.Range.Ticks / this.NumberOfTickmarks;
                 foreach (DateFormatDesc item in m_FormatList) {
                     if (timemeasureticks >= item.Interval) {
-                        datameasuretiki = item;
+                        tickformatdesc = item;
                         break;
                     }
                 }
                 // Spacing finer than every entry falls back to the smallest, millisecond interval.
-                if (datameasuretiki == null) {
-                    datameasuretiki = m_FormatList[m_FormatList.Count - 1];
+                if (tickformatdesc == null) {
+                    tickformatdesc = m_FormatList[m_FormatList.Count - 1];
                 }
 
                 // Tick lines start at the first interval boundary derived from MinValue and stop
                 // before MaxValue.
-                DateTime firstdate = datameasuretiki.GetFirstDate(this.MinValue);
+                DateTime firstdate = tickformatdesc.GetFirstDate(this.MinValue);
 
                 int ytop = scaleinfo.ScaleYOffset;
                 int ybottom = scaleinfo.ScaleYOffset + scaleinfo.ScaleHeight;
@@ -89,7 +89,7 @@ namespace SELBERO.Chart.Classes {
                     while (firstdate < MaxValue) {
                         int x = (int) scaleinfo.GetScaledX(firstdate, true);
                         gr.DrawLine(pen, x, ytop, x, ybottom);
-                        firstdate = firstdate.AddTicks(datameasuretiki.Interval);
+                        firstdate = firstdate.AddTicks(tickformatdesc.Interval);
                     }
                 }
                 // Undoes SetZoom so later drawing uses the unzoomed scale.
@@ -133,8 +133,8 @@ namespace SELBERO.Chart.Classes {
             scaleinfo.SetZoom(this, null);
 
             using (Brush brush = new SolidBrush(this.Color == Color.Empty ? ChartConsts.CCOLORFONT : this.Color)) {
-                using (Font font = new Font(ctrl.Font.FontFamily, 8, FontStyle.Regular)) {
-                    DateFormatDesc datameasuretiki = null;
+                using (Font font = new Font(ctrl.Font.FontFamily, CFONTSIZE, FontStyle.Regular)) {
+                    DateFormatDesc tickformatdesc = null;
                     StringFormat sf = new StringFormat();
                     // Bound labels use this full date and time pattern unless tick lines select a
                     // format of their own.
@@ -145,14 +145,14 @@ namespace SELBERO.Chart.Classes {
                         long timemeasureticks = this.Range.Ticks / this.NumberOfTickmarks;
                         foreach (DateFormatDesc item in m_FormatList) {
                             if (timemeasureticks >= item.Interval) {
-                                datameasuretiki = item;
+                                tickformatdesc = item;
                                 break;
                             }
                         }
-                        if (datameasuretiki == null) {
-                            datameasuretiki = m_FormatList[m_FormatList.Count - 1];
+                        if (tickformatdesc == null) {
+                            tickformatdesc = m_FormatList[m_FormatList.Count - 1];
                         }
-                        boundformat = datameasuretiki.BoundFormat;
+                        boundformat = tickformatdesc.BoundFormat;
 
 
                         // With tick labels along the top, the bound labels go to the bottom edge
@@ -171,20 +171,20 @@ namespace SELBERO.Chart.Classes {
                     gr.DrawString(this.MaxValue.ToString(boundformat), font, brush, xx, yy, sf);
 
                     if (this.ShowTickLines && NumberOfTickmarks > 0) {
-                        DateTime acttime = datameasuretiki.GetFirstDate(this.MinValue);
+                        DateTime acttime = tickformatdesc.GetFirstDate(this.MinValue);
                         DateTime movetime = acttime;
                         // Width of one padded label, measured on the first tick only, to estimate
                         // total label width.
-                        SizeF rectmeasure = gr.MeasureString(" " + movetime.ToString(datameasuretiki.TickFormat)+ " ", font);
+                        SizeF rectmeasure = gr.MeasureString(" " + movetime.ToString(tickformatdesc.TickFormat)+ " ", font);
                         int aktnum = 0;
                         while (movetime < MaxValue) {
                             aktnum++;
-                            movetime = movetime.AddTicks(datameasuretiki.Interval);
+                            movetime = movetime.AddTicks(tickformatdesc.Interval);
                         }
                         
                         // If all labels fit side by side every one is drawn; otherwise every
                         // second label is skipped.
-                        bool drawrotate = rectmeasure.Width * aktnum < scaleinfo.ScaleWidth;
+                        bool drawall = rectmeasure.Width * aktnum < scaleinfo.ScaleWidth;
 
                         yy = scaleinfo.ScaleYOffset;
                         sf.LineAlignment = StringAlignment.Near;
@@ -194,13 +194,13 @@ namespace SELBERO.Chart.Classes {
                         while (movetime < MaxValue) {
                             if (drawokforsure) {
                                 xx = scaleinfo.GetScaledX(movetime, true);
-                                gr.DrawString(movetime.ToString(datameasuretiki.TickFormat), font, brush, xx, yy, sf);
+                                gr.DrawString(movetime.ToString(tickformatdesc.TickFormat), font, brush, xx, yy, sf);
                             }
 
-                            if (!drawrotate) {
+                            if (!drawall) {
                                 drawokforsure = !drawokforsure;
                             }
-                            movetime = movetime.AddTicks(datameasuretiki.Interval);
+                            movetime = movetime.AddTicks(tickformatdesc.Interval);
                         }
 
                         if(!string.IsNullOrEmpty(this.Legend) && this.LegendPosition != enumChartLegendPosition.None) {

@@ -269,26 +269,26 @@ namespace SELBERO.Chart.Classes
             {
                 float xpos = 0;
                 int ypos = scaleinfo.ScaleYOffset;
-                int ButtonWith = 10;
+                int ButtonWidth = 10;
                 int ButtonHeight = scaleinfo.ScaleHeight;
                 if (AxisPosition == enumYAxisPosition.Right)
                 {
                     // Puts the 10 px bar 15 px inside the right edge of the clip bounds.
-                    xpos = gr.ClipBounds.Width - 15 - ButtonWith;
+                    xpos = gr.ClipBounds.Width - 15 - ButtonWidth;
                 }
                 else
                 {
                     xpos = 15;
                 }
                 //store the scrollregion of this chart
-                m_ScrollRectangle = new RectangleF(xpos, ypos, ButtonWith, ButtonHeight);
+                m_ScrollRectangle = new RectangleF(xpos, ypos, ButtonWidth, ButtonHeight);
 
                 using (SolidBrush shOpaque = new SolidBrush(SystemColors.Control))
-                    gr.FillRectangle(shOpaque, xpos, ypos, ButtonWith, ButtonHeight);
+                    gr.FillRectangle(shOpaque, xpos, ypos, ButtonWidth, ButtonHeight);
 
                 // The top button's offset is the share of the range hidden above the window.
                 // Example: Max 100, ScrollMax 80, Range 100 and a height of 200 put it 40 px down.
-                m_TopButtonRectangle = new RectangleF(xpos, (float)(ypos + (m_MaxValue - m_ScrollMaxValue) / Range * ButtonHeight), ButtonWith, 10);
+                m_TopButtonRectangle = new RectangleF(xpos, ypos + (m_MaxValue - m_ScrollMaxValue) / Range * ButtonHeight, ButtonWidth, 10);
 
                 using (SolidBrush sh = new SolidBrush(ChartDataControl.CTHUMBBUTTONCOLOR))
                 {
@@ -300,7 +300,7 @@ namespace SELBERO.Chart.Classes
                     gr.FillRectangle(shWhite, m_TopButtonRectangle.X + 2, m_TopButtonRectangle.Y + (m_TopButtonRectangle.Width - 2) / 2, 6, 2);
 
                 //Draw bottom Scroll-Button
-                m_BottomButtonRectangle = new RectangleF(xpos, (float)(ypos + ButtonHeight - 10 - (m_ScrollMinValue - m_MinValue) / Range * (float)ButtonHeight), ButtonWith, 10);
+                m_BottomButtonRectangle = new RectangleF(xpos, ypos + ButtonHeight - 10 - (m_ScrollMinValue - m_MinValue) / Range * (float)ButtonHeight, ButtonWidth, 10);
 
                 using (SolidBrush sh = new SolidBrush(ChartDataControl.CTHUMBBUTTONCOLOR))
                 {
@@ -309,7 +309,7 @@ namespace SELBERO.Chart.Classes
 
                 //Draw first line to create scrollbutton
                 using (SolidBrush shWhite = new SolidBrush(Color.White))
-                    gr.FillRectangle(shWhite, m_BottomButtonRectangle.X + 2, m_BottomButtonRectangle.Y + (ButtonWith - 2) / 2, 6, 2);
+                    gr.FillRectangle(shWhite, m_BottomButtonRectangle.X + 2, m_BottomButtonRectangle.Y + (ButtonWidth - 2) / 2, 6, 2);
 
                 //Set background of Scrollbar
                 using (SolidBrush sh = new SolidBrush(Color.White))
@@ -321,7 +321,7 @@ namespace SELBERO.Chart.Classes
                 //Draw Border of Scrollarea
                 using (Pen pen = new Pen(ChartDataControl.CCHARTBORDERCOLOR, 0.1f))
                 {
-                    gr.DrawRectangle(pen, xpos, ypos, ButtonWith, ButtonHeight);
+                    gr.DrawRectangle(pen, xpos, ypos, ButtonWidth, ButtonHeight);
                 }
             }
         }
@@ -337,7 +337,7 @@ namespace SELBERO.Chart.Classes
             {
                 using (Brush shFont = new SolidBrush((Color == Color.Empty) ? ChartConsts.CCOLORFONT : Color))
                 {
-                    using (Font font = new Font(ctrl.Font.FontFamily, 8, FontStyle.Regular))
+                    using (Font font = new Font(ctrl.Font.FontFamily, CFONTSIZE, FontStyle.Regular))
                     {
                         StringFormat sF = new StringFormat();
                         float xpos = 0.0f;
@@ -391,7 +391,7 @@ namespace SELBERO.Chart.Classes
 
                 using (Brush shFont = new SolidBrush((Color == Color.Empty) ? ChartConsts.CCOLORFONT : Color))
                 {
-                    using (Font font = new Font(ctrl.Font.FontFamily, 8, FontStyle.Regular))
+                    using (Font font = new Font(ctrl.Font.FontFamily, CFONTSIZE, FontStyle.Regular))
                     {
                         //Set X for draw string
                         float xpos = 0.0f;
@@ -422,12 +422,12 @@ namespace SELBERO.Chart.Classes
                                 // When not rotated, 'ypos' holds the horizontal text position.
                                 // Labels leave 5 px for the tick marks and align away from the
                                 // plot.
-                                ypos = scaleinfo.ScaleXOffset + (ShowTickMarks ? 5 : 0);
+                                ypos = scaleinfo.ScaleXOffset + (ShowTickMarks ? CTICKMARKWIDTH : 0);
                                 sF.Alignment = StringAlignment.Near;
                             }
                             else
                             {
-                                ypos = scaleinfo.ScaleXOffset + scaleinfo.ScaleWidth - (ShowTickMarks ? 5 : 0);
+                                ypos = scaleinfo.ScaleXOffset + scaleinfo.ScaleWidth - (ShowTickMarks ? CTICKMARKWIDTH : 0);
                                 sF.Alignment = StringAlignment.Far;
                             }
                         }
@@ -512,7 +512,7 @@ namespace SELBERO.Chart.Classes
                                 }
                                 else
                                 {
-                                    SizeF powString = gr.MeasureString(curTick.ToString("0.#"), font);
+                                    SizeF labelsize = gr.MeasureString(curTick.ToString("0.#"), font);
 
                                     if (AxisPosition == enumYAxisPosition.Right)
                                     {
@@ -535,8 +535,8 @@ namespace SELBERO.Chart.Classes
                                 }
                                 else
                                 {
-                                    SizeF powString = gr.MeasureString(negTick.ToString("0.#"), font);
-                                    ypos = cont_y_start + (negTick - axisstep / 2) * scaleinfo.ScaleY - powString.Width / 2;
+                                    SizeF labelsize = gr.MeasureString(negTick.ToString("0.#"), font);
+                                    ypos = cont_y_start + (negTick - axisstep / 2) * scaleinfo.ScaleY - labelsize.Width / 2;
                                 }
                                 gr.DrawString(negTick.ToString("0.#"), font, shFont, ypos, xpos, sF);
                             }
@@ -559,13 +559,13 @@ namespace SELBERO.Chart.Classes
                                         xpos = scaleinfo.ScaleYOffset + scaleinfo.ScaleHeight - (axistickmark.Key - (m_ScrollMinValue - m_MinValue)) * scaleinfo.ScaleY;
                                         if (AxisPosition == enumYAxisPosition.Right)
                                         {
-                                            gr.DrawLine(pen, 0, xpos, 5, xpos);
+                                            gr.DrawLine(pen, 0, xpos, CTICKMARKWIDTH, xpos);
                                         }
                                         else
                                         {
                                             // On a left axis, tick marks sit against the right
                                             // edge of the clip bounds, next to the plot.
-                                            gr.DrawLine(pen, gr.ClipBounds.Width, xpos, gr.ClipBounds.Width - 5, xpos);
+                                            gr.DrawLine(pen, gr.ClipBounds.Width, xpos, gr.ClipBounds.Width - CTICKMARKWIDTH, xpos);
                                         }
                                     }
                                 }
@@ -577,19 +577,19 @@ namespace SELBERO.Chart.Classes
                                     int cliprect_yend = scaleinfo.ScaleYOffset + scaleinfo.ScaleHeight;
                                     float startvalue = m_MinValue;
 
-                                    for (float cont_x_tick = startvalue; axisstep > 0.0f && cont_x_tick <= m_MaxValue; cont_x_tick += axisstep)
+                                    for (float ytick = startvalue; axisstep > 0.0f && ytick <= m_MaxValue; ytick += axisstep)
                                     {
-                                        xpos = cont_y_start - cont_x_tick * scaleinfo.ScaleY;
+                                        xpos = cont_y_start - ytick * scaleinfo.ScaleY;
 
                                         if (xpos >= cliprect_ystart && xpos <= cliprect_yend)
                                         {
                                             if (AxisPosition == enumYAxisPosition.Right)
                                             {
-                                                gr.DrawLine(pen, 0, xpos, 5, xpos);
+                                                gr.DrawLine(pen, 0, xpos, CTICKMARKWIDTH, xpos);
                                             }
                                             else
                                             {
-                                                gr.DrawLine(pen, gr.ClipBounds.Width, xpos, gr.ClipBounds.Width - 5, xpos);
+                                                gr.DrawLine(pen, gr.ClipBounds.Width, xpos, gr.ClipBounds.Width - CTICKMARKWIDTH, xpos);
                                             }
                                         }
                                     }
@@ -683,23 +683,23 @@ namespace SELBERO.Chart.Classes
                             // deltapos is an int but the bar height is a float, so this division
                             // is floating point: 10 px on a 200 px bar with Range 100 moves the
                             // window by 5.
-                            float deltapo = deltapos / m_ScrollRectangle.Height * Range;
+                            float deltavalue = deltapos / m_ScrollRectangle.Height * Range;
 
                             // Dragging up (negative delta) raises both edges, capped so ScrollMax
                             // does not pass MaxValue; dragging down is capped at MinValue.
-                            if (deltapo < 0)
+                            if (deltavalue < 0)
                             {
-                                if (m_ScrollMaxValue - deltapo > m_MaxValue)
-                                    deltapo = m_ScrollMaxValue - m_MaxValue;
+                                if (m_ScrollMaxValue - deltavalue > m_MaxValue)
+                                    deltavalue = m_ScrollMaxValue - m_MaxValue;
                             }
                             else
                             {
-                                if (m_ScrollMinValue - deltapo < m_MinValue)
-                                    deltapo = m_ScrollMinValue - m_MinValue;
+                                if (m_ScrollMinValue - deltavalue < m_MinValue)
+                                    deltavalue = m_ScrollMinValue - m_MinValue;
                             }
 
-                            m_ScrollMinValue -= deltapo;
-                            m_ScrollMaxValue -= deltapo;
+                            m_ScrollMinValue -= deltavalue;
+                            m_ScrollMaxValue -= deltavalue;
 
                             OnChanged();
                             break;

@@ -10,8 +10,7 @@ namespace SELBERO.Chart.Classes.Internal
     public abstract class BaseAxis : BaseClass
     {
         /// <summary>
-        /// These constants are declared here but not referenced in the code shown; ChartYAxis uses
-        /// the literals 8 and 5.
+        /// Font size of the axis labels and length of the tick marks.
         /// </summary>
         protected const int CFONTSIZE = 8;
         protected const int CTICKMARKWIDTH = 5;
