@@ -1080,8 +1080,7 @@ namespace CWIoLinkCommunication
 						// EventList.
 						foreach (XmlNode eventdata in xmldoc.SelectNodes("//x:FDT/x:AppearedEventsResponse/x:EventData", nsmgr))
 						{
-							IoLinkEventData input = new IoLinkEventData(eventdata as XmlElement);
-							eventdatalist.Add(input);
+							eventdatalist.Add(new IoLinkEventData(eventdata as XmlElement));
 						}
 
 						sinfo.EventList = eventdatalist;

@@ -127,7 +127,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
                     // Direct reads fill only the online dataset when online variables are
                     // supported; otherwise the default dataset is filled, and uploads also fill
                     // the online dataset.
-                    if ((object)TInfo is IOLinkReadTransactionInfo || (object)TInfo is IOLinkReadProcessDataInfo)
+                    if (TInfo is IOLinkReadTransactionInfo || TInfo is IOLinkReadProcessDataInfo)
                     {
                         if (SupportOnlineVariables && TInfo.Type == TRANSACTION_TYPE.DIRECT)
                         {
@@ -148,7 +148,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
                         if (UpdownloadActive)
                         {
                             string errorText = "";
-                            if ((object)TInfo is IOLinkReadTransactionInfo)
+                            if (TInfo is IOLinkReadTransactionInfo)
                             {
                                 IOLinkReadTransactionInfo rt = (TInfo as IOLinkReadTransactionInfo);
                                 if (TInfo.CommError != COMMUNICATION_ERROR.NO_COMM_ERROR)
@@ -172,7 +172,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
                                     AddUpDownloadError(errorText);
                                 }
                             }
-                            else if ((object)TInfo is IOLinkReadProcessDataInfo)
+                            else if (TInfo is IOLinkReadProcessDataInfo)
                             {
                                 IOLinkReadProcessDataInfo rt = (TInfo as IOLinkReadProcessDataInfo);
                                 if (TInfo.CommError != COMMUNICATION_ERROR.NO_COMM_ERROR)
@@ -187,7 +187,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
                         }
 
                     }
-                    else if ((object)TInfo is IOLinkWriteTransactionInfo)
+                    else if (TInfo is IOLinkWriteTransactionInfo)
                     {
                         IOLinkWriteTransactionInfo wt = (TInfo as IOLinkWriteTransactionInfo);
                         // Always true at this point, as cmd was checked above.
@@ -221,7 +221,7 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
                             }
                         }
                     }
-                    else if ((object)TInfo is IOLinkWriteOutputProcessDataInfo)
+                    else if (TInfo is IOLinkWriteOutputProcessDataInfo)
                     {
                         // Output process data responses only report errors; no command is
                         // notified.

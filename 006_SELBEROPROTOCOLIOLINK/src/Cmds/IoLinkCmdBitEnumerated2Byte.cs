@@ -129,7 +129,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
                         variable = GetObject((byte)(i + 8));
                     }
                     else { 
-                        variable = GetObject(DATASET.DATASET_0, (int)(i + 8));
+                        variable = GetObject(DATASET.DATASET_0, i + 8);
                     }
 
                     if (variable != null)

@@ -23,19 +23,18 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         private const int CVARDEVICEID = 2; //Direct Parameter, Data Storage Index 1-3 //decimal
         private const int CVARDEVICEIDHEX = 3; //Direct Parameter, Data Storage Index 1-3 //hexa decimal
         private const int CVARIOLINKPROTOCOLVERSION = 4; //Direct Parameter, Data Storage Index 4, High Nibble //"0.1" 0001b = Version 1.0, 0010b = Version 1.1 //string 
-        private const int CVARIOLINKMINCYLCETIME = 5; //Direct Parameter, Data Storage Index 2 //float only 1 byte
-        private const int CVARIOLINKMASTERCYLCETIME = 6; //Direct Parameter, Data Storage Index 1 //float only 1 byte
+        private const int CVARIOLINKMINCYCLETIME = 5; //Direct Parameter, Data Storage Index 2 //float only 1 byte
+        private const int CVARIOLINKMASTERCYCLETIME = 6; //Direct Parameter, Data Storage Index 1 //float only 1 byte
         private const int CVARIOLINKDATAINPUT = 7; //Direct Parameter, Data Storage Index 5 //string
         private const int CVARIOLINKDATAOUTPUT = 8; //Direct Parameter, Data Storage Index 6 //string
         private const int CVARIOLINKSIOSUPPORT = 9; //Direct Parameter, Data Storage Index 5 //bit (0,1)
 
         //IoLink Subindexwerte
-        private const byte CSUBINDEX_IOLINKMASTERCYLCETIME = 1;
+        private const byte CSUBINDEX_IOLINKMASTERCYCLETIME = 1;
         /// <summary>
-        /// Subindex constants are not referenced in this class; SetCmdData reads fixed response
-        /// offsets instead.
+        /// Byte positions of the direct parameters in the index 0 response.
         /// </summary>
-        private const byte CSUBINDEX_IOLINKMINCYLCETIME = 2;
+        private const byte CSUBINDEX_IOLINKMINCYCLETIME = 2;
         private const byte CSUBINDEX_IOLINKPROTOCOLVERSION = 4;
         private const byte CSUBINDEX_IOLINKDATAINPUT = 5;
         private const byte CSUBINDEX_IOLINKDATAOUTPUT = 6;
@@ -86,7 +85,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 
                 // Vendor ID is two bytes, high byte first. Example: bytes 0x01, 0x2C give 300 and
                 // "0x012C".
-                value = ToolFunctions.MakeWord(response[7], response[8]); //device: high,low byte
+                value = ToolFunctions.MakeWord(response[CSUBINDEX_VENDOR_ID1], response[CSUBINDEX_VENDOR_ID2]); //device: high,low byte
                 obj = this.GetObject(CVARVENDORID); //Vendor ID: decimal
                 if ((object)obj != null)
                 {
@@ -104,7 +103,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
                 // Device ID is three bytes with the top byte forced to zero, so the value stays
                 // below 0x1000000 and fits the six hex digits. Example: 0x00, 0x12, 0x34 after a
                 // zero give "0x001234".
-                lvalue = ToolFunctions.MakeDWord(ToolFunctions.MakeWord(0, response[9]), ToolFunctions.MakeWord(response[10], response[11])); //device: high,low byte
+                lvalue = ToolFunctions.MakeDWord(ToolFunctions.MakeWord(0, response[CSUBINDEX_DEVICE_ID1]), ToolFunctions.MakeWord(response[CSUBINDEX_DEVICE_ID2], response[CSUBINDEX_DEVICE_ID3])); //device: high,low byte
                 obj = this.GetObject(CVARDEVICEID); //Device ID: decimal
                 if ((object)obj != null)
                 {
@@ -122,7 +121,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
                 obj = this.GetObject(CVARIOLINKPROTOCOLVERSION); //IoLink Protocol Version
                 if ((object)obj != null)
                 {
-                    bytevalue = response[4];
+                    bytevalue = response[CSUBINDEX_IOLINKPROTOCOLVERSION];
                     stringvalue = bytevalue.ToString("X2");
                     stringvalue = stringvalue.Substring(0, 1) + "." + stringvalue.Substring(1, 1);
                     obj.Value = stringvalue;
@@ -130,19 +129,19 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 
                 // Only the low six bits are used, divided by ten, so the shown value ranges 0.0 to
                 // 6.3. Example: 0x4A keeps 0x0A and shows "1.0".
-                obj = this.GetObject(CVARIOLINKMINCYLCETIME); //MinCycleTime
+                obj = this.GetObject(CVARIOLINKMINCYCLETIME); //MinCycleTime
                 if ((object)obj != null)
                 {
-                    bytevalue = response[2];
+                    bytevalue = response[CSUBINDEX_IOLINKMINCYCLETIME];
                     floatvalue = ((byte)(bytevalue & 0x3F)) / 10.0f;
                     obj.Value = floatvalue.ToString("0.0");
                 }
 
 
-                obj = this.GetObject(CVARIOLINKMASTERCYLCETIME); //MasterCycleTime
+                obj = this.GetObject(CVARIOLINKMASTERCYCLETIME); //MasterCycleTime
                 if ((object)obj != null)
                 {
-                    bytevalue = response[1];
+                    bytevalue = response[CSUBINDEX_IOLINKMASTERCYCLETIME];
                     floatvalue = ((byte)(bytevalue & 0x3F)) / 10.0f;
                     obj.Value = floatvalue.ToString("0.0");
                 }
@@ -152,13 +151,13 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
                 obj = this.GetObject(CVARIOLINKDATAINPUT); //IoLink Data Size Input
                 if ((object)obj != null)
                 {
-                    if (ToolFunctions.GetBit(response[5], 7) == 0)
+                    if (ToolFunctions.GetBit(response[CSUBINDEX_IOLINKDATAINPUT], 7) == 0)
                     {
-                        value = (byte)(response[5] & 0x1F);
+                        value = (byte)(response[CSUBINDEX_IOLINKDATAINPUT] & 0x1F);
                     }
                     else
                     {
-                        value = ((response[5] & 0x1F) + 1)*8;
+                        value = ((response[CSUBINDEX_IOLINKDATAINPUT] & 0x1F) + 1)*8;
                     }
 
                     obj.Value = value.ToString();
@@ -168,13 +167,13 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
                 obj = this.GetObject(CVARIOLINKDATAOUTPUT); //IoLink Data Size Output
                 if ((object)obj != null)
                 {
-                     if (ToolFunctions.GetBit(response[6], 7) == 0)
+                     if (ToolFunctions.GetBit(response[CSUBINDEX_IOLINKDATAOUTPUT], 7) == 0)
                      {
-                         value = (byte)(response[6] & 0x1F);
+                         value = (byte)(response[CSUBINDEX_IOLINKDATAOUTPUT] & 0x1F);
                      }
                      else
                      {
-                         value = ((response[6] & 0x1F) + 1)*8;
+                         value = ((response[CSUBINDEX_IOLINKDATAOUTPUT] & 0x1F) + 1)*8;
                      }
                      obj.Value = value.ToString();
                 }
