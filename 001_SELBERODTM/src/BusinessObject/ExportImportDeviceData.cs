@@ -321,8 +321,8 @@ namespace SELBERO.DTM.BusinessObject{
 						datastream.Close();
 					}
 					bResult	= true;
-				} catch(Exception tmp) {
-					m_LastExportException = tmp;
+				} catch(Exception ex) {
+					m_LastExportException = ex;
 					bResult	= false;
 				}
 				Tracer.TraceOut();
@@ -421,13 +421,13 @@ namespace SELBERO.DTM.BusinessObject{
 									// Reads at most three records, or fewer if the file ends, to
 									// find the device and raw header names.
 									do {
-										String[] strLines = csv.Read();
-										if (strLines != null) {
+										String[] strFields = csv.Read();
+										if (strFields != null) {
 											i++;
-											if (strLines.Length >= 2 && strLines[0] == CDEVICE) {
-												strDevicename = strLines[1];
-											} else if (strLines.Length >= 2 && strLines[0] == CRAW) {
-												strRaw = strLines[1];
+											if (strFields.Length >= 2 && strFields[0] == CDEVICE) {
+												strDevicename = strFields[1];
+											} else if (strFields.Length >= 2 && strFields[0] == CRAW) {
+												strRaw = strFields[1];
 											}
 										} else {
 											break;
@@ -459,34 +459,34 @@ namespace SELBERO.DTM.BusinessObject{
 										sr.DiscardBufferedData();
 										csv = new Csv(sr, m_CSVSeparator);
 										while(true) {
-											String[] strLines = csv.Read();
-											if (strLines == null) {
+											String[] strFields = csv.Read();
+											if (strFields == null) {
 												break;
 											}
-											if (strLines.Length >= 2 &&
-												strLines[0] != CTIME &&
-												strLines[0] != CDEVICE &&
-												strLines[0] != CRAW
+											if (strFields.Length >= 2 &&
+												strFields[0] != CTIME &&
+												strFields[0] != CDEVICE &&
+												strFields[0] != CRAW
 											) {
 												// Records under the raw name or rawvalidatevar are
 												// gathered as raw content and are never matched
 												// against the parameter list.
-												if (rawvariablename == strLines[0] || rawvalidatevar == strLines[0]) {
-													strRawContent.Append(strLines[1]);
+												if (rawvariablename == strFields[0] || rawvalidatevar == strFields[0]) {
+													strRawContent.Append(strFields[1]);
 													strRawContent.Append('\n');
 													continue;
 												}
 												for(iIdx = 0; iIdx < lstVars.Count; iIdx ++) {
 													strVarname = (String)lstVars[iIdx];
-													if (strVarname == strLines[0]) {
+													if (strVarname == strFields[0]) {
 														boObject = m_Bo.GetObject(DATASET.CW_DATASET_VALUE, m_Bo.GetIdByName(DATASET.CW_DATASET_VALUE, strVarname));
-														Object value = (Object)strLines[1];
+														Object value = strFields[1];
 														// A float that does not parse is skipped, and the
 														// variable keeps its current value. Other types take
 														// the text as it is.
 														if (boObject.DataType == DATATYPES.CW_DATATYPE_FLOAT) {
 															try {
-																value = Convert.ToSingle(strLines[1], CultureInfo.InvariantCulture);
+																value = Convert.ToSingle(strFields[1], CultureInfo.InvariantCulture);
 															} catch {
 																value = null;
 															}
@@ -504,7 +504,7 @@ namespace SELBERO.DTM.BusinessObject{
 										// set, even to an empty string if the file held no raw
 										// records.
 										if (rawvariablename != "") {
-											m_Bo.FillBoValue(m_Bo.GetObject(DATASET.CW_DATASET_VALUE, m_Bo.GetIdByName(DATASET.CW_DATASET_VALUE, rawvariablename)), false, (Object)strRawContent.ToString());
+											m_Bo.FillBoValue(m_Bo.GetObject(DATASET.CW_DATASET_VALUE, m_Bo.GetIdByName(DATASET.CW_DATASET_VALUE, rawvariablename)), false, strRawContent.ToString());
 										}
 									}
 								break;
@@ -559,7 +559,7 @@ namespace SELBERO.DTM.BusinessObject{
 													String strListVar = (String)lstVars[iIdx];
 													if (strListVar == strVarname) {
 														boObject = m_Bo.GetObject(DATASET.CW_DATASET_VALUE, m_Bo.GetIdByName(DATASET.CW_DATASET_VALUE, strListVar));
-														Object value = (Object)strHelp;
+														Object value = strHelp;
 														if (boObject.DataType == DATATYPES.CW_DATATYPE_FLOAT) {
 															try {
 																value = Convert.ToSingle(strHelp, CultureInfo.InvariantCulture);
@@ -577,7 +577,7 @@ namespace SELBERO.DTM.BusinessObject{
 											}
 										}
 										if (rawvariablename != "") {
-											m_Bo.FillBoValue(m_Bo.GetObject(DATASET.CW_DATASET_VALUE, m_Bo.GetIdByName(DATASET.CW_DATASET_VALUE, rawvariablename)), filterindex == 0, (Object)strRawContent.ToString());
+											m_Bo.FillBoValue(m_Bo.GetObject(DATASET.CW_DATASET_VALUE, m_Bo.GetIdByName(DATASET.CW_DATASET_VALUE, rawvariablename)), filterindex == 0, strRawContent.ToString());
 										}
 									}
 								break;
@@ -633,7 +633,7 @@ namespace SELBERO.DTM.BusinessObject{
 															strVarname = (String)lstVars[iIdx];
 															if (strVarname == strHelp) {
 																boObject = m_Bo.GetObject(DATASET.CW_DATASET_VALUE, m_Bo.GetIdByName(DATASET.CW_DATASET_VALUE, strVarname));
-																Object value = (Object)xe.InnerText;
+																Object value = xe.InnerText;
 																if (boObject.DataType == DATATYPES.CW_DATATYPE_FLOAT) {
 																	try {
 																		value = Convert.ToSingle(xe.InnerText, CultureInfo.InvariantCulture);
@@ -652,7 +652,7 @@ namespace SELBERO.DTM.BusinessObject{
 												}
 											}
 											if (rawvariablename != "") {
-												m_Bo.FillBoValue(m_Bo.GetObject(DATASET.CW_DATASET_VALUE, m_Bo.GetIdByName(DATASET.CW_DATASET_VALUE, rawvariablename)), false, (Object)strRawContent.ToString());
+												m_Bo.FillBoValue(m_Bo.GetObject(DATASET.CW_DATASET_VALUE, m_Bo.GetIdByName(DATASET.CW_DATASET_VALUE, rawvariablename)), false, strRawContent.ToString());
 											}
 										}
 									}
@@ -661,10 +661,10 @@ namespace SELBERO.DTM.BusinessObject{
 						}
 					}
 					bResult = true;
-				} catch(Exception tmp) {
+				} catch(Exception ex) {
 					// Any read or parse error is shown to the user with the file name in front,
 					// and the method returns false.
-					m_Bo.ErrorMessage("MsgDataFileLoadError", filename + "|" + tmp.Message);
+					m_Bo.ErrorMessage("MsgDataFileLoadError", filename + "|" + ex.Message);
 				}
 				Tracer.TraceOut();
 			} catch(Exception Ex) {
@@ -692,7 +692,7 @@ namespace SELBERO.DTM.BusinessObject{
 					String strHelp;
 					Int32 iIdx;
 					ArrayList lstVars = null;
-					String strValue = "";
+					String strListVar = "";
 
 					bResult = false;
 					lstVars = new ArrayList(m_Bo.ParameterList);
@@ -702,12 +702,12 @@ namespace SELBERO.DTM.BusinessObject{
 							strVarname = ToolFunctions.NextString(ref strHelp, "=");
 							if (strVarname != CTIME && strVarname != CDEVICE) {
 								for(iIdx = 0; iIdx < lstVars.Count; iIdx ++) {
-									strValue = (String)lstVars[iIdx];
-									if (strValue == strVarname) {
-										if (defvaluelist.ContainsKey(strValue)) {
-											defvaluelist.Remove(strValue);
+									strListVar = (String)lstVars[iIdx];
+									if (strListVar == strVarname) {
+										if (defvaluelist.ContainsKey(strListVar)) {
+											defvaluelist.Remove(strListVar);
 										}
-										defvaluelist.Add(strValue, strHelp);
+										defvaluelist.Add(strListVar, strHelp);
 										break;
 									}
 								}

@@ -158,7 +158,7 @@ namespace SELBERO.DTM.Dtm{
 		/// </summary>
 		protected virtual List<DtmItemInfo> GetItemInfos(Boolean devicevalues = false){
 			List<DtmItemInfo> items = new List<DtmItemInfo>();
-			BaseBo bo = BOModule as BaseBo;
+			BaseBo bo = BOModule;
 			if (bo != null) {
 				DATASET readonlyset = bo.SupportOnlineVariables ? DATASET.ONLINEDS : DATASET.DATASET;
 				DATASET parameters = devicevalues ? readonlyset : DATASET.DATASET;
@@ -226,7 +226,7 @@ namespace SELBERO.DTM.Dtm{
 		}
 
 		private String Read(String itemSelectionList, List<DtmItemInfo> items){
-			BaseBo bo = BOModule as BaseBo;
+			BaseBo bo = BOModule;
 			return MakeItemDocument("DtmItemList", delegate(XmlWriter xw){
 				foreach (String id in GetItemIds(itemSelectionList)) {
 					DtmItemInfo item = items.Find(delegate(DtmItemInfo i){ return i.VarId.ToString(CultureInfo.InvariantCulture) == id; });
@@ -247,7 +247,7 @@ namespace SELBERO.DTM.Dtm{
 		/// </summary>
 		public String Write(String itemList){
 			List<DtmItemInfo> items = GetItemInfos();
-			BaseBo bo = BOModule as BaseBo;
+			BaseBo bo = BOModule;
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;
 			try {
@@ -260,7 +260,7 @@ namespace SELBERO.DTM.Dtm{
 					String id = GetAttribute(element, "id");
 					XmlElement data = element.SelectSingleNode(".//*[@*[local-name()='number' or local-name()='string']]") as XmlElement;
 					DtmItemInfo item = items.Find(delegate(DtmItemInfo i){ return i.VarId.ToString(CultureInfo.InvariantCulture) == id; });
-					Object value = (data != null) ? (Object)(GetAttribute(data, "number") ?? GetAttribute(data, "string")) : null;
+					Object value = (data != null) ? GetAttribute(data, "number") ?? GetAttribute(data, "string") : null;
 					if (item != null && !item.WriteAccess) {
 						DtmItemInfo.AddXmlError(xw, id, enumFDTItemErrorDescription.Type_dtmSpecific, "No write access");
 					} else if (item != null && value != null && bo.PreValidateGUIValue(item.Dataset, item.VarId, ref value)

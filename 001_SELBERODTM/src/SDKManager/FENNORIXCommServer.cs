@@ -19,14 +19,14 @@ namespace SELBERO.DTM.SDKManager
 			// The context is always a CommServerContextInfo because AsynchronousTransaction
 			// attaches one to every request it sends, so this cast fails only for transactions
 			// started elsewhere.
-			CommServerContextInfo m_CommContextInfo = (CommServerContextInfo)TBaseInfo.ContextInfo;
-			switch(m_CommContextInfo.Protocol)
+			CommServerContextInfo contextInfo = (CommServerContextInfo)TBaseInfo.ContextInfo;
+			switch(contextInfo.Protocol)
 			{
 				case DIRECT_PROTOCOL.MODBUS:
 					try
 					{
 						ModBusTransactionInfo mbti =(ModBusTransactionInfo) TBaseInfo;
-						ISDKMODBUSProtocol iMODBUSData = (ISDKMODBUSProtocol)m_CommContextInfo.ProtocolData;
+						ISDKMODBUSProtocol iMODBUSData = (ISDKMODBUSProtocol)contextInfo.ProtocolData;
 						// Device identification replies are passed on as raw bytes; every other
 						// reply is repacked into 16-bit words, so two response bytes become one
 						// register value.
@@ -41,13 +41,13 @@ namespace SELBERO.DTM.SDKManager
 						iMODBUSData.ErrorCode = mbti.ModbusErrorCode;
 						// The module sees the reply only once Status changes; this is set last so
 						// ErrorCode and ReplyData are already filled in by then.
-						m_CommContextInfo.AsyncStatus.Result=true;
-						m_CommContextInfo.AsyncStatus.Status = enumSDKAsyncStatus.ASYNCRESULT_RESULTAVAILABLE;
+						contextInfo.AsyncStatus.Result=true;
+						contextInfo.AsyncStatus.Status = enumSDKAsyncStatus.ASYNCRESULT_RESULTAVAILABLE;
 					}
 					catch
 					{
-						m_CommContextInfo.AsyncStatus.Result=false;
-						m_CommContextInfo.AsyncStatus.Status = enumSDKAsyncStatus.ASYNCRESULT_COMMERROR;
+						contextInfo.AsyncStatus.Result=false;
+						contextInfo.AsyncStatus.Status = enumSDKAsyncStatus.ASYNCRESULT_COMMERROR;
 					}
 					break;
 			}
@@ -88,25 +88,25 @@ namespace SELBERO.DTM.SDKManager
 		/// </summary>
 		public void AsynchronousTransaction(SDKTYPELIBLib.ISDKAsyncStatus pStatus, object data)
 		{	
-			ISDKHProtocol m_CbProtocol=null;
+			ISDKHProtocol hartProtocol=null;
 			try
 			{
-				m_CbProtocol = (ISDKHProtocol)data;
+				hartProtocol = (ISDKHProtocol)data;
 			}
 			catch
 			{
-				m_CbProtocol = null;
+				hartProtocol = null;
 			}
-			if(m_CbProtocol==null)
+			if(hartProtocol==null)
 			{
-				ISDKMODBUSProtocol m_MBProtocol;
+				ISDKMODBUSProtocol modbusProtocol;
 				try
 				{
-					m_MBProtocol = (ISDKMODBUSProtocol)data;
+					modbusProtocol = (ISDKMODBUSProtocol)data;
 					// Command types with no mapping keep UNDEFINED and end up in the default
 					// branch, which sends start, quantity and request data together.
 					MODBUS_COMMAND  cmd=MODBUS_COMMAND.UNDEFINED ;
-					switch(m_MBProtocol.CommandType)
+					switch(modbusProtocol.CommandType)
 					{
 						case enumSDKModBusCommandType.COMMAND_READCOILSTATUS:
 							cmd=MODBUS_COMMAND.READ_COIL_STATUS;
@@ -153,8 +153,8 @@ namespace SELBERO.DTM.SDKManager
 							// payload; the count is cast to ushort, so values above 65535 wrap.
 							tran = new ModBusTransactionInfo(null, cmd, 
 								Convert.ToByte(CommModule.BusAddress), 
-								(ushort)m_MBProtocol.RegisterStart,
-								(ushort)m_MBProtocol.RegisterQuantity,
+								(ushort)modbusProtocol.RegisterStart,
+								(ushort)modbusProtocol.RegisterQuantity,
 								null,new CommServerContextInfo(pStatus,data,DIRECT_PROTOCOL.MODBUS));
 							break;
 						case MODBUS_COMMAND.FORCE_SINGLE_COIL:
@@ -171,9 +171,9 @@ namespace SELBERO.DTM.SDKManager
 							// catch.
 							tran = new ModBusTransactionInfo(null,cmd, 
 								Convert.ToByte(CommModule.BusAddress), 
-								(ushort)m_MBProtocol.RegisterStart,
-								(ushort)m_MBProtocol.RegisterQuantity,
-								BaseFunctions.ConvertUInt16ArrayToByteArray((ushort[])m_MBProtocol.RequestData),
+								(ushort)modbusProtocol.RegisterStart,
+								(ushort)modbusProtocol.RegisterQuantity,
+								BaseFunctions.ConvertUInt16ArrayToByteArray((ushort[])modbusProtocol.RequestData),
 								new CommServerContextInfo(pStatus,data,DIRECT_PROTOCOL.MODBUS));
 							break;
 						case MODBUS_COMMAND.CONFIG_LOOP_QUERY_RESPONSE:
@@ -181,16 +181,16 @@ namespace SELBERO.DTM.SDKManager
 						case MODBUS_COMMAND.DEVICE_IDENTIFICATION:
 							// RequestData must already be a byte array here, unlike the other
 							// writes, and is not repacked from 16-bit words.
-							tran = new ModBusTransactionInfo(null,Convert.ToByte(CommModule.BusAddress), (byte)m_MBProtocol.MEIType,
-								(byte[])m_MBProtocol.RequestData,
+							tran = new ModBusTransactionInfo(null,Convert.ToByte(CommModule.BusAddress), (byte)modbusProtocol.MEIType,
+								(byte[])modbusProtocol.RequestData,
 								new CommServerContextInfo(pStatus,data,DIRECT_PROTOCOL.MODBUS));
 							break;
 						default:
 							tran = new ModBusTransactionInfo(null,cmd, 
 								Convert.ToByte(CommModule.BusAddress), 
-								(ushort)m_MBProtocol.RegisterStart,
-								(ushort)m_MBProtocol.RegisterQuantity,
-								BaseFunctions.ConvertUInt16ArrayToByteArray((ushort[])m_MBProtocol.RequestData),
+								(ushort)modbusProtocol.RegisterStart,
+								(ushort)modbusProtocol.RegisterQuantity,
+								BaseFunctions.ConvertUInt16ArrayToByteArray((ushort[])modbusProtocol.RequestData),
 								new CommServerContextInfo(pStatus, data,DIRECT_PROTOCOL.MODBUS));
 							break;
 					}// switch
@@ -210,10 +210,10 @@ namespace SELBERO.DTM.SDKManager
 				}
 				catch
 				{
-					m_MBProtocol = null;
+					modbusProtocol = null;
 					pStatus.Status = enumSDKAsyncStatus.ASYNCRESULT_COMMERROR;
 				}
-			}// m_CbProtocol==null
+			}// hartProtocol==null
 		}
 
 		public void SynchronousTransaction(SDKTYPELIBLib.ISDKAsyncStatus pStatus, object data)

@@ -50,9 +50,9 @@ namespace SELBERO.DTM.SDKManager
 			{
 				// Trailing separators are trimmed and one is added back, so "C:\dtm" and
 				// "C:\dtm\\" both give "C:\dtm\SDKConf.xml".
-				string strConfName = strDtmPath.TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
-				string strSDKConf = strConfName + c_strSDKConfName;
-				string strSDKConfSchema = strConfName + c_strSDKConfSchemaName;
+				string strConfDir = strDtmPath.TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+				string strSDKConf = strConfDir + c_strSDKConfName;
+				string strSDKConfSchema = strConfDir + c_strSDKConfSchemaName;
 				// validate and load SDKConf.Xml
 				if ((strSDKConf != null) && (File.Exists(strSDKConf) == true))
 				{

@@ -136,8 +136,7 @@ namespace SELBERO.DTM.SDKManager
 			PacDelegates delegates = DTMModule.Delegates;
 			delegates.DelegateStateChanged = (DelegateStateChanged)System.Delegate.Combine(delegates.DelegateStateChanged, new DelegateStateChanged(OnStateChange));
 
-			PacDelegates delegates2 = DTMModule.Delegates;
-			delegates2.DelegateLanguageChanged = (DelegateLanguageChanged)System.Delegate.Combine(delegates2.DelegateLanguageChanged, new DelegateLanguageChanged(OnLanguageIdChange));
+			delegates.DelegateLanguageChanged = (DelegateLanguageChanged)System.Delegate.Combine(delegates.DelegateLanguageChanged, new DelegateLanguageChanged(OnLanguageIdChange));
 		}
 
 		/// <summary>
@@ -279,17 +278,17 @@ namespace SELBERO.DTM.SDKManager
 		/// </summary>
 		public SDKTYPELIBLib.ISDKDDObjectID GetObjectID(FSSDKGUIChannel Channel, SDKTYPELIBLib.enumSDKAccessType enAccessType, string bstrVarName)
 		{
-			FENNORIXObjectId m_ObjectID = null;
-			int		m_ObjID;
+			FENNORIXObjectId objectId = null;
+			int		id;
 
 			// An ID of 0 means the name is unknown, and the caller then receives null.
-			if ((m_ObjID = Channel.GetIdByName(bstrVarName)) != 0)
+			if ((id = Channel.GetIdByName(bstrVarName)) != 0)
 			{
-				m_ObjectID = new FENNORIXObjectId();
+				objectId = new FENNORIXObjectId();
 
-				m_ObjectID.AccessMode = enAccessType;
-				m_ObjectID.ID = m_ObjID;
-				m_ObjectID.Channel = Channel;
+				objectId.AccessMode = enAccessType;
+				objectId.ID = id;
+				objectId.Channel = Channel;
 			}
 			else
 			{
@@ -297,7 +296,7 @@ namespace SELBERO.DTM.SDKManager
 					Tracer.Trace(TRACE_MODULE.TM_GENERIC, TRACE_LEVEL.TL_INFO, "GetObjectID(2): Failed to find " + bstrVarName);
 			}
 
-			return m_ObjectID;
+			return objectId;
 		}
 
 		/// <summary>
@@ -320,7 +319,7 @@ namespace SELBERO.DTM.SDKManager
 		{
 			if (dynActivate())
 			{
-				SDKGUIModuleDataType m_activeXModuleData;
+				SDKGUIModuleDataType activeXModuleData;
 				bool uniqueName;
 				string moduleName;
 				int moduleNameAppendix = 0;
@@ -348,17 +347,17 @@ namespace SELBERO.DTM.SDKManager
                 // An unknown function yields null, and the init string then becomes empty.
                 FunctionInfo.FunctionEntry funcEntry = DTMModule.Functions.GetFunctionEntry(lFunctionID);
 
-				m_activeXModuleData = new SDKGUIModuleDataType();
-				m_activeXModuleData.nameModule = moduleName;
-                m_activeXModuleData.strProgID = moduleProgID;
-                m_activeXModuleData.strInitString = funcEntry != null ? funcEntry.InitString : String.Empty;
-				m_activeXModuleData.functionId = lFunctionID;
-				m_activeXModuleData.strInvokeID = strInvokeId;
-				m_activeXModuleData.Module = sdkModule;
-				m_activeXModuleData.bStarted = true;
+				activeXModuleData = new SDKGUIModuleDataType();
+				activeXModuleData.nameModule = moduleName;
+                activeXModuleData.strProgID = moduleProgID;
+                activeXModuleData.strInitString = funcEntry != null ? funcEntry.InitString : String.Empty;
+				activeXModuleData.functionId = lFunctionID;
+				activeXModuleData.strInvokeID = strInvokeId;
+				activeXModuleData.Module = sdkModule;
+				activeXModuleData.bStarted = true;
 				// Keyed by invoke ID. Hashtable.Add throws on a duplicate invoke ID, and the
 				// exception is caught by StartActiveXModule.
-				m_StartedGUIModules.Add(strInvokeId, m_activeXModuleData);
+				m_StartedGUIModules.Add(strInvokeId, activeXModuleData);
 
 				// reset connection state
 				if (DTMModule.CurrentState == FDT_STATE.FDT_STATE_ONLINE)
@@ -372,7 +371,7 @@ namespace SELBERO.DTM.SDKManager
 
 				sdkModule.OnLanguageIDChange(m_DDInformation.LanguageIdentifier);
 
-				sdkModule.Initialize(moduleName, lFunctionID, m_activeXModuleData.strInitString, this);
+				sdkModule.Initialize(moduleName, lFunctionID, activeXModuleData.strInitString, this);
 			}
 
 			return true;
@@ -386,9 +385,9 @@ namespace SELBERO.DTM.SDKManager
 			// harmless.
 			if (m_StartedGUIModules.Contains(strInvokeId))
 			{
-				SDKGUIModuleDataType m_ReleaseModuleData = (SDKGUIModuleDataType)m_StartedGUIModules[strInvokeId]; 
+				SDKGUIModuleDataType releaseModuleData = (SDKGUIModuleDataType)m_StartedGUIModules[strInvokeId]; 
 
-				if (m_ReleaseModuleData.bStarted)
+				if (releaseModuleData.bStarted)
 				{
 					destroyRetries = 0;
 					enumSDKQueryDisconnectResult disconnResult = enumSDKQueryDisconnectResult.SDK_QD_OK_DLGISMODAL;
@@ -397,12 +396,12 @@ namespace SELBERO.DTM.SDKManager
 					// ends the loop, and Disconnect below runs in every case.
 					while (disconnResult != enumSDKQueryDisconnectResult.SDK_QD_OK && disconnResult == enumSDKQueryDisconnectResult.SDK_QD_OK_DLGISMODAL && destroyRetries++ < c_iDESTROY_RETRIES)
 					{
-						disconnResult = m_ReleaseModuleData.Module.QueryDisconnect();
+						disconnResult = releaseModuleData.Module.QueryDisconnect();
 					}
     
-					m_ReleaseModuleData.Module.Disconnect();
-					m_ReleaseModuleData.bStarted = false;
-					m_ReleaseModuleData.Module = null;
+					releaseModuleData.Module.Disconnect();
+					releaseModuleData.bStarted = false;
+					releaseModuleData.Module = null;
                     m_StartedGUIModules.Remove(strInvokeId);
                 }
 			}
@@ -414,24 +413,22 @@ namespace SELBERO.DTM.SDKManager
 		/// </summary>
 		public bool StartChannelActiveX(FSSDKGUIChannel Channel, FENNORIXChannelWrapper ChannelWrapper, String moduleProgID, int lFunctionID, String strInvokeId, ISDKModule sdkModule)
 		{
-			SDKGUIModuleDataType m_activeXModuleData;
+			SDKGUIModuleDataType activeXModuleData;
 			string moduleName = moduleProgID;
 
 			if (dynActivate())
 			{
-				string strInitString = String.Format("{0}", lFunctionID); 
-
-				m_activeXModuleData = new SDKGUIModuleDataType();
-				m_activeXModuleData.nameModule = strInitString;
-				m_activeXModuleData.strProgID = "";
-				m_activeXModuleData.strInitString = "";
-				m_activeXModuleData.functionId = lFunctionID;
-				m_activeXModuleData.strInvokeID = strInvokeId;
-				m_activeXModuleData.Module = sdkModule;
-				m_activeXModuleData.bStarted = true;
+				activeXModuleData = new SDKGUIModuleDataType();
+				activeXModuleData.nameModule = String.Format("{0}", lFunctionID);
+				activeXModuleData.strProgID = "";
+				activeXModuleData.strInitString = "";
+				activeXModuleData.functionId = lFunctionID;
+				activeXModuleData.strInvokeID = strInvokeId;
+				activeXModuleData.Module = sdkModule;
+				activeXModuleData.bStarted = true;
 				// Stored in the same table as normal GUI modules, so CloseActiveX closes them as
 				// well. A duplicate invoke ID throws here.
-				m_StartedGUIModules.Add(strInvokeId, m_activeXModuleData);
+				m_StartedGUIModules.Add(strInvokeId, activeXModuleData);
 
 				// reset connection state
 				if (DTMModule.CurrentState == FDT_STATE.FDT_STATE_ONLINE)
@@ -445,9 +442,7 @@ namespace SELBERO.DTM.SDKManager
 
 				sdkModule.OnLanguageIDChange(m_DDInformation.LanguageIdentifier);
 
-				string strInitStringNew = "";
-
-				sdkModule.Initialize(moduleName, lFunctionID, strInitStringNew, (ISDKManager)ChannelWrapper);
+				sdkModule.Initialize(moduleName, lFunctionID, "", ChannelWrapper);
 			}
 
 			return true;
@@ -463,7 +458,7 @@ namespace SELBERO.DTM.SDKManager
 		/// </summary>
 		internal ISDKModule StartSDKModule(string strModuleName, string strModuleProgID, string strInitString, long lFlags)
 		{
-			ISDKModule m_Module = null;
+			ISDKModule module = null;
 			Type moduleType = null;
 
 			try
@@ -479,10 +474,10 @@ namespace SELBERO.DTM.SDKManager
 
 			if (moduleType != null)
 			{
-				m_Module = this.StartSDKModule(strModuleName, moduleType, strModuleProgID, strInitString, lFlags);
+				module = this.StartSDKModule(strModuleName, moduleType, strModuleProgID, strInitString, lFlags);
 			}
 
-			return m_Module;
+			return module;
 		}
 
 		/// <summary>
@@ -490,7 +485,7 @@ namespace SELBERO.DTM.SDKManager
 		/// </summary>
 		internal ISDKModule StartSDKModule(string strModuleName, System.Type moduletype, string strModuleProgID, string strInitString, long lFlags)
 		{
-			ISDKModule m_Module = null;
+			ISDKModule module = null;
 			Object moduleObject = null;
 
 			if (Tracer.IsEnabled)
@@ -501,7 +496,7 @@ namespace SELBERO.DTM.SDKManager
 				// do not start two times
 				if (m_StartedSDKModules.Contains(strModuleName))
 				{
-					m_Module = ((SDKModuleDataType)(m_StartedSDKModules[strModuleName])).Module;
+					module = ((SDKModuleDataType)(m_StartedSDKModules[strModuleName])).Module;
 				}
 				else
 				{
@@ -518,11 +513,11 @@ namespace SELBERO.DTM.SDKManager
 
 					if (moduleObject != null)
 					{
-						SDKModuleDataType m_sdkModule = new SDKModuleDataType();
-						m_sdkModule.nameModule = strModuleName;
-						m_sdkModule.strProgID = strModuleProgID;
-						m_sdkModule.strInitString = strInitString;
-						m_sdkModule.bStarted = true;
+						SDKModuleDataType sdkModuleData = new SDKModuleDataType();
+						sdkModuleData.nameModule = strModuleName;
+						sdkModuleData.strProgID = strModuleProgID;
+						sdkModuleData.strInitString = strInitString;
+						sdkModuleData.bStarted = true;
 
 						// try to get an SDKModule interface
 						try
@@ -530,35 +525,35 @@ namespace SELBERO.DTM.SDKManager
 							// The cast to the COM interface fails when the type does not implement
 							// the expected ISDKModule interface. The object is then dropped
 							// without registration.
-							m_Module = (ISDKModule)moduleObject;
-							m_sdkModule.Module = m_Module;
+							module = (ISDKModule)moduleObject;
+							sdkModuleData.Module = module;
 						}
 						catch (Exception ex)
 						{
 							Tracer.Exception(TRACE_MODULE.TM_GENERIC, ex);
-							m_sdkModule.Module = null;
+							sdkModuleData.Module = null;
 						}
 
-						if (m_sdkModule.Module != null)
+						if (sdkModuleData.Module != null)
 						{
 							// The module is registered before Initialize, so callbacks made during
 							// initialization can already find it by name.
-							m_StartedSDKModules.Add(strModuleName, m_sdkModule);
+							m_StartedSDKModules.Add(strModuleName, sdkModuleData);
 
 							// reset connection state
 							if (DTMModule.CurrentState == FDT_STATE.FDT_STATE_ONLINE)
 							{
-								m_sdkModule.Module.OnConnectionStatusChange("", enumSDKConnectionState.SDK_CS_ONLINE);
+								sdkModuleData.Module.OnConnectionStatusChange("", enumSDKConnectionState.SDK_CS_ONLINE);
 							}
 							else
 							{
-								m_sdkModule.Module.OnConnectionStatusChange("", enumSDKConnectionState.SDK_CS_OFFLINE);
+								sdkModuleData.Module.OnConnectionStatusChange("", enumSDKConnectionState.SDK_CS_OFFLINE);
 							}
 
-							m_sdkModule.Module.OnLanguageIDChange(m_DDInformation.LanguageIdentifier);
+							sdkModuleData.Module.OnLanguageIDChange(m_DDInformation.LanguageIdentifier);
 							
 							// A function ID of -1 marks a module not tied to a device function.
-							m_sdkModule.Module.Initialize(strModuleProgID, -1, strInitString, this);
+							sdkModuleData.Module.Initialize(strModuleProgID, -1, strInitString, this);
 
 							if (Tracer.IsEnabled)
 								Tracer.Trace(TRACE_MODULE.TM_GENERIC, TRACE_LEVEL.TL_INFO, "SDKModule " + strModuleName + " [" + strModuleProgID + "] successfully initialized");
@@ -585,7 +580,7 @@ namespace SELBERO.DTM.SDKManager
 				}
 			}
 
-			return m_Module;
+			return module;
 		}
 
 		public void ShowObject(SDKTYPELIBLib.enumSDKAccessType AccessType, CWGenericDataType changedObject)
@@ -832,8 +827,8 @@ namespace SELBERO.DTM.SDKManager
 		/// </summary>
 		public SDKTYPELIBLib.ISDKDDObjectID GetObjectID(SDKTYPELIBLib.enumSDKAccessType enAccessType, string bstrVarName)
 		{
-			FENNORIXObjectId m_ObjectID = null;
-			int		m_ObjID;
+			FENNORIXObjectId objectId = null;
+			int		id;
 
 			CWBaseDefinitions.DATASET enDataSet;
 			if (enAccessType == enumSDKAccessType.SDK_AT_WRITE)
@@ -846,19 +841,19 @@ namespace SELBERO.DTM.SDKManager
 			}
 			// A write access looks the name up in the write dataset. Every other access type uses
 			// the read dataset. An ID of 0 means not found and returns null.
-			if ((m_ObjID = _BOModule.GetIdByName(enDataSet, bstrVarName)) != 0)
+			if ((id = _BOModule.GetIdByName(enDataSet, bstrVarName)) != 0)
 			{
-				m_ObjectID = new FENNORIXObjectId();
+				objectId = new FENNORIXObjectId();
 
-				m_ObjectID.AccessMode = enAccessType;
-				m_ObjectID.ID = m_ObjID;
+				objectId.AccessMode = enAccessType;
+				objectId.ID = id;
 			}
 			else
 			{
 				Tracer.Trace(TRACE_MODULE.TM_GENERIC, TRACE_LEVEL.TL_INFO, "GetObjectID: Failed to find " + bstrVarName);
 			}
 
-			return m_ObjectID;
+			return objectId;
 		}
 
 		public ISDKDDInformation DDInformation
@@ -896,14 +891,13 @@ namespace SELBERO.DTM.SDKManager
 				// FINISHED_OK for a freshly started one.
 				pSDKAsyncObject.Status = enumSDKAsyncStatus.SDK_ASYNCSTATUS_FINISHED_CACHED;
 			}
-			else if ((strProgId = (String)ConfigReader.GetSDKProgIdByModuleId(moduleID)) != "")
+			else if ((strProgId = ConfigReader.GetSDKProgIdByModuleId(moduleID)) != "")
 			{
 				if ((sdkModule = StartSDKModule(moduleID, strProgId, "", 0)) != null)
 				{
 					// Passes the module through its ISDKModule COM interface instead of the
 					// managed object, so the caller receives a COM wrapper.
-					Object obj = System.Runtime.InteropServices.Marshal.GetObjectForIUnknown(System.Runtime.InteropServices.Marshal.GetComInterfaceForObject(sdkModule, typeof(ISDKModule)));
-					pSDKAsyncObject.Result = obj;
+					pSDKAsyncObject.Result = System.Runtime.InteropServices.Marshal.GetObjectForIUnknown(System.Runtime.InteropServices.Marshal.GetComInterfaceForObject(sdkModule, typeof(ISDKModule)));
 					pSDKAsyncObject.Status = enumSDKAsyncStatus.SDK_ASYNCSTATUS_FINISHED_OK;
 				}
 				else

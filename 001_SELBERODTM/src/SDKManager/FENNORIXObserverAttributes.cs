@@ -73,9 +73,9 @@ namespace SELBERO.DTM.SDKManager
 
 		public override void Enable(int hCallback)
 		{
-			long c = m_lEnabledCounter;
+			long oldEnabledCounter = m_lEnabledCounter;
 			base.Enable(hCallback);
-			if (c < m_lEnabledCounter && m_DataObject != null)
+			if (oldEnabledCounter < m_lEnabledCounter && m_DataObject != null)
 			{
 				ModuleInfoType pInfo = (ModuleInfoType)Modules[hCallback];
 				try

@@ -521,9 +521,9 @@ namespace SELBERO.DTM.SDKManager
 
         public override void Enable(int hCallback)
         {
-			long c = m_lEnabledCounter;
+			long oldEnabledCounter = m_lEnabledCounter;
 			base.Enable(hCallback);
-            if (c < m_lEnabledCounter)
+            if (oldEnabledCounter < m_lEnabledCounter)
             {
                 ModuleInfoType pInfo = (ModuleInfoType)Modules[hCallback];
 				try
@@ -635,9 +635,9 @@ namespace SELBERO.DTM.SDKManager
 
         public override void Enable(int hCallback)
         {
-			long c = m_lEnabledCounter;
+			long oldEnabledCounter = m_lEnabledCounter;
             base.Enable(hCallback);
-            if (c < m_lEnabledCounter)
+            if (oldEnabledCounter < m_lEnabledCounter)
             {
                 ModuleInfoType pInfo = (ModuleInfoType)Modules[hCallback];
 				try
@@ -757,9 +757,9 @@ namespace SELBERO.DTM.SDKManager
 
         public override void Enable(int hCallback)
         {
-			long c = m_lEnabledCounter;
+			long oldEnabledCounter = m_lEnabledCounter;
             base.Enable(hCallback);
-            if (c < m_lEnabledCounter)
+            if (oldEnabledCounter < m_lEnabledCounter)
             {
                 ModuleInfoType pInfo = (ModuleInfoType)Modules[hCallback];
 				try
@@ -885,15 +885,15 @@ namespace SELBERO.DTM.SDKManager
 
 		public override void Enable(int hCallback)
 		{
-			long c = m_lEnabledCounter;
+			long oldEnabledCounter = m_lEnabledCounter;
 			base.Enable(hCallback);
-			if (c < m_lEnabledCounter)
+			if (oldEnabledCounter < m_lEnabledCounter)
 			{
 				ModuleInfoType pInfo = (ModuleInfoType)Modules[hCallback];
 				try
 				{
 					// Update the one requested module only
-					pInfo.pModuleCB.Update(pInfo.hCallback, (int)m_OldValue);
+					pInfo.pModuleCB.Update(pInfo.hCallback, m_OldValue);
 				}
 				catch (Exception e)
 				{
