@@ -110,8 +110,7 @@ namespace SELBERO.PF.BaseUi.UI.Controls
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			Graphics graphic = e.Graphics;
-			DrawBar(graphic);
+			DrawBar(e.Graphics);
 
 			base.OnPaint(e);
 		}

@@ -122,8 +122,7 @@ namespace SELBERO.PF.BaseUi.UI.Controls
 			{
 				return last;
 			}
-			clsDisplayItem found = FindLastItem(last.ChildList, nodelevel);
-			return found ?? last;
+			return FindLastItem(last.ChildList, nodelevel) ?? last;
 		}
 
 		private void AddButton(clsDisplayItem item)

@@ -8,6 +8,7 @@ using CWGenericSDKModule;
 using SELBERO.BaseUI.Interfaces;
 using SELBERO.BaseUI.GenericFormsControls;
 using SELBERO.PF.BaseUi.UI.Controls;
+using SELBERO.PF.BaseUi.General;
 
 namespace SELBERO.BaseUI.GenericControl
 {
@@ -668,11 +669,11 @@ namespace SELBERO.BaseUI.GenericControl
                             case enumVariableControlType.TextBox:
                             case enumVariableControlType.MultilineTextBox:
                                 m_TextBox = new BaseTextBox();
-                                m_TextBox.BackColor = System.Drawing.Color.FromArgb(230, 234, 236);
+                                m_TextBox.BackColor = UiConsts.CCOLOR_READONLY;
                                 m_TextBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
                                 m_TextBox.Name = "txtVar";
                                 m_TextBox.ReadOnly = true;
-                                m_TextBox.ReadOnlyBackColor = System.Drawing.Color.FromArgb(230, 234, 236);
+                                m_TextBox.ReadOnlyBackColor = UiConsts.CCOLOR_READONLY;
                                 m_TextBox.TabIndex = 0;
                                 m_TextBox.TabStop = true;
                                 m_TextBox.VariableName = m_SDKVariable;
