@@ -434,11 +434,11 @@ namespace SELBERO.BaseUI.GenericControl
 				case enumLabelModuleObserverType.xpLabelModuleObserver_LabelSpecificChoice:
 					// Choice list update
 					string cSig = "|";
-					int nItep;
+					int nItem;
 					string strTemp;
 					string strData;
 
-					nItep = 0;
+					nItem = 0;
 					strTemp = (String) newValue;
 
 
@@ -446,14 +446,14 @@ namespace SELBERO.BaseUI.GenericControl
 					// exactly.
 					while (strTemp != "")
 					{
-						nItep++;
+						nItem++;
 						CToolFunctions.NextString(ref strTemp, cSig);
 					}
 						
-					m_ItemLabelList = new string[nItep];
-					m_ItemDataList = new string[nItep];
+					m_ItemLabelList = new string[nItem];
+					m_ItemDataList = new string[nItem];
 
-					nItep = 0;
+					nItem = 0;
 					strTemp = (String) newValue;
 
 					// Second pass splits each entry at "=" into data and label; "1=On|2=Off" gives
@@ -461,9 +461,9 @@ namespace SELBERO.BaseUI.GenericControl
 					while (strTemp != "")
 					{
 						strData = CToolFunctions.NextString(ref strTemp, cSig);
-						m_ItemDataList[nItep] = CToolFunctions.NextString(ref strData, "=");
-						m_ItemLabelList[nItep] = strData;
-						nItep++;
+						m_ItemDataList[nItem] = CToolFunctions.NextString(ref strData, "=");
+						m_ItemLabelList[nItem] = strData;
+						nItem++;
 					}
 					// Unlike the label, the caption is not refreshed here, so a new choice list
 					// only takes effect on the next value update.

@@ -486,11 +486,11 @@ namespace SELBERO.BaseUI.GenericControl
 				case enumLabelModuleObserverType.xpLabelModuleObserver_LabelSpecificChoice:
 					// Choice list update
 					string cSig = "|";
-					int nItep;
+					int nItem;
 					string strTemp;
 					string strData;
 
-					nItep = 0;
+					nItem = 0;
 					strTemp = (String) newValue;
 
 
@@ -498,22 +498,22 @@ namespace SELBERO.BaseUI.GenericControl
 					// into data and label, so "1=On|2=Off" gives {"1","2"} and {"On","Off"}.
 					while (strTemp != "")
 					{
-						nItep++;
+						nItem++;
 						CToolFunctions.NextString(ref strTemp, cSig);
 					}
 
-					m_ItemLabelList = new string[nItep];
-					m_ItemDataList = new string[nItep];
+					m_ItemLabelList = new string[nItem];
+					m_ItemDataList = new string[nItem];
 
-					nItep = 0;
+					nItem = 0;
 					strTemp = (String) newValue;
 
 					while (strTemp != "")
 					{
 						strData = CToolFunctions.NextString(ref strTemp, cSig);
-						m_ItemDataList[nItep] = CToolFunctions.NextString(ref strData, "=");
-						m_ItemLabelList[nItep] = strData;
-						nItep++;
+						m_ItemDataList[nItem] = CToolFunctions.NextString(ref strData, "=");
+						m_ItemLabelList[nItem] = strData;
+						nItem++;
 					}
 
 					// Reapplies the current text so a value that came before the list gets mapped.

@@ -145,14 +145,12 @@ namespace SELBERO.BaseUI.GenericControl
 
 		private void DoOnUpdate(int iVariable, enumSDKStdAttributeObserver enObserver, object newValue)
 		{
-			string strVal = "";
 			switch (enObserver) 
 			{
 				case enumSDKStdAttributeObserver.STDATTR_VALUE:
 					// A null value would throw here, because ToString is called on it.
-					strVal = newValue.ToString();
 					//check file name
-					this.SetBitmap(strVal);
+					this.SetBitmap(newValue.ToString());
 					break;
 				case enumSDKStdAttributeObserver.STDATTR_VALIDITY:
 					// With UseValidity off, the validity attribute is ignored and the visibility
@@ -401,11 +399,9 @@ namespace SELBERO.BaseUI.GenericControl
 					{
 						// Loading errors are swallowed; the previous image stays displayed and the
 						// method returns false.
-						Bitmap bmap = new Bitmap(filename);
-
 						// The bitmap that was displayed before is replaced here but is not
 						// disposed.
-						this.Image = bmap;
+						this.Image = new Bitmap(filename);
 						bOk = true;
 					}
 					catch (Exception)

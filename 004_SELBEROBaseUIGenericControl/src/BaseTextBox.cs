@@ -841,8 +841,7 @@ namespace SELBERO.BaseUI.GenericControl
 
 		protected override void OnKeyPress(KeyPressEventArgs e)
 		{
-			char keyChar = e.KeyChar;
-			switch (keyChar)
+			switch (e.KeyChar)
 			{
 				case '\r':
 					ValidateAndWriteValue (true);

@@ -709,14 +709,14 @@ namespace SELBERO.BaseUI.Container
 					{
 						// either we reached the control that seems to have an error
 						// or finally with waiting for a certain time we reach the last error should not happen.
-						string validationresult = ((IBaseVariable)ctrl).VariableName;
+						string variablename = ((IBaseVariable)ctrl).VariableName;
 						DateTime initdate = System.DateTime.Now;
 						// Waits for the error variable's observer to report this control's
 						// variable name, pumping messages with Application.DoEvents so that
 						// OnObserverUpdate can run on this thread. After 3 seconds without a match
 						// the validation counts as failed. Other UI events can be handled
 						// re-entrantly during this loop.
-						while (m_LastErrorVariable != validationresult)
+						while (m_LastErrorVariable != variablename)
 						{
 							if (DateTime.Now - initdate >= new TimeSpan(0, 0, 0, 3, 0))
 							{
