@@ -166,10 +166,10 @@ namespace SELBERO.PF.UCF77.Cmds
     [System.Runtime.InteropServices.ComVisible(false)]
     public class IoLinkCmdOperatingHours : IoLinkBaseCmd
     {
-        private const int CVAROPERATIONGHOURS = 0;
+        private const int CVAROPERATINGHOURS = 0;
 
-        public IoLinkCmdOperatingHours(BaseBo bo, ushort iolinkindex, int varoperationghours)
-            : base(bo, iolinkindex, varoperationghours) { }
+        public IoLinkCmdOperatingHours(BaseBo bo, ushort iolinkindex, int varoperatinghours)
+            : base(bo, iolinkindex, varoperatinghours) { }
 
         protected override bool SetCmdData(byte iolinksubindex, byte[] response)
         {
@@ -177,7 +177,7 @@ namespace SELBERO.PF.UCF77.Cmds
             if (response != null && response.Length >= 0x04)
             {
                 CWGenericDataType value = null;
-                value = base.GetObject(CVAROPERATIONGHOURS);
+                value = base.GetObject(CVAROPERATINGHOURS);
                 // The 32-bit count is assembled from four big-endian bytes and scaled by 0.25 to
                 // give hours. For example, a raw value of 10 gives "2.50h"; the string is
                 // formatted with the current culture's decimal separator.
@@ -439,7 +439,7 @@ namespace SELBERO.PF.UCF77.Cmds
         private const int CVARSMALLWIDTH = 1;
         private const int CVARMEDIUMWIDTH = 2;
         private const int CVARLARGEWIDTH = 3;
-        private const int CVARBURSTIME = 4;
+        private const int CVARBURSTTIME = 4;
         private const int CVARCYCLETIME = 5;
         private const int CVARFOREGROUNDSUPPRESSION = 6;
         private const int CVARBACKGROUNDSUPPRESSION = 7;
@@ -493,7 +493,7 @@ namespace SELBERO.PF.UCF77.Cmds
             }
             if (iolinksubindex == 0 || iolinksubindex == 5)
             {
-                value = base.GetObject(CVARBURSTIME);
+                value = base.GetObject(CVARBURSTTIME);
                 if (value != null) { myret[nIndex++] = (byte)value.Int; } else { nIndex += 1;}
             }
             if (iolinksubindex == 0 || iolinksubindex == 6)
@@ -529,7 +529,7 @@ namespace SELBERO.PF.UCF77.Cmds
                 if (value != null) { value.Value = response[2]; }
                 value = base.GetObject(CVARLARGEWIDTH);
                 if (value != null) { value.Value = response[3]; }
-                value = base.GetObject(CVARBURSTIME);
+                value = base.GetObject(CVARBURSTTIME);
                 if (value != null) { value.Value = response[4]; }
                 value = base.GetObject(CVARCYCLETIME);
                 // Offsets 5..10 hold three big-endian words: cycle time, foreground suppression

@@ -31,11 +31,11 @@ namespace SELBERO.PF.UCF77.Cmds
         private const int CVAROUTPUT2 = 3;
         private const int CVARTRENDDATA = 4;
         /// <summary>
-        /// Variable ids used as raw numbers. They select whether the "value changed" and "value
-        /// exceeded" trend modes compare distance (0) or the analog value.
+        /// The variables that select whether the "value changed" and "value exceeded" trend
+        /// modes compare distance (0) or the analog value.
         /// </summary>
-        private const int VARCHANGEDDISPLAYUNIT = 223;
-        private const int VAREXCEEDEDDISPLAYUNIT = 226;
+        private const int VARCHANGEDDISPLAYUNIT = (int)VAR.VarLogToleranceMode;
+        private const int VAREXCEEDEDDISPLAYUNIT = (int)VAR.VarLogLimitMode;
         #endregion
 
         #region Fields
@@ -191,7 +191,7 @@ namespace SELBERO.PF.UCF77.Cmds
             if ((response != null) && response.Length >= 2)
             {
                 CWGenericDataType pdObject = null;
-                CWGenericDataType pdHexObject = null;
+                CWGenericDataType trendDataObject = null;
 
                 // The 16-bit word holds the distance in bits 2 and up, and the switch outputs in
                 // bits 0 and 1 of the second byte.
@@ -201,13 +201,13 @@ namespace SELBERO.PF.UCF77.Cmds
                 DateTime now = DateTime.Now;
                 int distance = 0;
                 float analogvalue = 0;
-                int state = 0;
+                int output1 = 0;
                 int output2 = 0;
 
                 // Datum/Zeit
                 trendData.Append(now.ToString("yyyy/MM/dd HH:mm:ss.fff", CultureInfo.InvariantCulture));
 
-                pdHexObject = GetObject(CVARTRENDDATA);
+                trendDataObject = GetObject(CVARTRENDDATA);
 
                 pdObject = GetObject(CVAROUTPUT1);
 
@@ -215,7 +215,7 @@ namespace SELBERO.PF.UCF77.Cmds
                 if (pdObject != null)
                 {
                     int outp = ToolFunctions.GetBit(response[1], 0);
-                    state = outp;
+                    output1 = outp;
                     trendData.Append(outp.ToString());
                     // The output value is already 0 or 1, so this line only normalizes it. The
                     // variable is written only when it differs, to avoid needless change
@@ -399,8 +399,8 @@ namespace SELBERO.PF.UCF77.Cmds
                 else
                     trendData.Append("0");
 
-                if (pdHexObject != null)
-                    pdHexObject.Value = trendData.ToString();
+                if (trendDataObject != null)
+                    trendDataObject.Value = trendData.ToString();
 
                 // Serializes the trend logging state against logging being toggled from other
                 // threads.
@@ -444,13 +444,13 @@ namespace SELBERO.PF.UCF77.Cmds
                                     switch (Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogOutput1).Int)
                                     {
                                         case 1:
-                                            store = ((m_LastOutput1.Value == 1) && (state == 0));
+                                            store = ((m_LastOutput1.Value == 1) && (output1 == 0));
                                             break;
                                         case 2:
-                                            store = ((m_LastOutput1.Value == 0) && (state == 1));
+                                            store = ((m_LastOutput1.Value == 0) && (output1 == 1));
                                             break;
                                         case 3:
-                                            store = (m_LastOutput1.Value != state);
+                                            store = (m_LastOutput1.Value != output1);
                                             break;
                                     }
 	                            }
@@ -664,7 +664,7 @@ namespace SELBERO.PF.UCF77.Cmds
                         // it was stored, so change detection always compares consecutive samples.
                         m_LastAnalogValue = (int)analogvalue;
                         m_LastMeasurementValue = distance;
-                        m_LastOutput1 = state;
+                        m_LastOutput1 = output1;
                         m_LastOutput2 = output2;
                     }
                 }

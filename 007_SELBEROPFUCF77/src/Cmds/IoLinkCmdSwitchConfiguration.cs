@@ -13,7 +13,7 @@ namespace SELBERO.PF.UCF77.Cmds
     public class IoLinkCmdSwitchConfiguration : IoLinkBaseCmd
     {
         private const int CVARPOLARITY = 0;
-        private const int CVARSWICHMODE = 1;
+        private const int CVARSWITCHMODE = 1;
         private const int CVARHYSTERESIS = 2;
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace SELBERO.PF.UCF77.Cmds
 
             if (iolinksubindex == 0 || iolinksubindex == 2)
             {
-                pdObject = GetObject(CVARSWICHMODE);
+                pdObject = GetObject(CVARSWITCHMODE);
                 if (pdObject != null)
                     cmdData[pos++] = (byte)pdObject.Int;
             }
@@ -98,7 +98,7 @@ namespace SELBERO.PF.UCF77.Cmds
                 if (pdObject != null)
                     pdObject.Value = response[0];
 
-                pdObject = GetObject(CVARSWICHMODE);
+                pdObject = GetObject(CVARSWITCHMODE);
                 if (pdObject != null)
                     pdObject.Value = response[1];
 

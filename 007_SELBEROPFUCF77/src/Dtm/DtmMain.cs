@@ -85,7 +85,7 @@ namespace SELBERO.PF.UCF77.Dtm
     {
       Tracer.TraceIn();
 
-      List<int> languages = ((DtmBo)(IoLinkBaseBo)BOModule).DianavLoc.GetSupportedLanguages();
+      List<int> languages = ((DtmBo)BOModule).DianavLoc.GetSupportedLanguages();
 
       parameterinfo.Initialize(DtmDeviceName, DtmConsts.CDEV_COMPANY,
         DTMACCESS.READ_ONLY, DtmConsts.CDEV_VERSION, DtmConsts.CDEV_DATE);
@@ -99,7 +99,7 @@ namespace SELBERO.PF.UCF77.Dtm
       parameterinfo.AddBusCategory("2C4CD8B8-D509-4ECB-94A7-019F12569C8B", "IO-LINK", COMMTYPE.DIGITAL);
 
       //Set tag
-      parameterinfo.Tag = BOModule.GetObject(DATASET.DEVICE, 12).String;
+      parameterinfo.Tag = BOModule.GetObject(DATASET.DEVICE, (int)VAR.VarTag).String;
       
       bool ret = true;
 
@@ -207,7 +207,7 @@ namespace SELBERO.PF.UCF77.Dtm
           break;
         case DtmConsts.CFUNCID_EXPORT:
           // Asks the user for the file (no raw variable, no extra arguments); cancelling gives false.
-          rtrn = new ExportImportDeviceData(Tracer, (BaseBo)BOModule).ExportToFile("", new string[0]);
+          rtrn = new ExportImportDeviceData(Tracer, BOModule).ExportToFile("", new string[0]);
           directresult = true;
           break;
       }
@@ -298,12 +298,12 @@ namespace SELBERO.PF.UCF77.Dtm
       XmlSeeker parser = new XmlSeeker(FdtXmlDocument);
       System.Xml.XmlNode node = null;
 
-      // If the incoming document carries a tag attribute, it is copied into object 12 before the
+      // If the incoming document carries a tag attribute, it is copied into VarTag before the
       // base class handles the rest.
       node = parser.SelectSingleNode("//x:FDT/x:DtmDevice/@fdt:tag");
       if (node != null)
       {
-        ((DtmBo)BOModule).GetObject(DATASET.DEVICE, 12).Value = node.InnerText;
+        ((DtmBo)BOModule).GetObject(DATASET.DEVICE, (int)VAR.VarTag).Value = node.InnerText;
       }
 
       bool ret = base.HandleIDtmParameter_SetParameters(parameterPath, FdtXmlDocument);
