@@ -112,8 +112,7 @@ namespace SELBERO.PF.UCF77.UI.Container
         {
             // The file name is joined to the data path of the device description. The IniFile
             // object is only created here.
-            string CurrentDTMFileName = Path.Combine(SDKManager.DDInformation.DataPath, "OQT.CFG");
-            m_IniFile = new IniFile(CurrentDTMFileName);
+            m_IniFile = new IniFile(Path.Combine(SDKManager.DDInformation.DataPath, "OQT.CFG"));
 
             // Each observer gets a fresh id from the SDK, and DoOnUpdate compares incoming updates
             // against that id to tell output 1 from output 2. Both ids must be stored before any
@@ -343,7 +342,7 @@ namespace SELBERO.PF.UCF77.UI.Container
             }
 
             // The online view is not kept in m_ControlList, so GetControl never hands it out.
-            SetOnlineViewDisplay(onlineView as BaseDisplayControl);
+            SetOnlineViewDisplay(onlineView);
 
             // Shows the first page once the tree is complete.
             ShowDisplay(VAR.MenuSensorInformation.ToString());

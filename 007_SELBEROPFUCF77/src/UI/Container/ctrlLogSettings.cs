@@ -53,7 +53,7 @@ namespace SELBERO.PF.UCF77.UI.Container
 
 			// The status line is hidden here as well as in InitializeComponent, so it stays hidden
 			// after designer regeneration.
-			this.StatusPanelVisible = false; // UTT IM00026663 - Nicht Statuszeile ein-, sondern ausblenden
+			this.StatusPanelVisible = false; // Nicht Statuszeile ein-, sondern ausblenden
 			this.SetWriteMenu(VAR.MenuParameter.ToString());
 			this.VariableHelpfile = VAR.VarHelpFile.ToString();
 			// Log settings are written as they are entered, unlike the other panels, which keep

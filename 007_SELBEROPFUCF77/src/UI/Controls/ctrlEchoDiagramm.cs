@@ -1299,8 +1299,8 @@ namespace SELBERO.PF.UCF77.UI.Controls
 				{
 					// The pan offset is added back and the result is rounded. Example: X = 110,
 					// offset 50, pan -20, ScaleX 1.164 gives (80)/1.164 + 0.5 → 69.
-					area.StartPoint = (int)(0.5 + ((float)(area.DrawRectangle.X - m_OffsetX - m_MoveOffset) / (float)m_ScaleX));
-					area.Length = (int)(0.5 + ((float) area.DrawRectangle.Width / (float) m_ScaleX));
+					area.StartPoint = (int)(0.5 + ((float)(area.DrawRectangle.X - m_OffsetX - m_MoveOffset) / m_ScaleX));
+					area.Length = (int)(0.5 + ((float) area.DrawRectangle.Width / m_ScaleX));
 					m_VariableWriter.WriteVariable(enumSDKAccessType.ACCESSTYPE_WRITE, 
 						m_DisplayManager.WriteMenuName, 
 						"VarSuppressionStartPoint" + area.Index.ToString(), 
@@ -1319,7 +1319,7 @@ namespace SELBERO.PF.UCF77.UI.Controls
 				{
 					// Amplitude in percent from the pixel height. Example: 11 px at ScaleY 0.22
 					// gives 50.
-					area.Amplitude = (int) (0.5 + ((float) area.DrawRectangle.Height / (float) m_ScaleY));
+					area.Amplitude = (int) (0.5 + ((float) area.DrawRectangle.Height / m_ScaleY));
 					m_VariableWriter.WriteVariable(enumSDKAccessType.ACCESSTYPE_WRITE, 
 						m_DisplayManager.WriteMenuName, 
 						"VarSuppressionAmplitude" + area.Index.ToString(), 
@@ -2446,17 +2446,17 @@ namespace SELBERO.PF.UCF77.UI.Controls
 		// resets the pulse array list
 		public void ResetEchoArray()
 		{
-			bool highupdate = false;
+			bool cleared = false;
 			lock(m_EchoArrayList)
 			{
 				if (m_EchoArrayList.Count > 0)
 				{
 					m_EchoArrayList.Clear();
 					m_EchoInfoCalcList.Clear();
-					highupdate = true;
+					cleared = true;
 				}
 			}
-			if (highupdate)
+			if (cleared)
 			{
 				OnEchoArrayListChanged(new EventArgs());
 				OnSelectedEchoInfoChanged(new EventArgs());

@@ -13,7 +13,7 @@ namespace SELBERO.PF.UCF77.UI.Display {
         /// <summary>
         /// This holds the ten suppression area controls in display order.
         /// </summary>
-        List<ctrlSupressionArea> m_SuppresionList;
+        List<ctrlSupressionArea> m_SuppressionAreaList;
               
         /// <summary>
         /// Erzeugt eine neue Instanz.
@@ -55,20 +55,20 @@ namespace SELBERO.PF.UCF77.UI.Display {
             ctrlEchoReserve.VariableName = VAR.VarSelectedEchoReserve.ToString();
             ctrlEchoOccurenceFreq.VariableName = VAR.VarSelectedEchoFrequency.ToString();
             
-            m_SuppresionList = new List<ctrlSupressionArea>();
-            m_SuppresionList.Add(ctrlSupressionArea1);
-            m_SuppresionList.Add(ctrlSupressionArea2);
-            m_SuppresionList.Add(ctrlSupressionArea3);
-            m_SuppresionList.Add(ctrlSupressionArea4);
-            m_SuppresionList.Add(ctrlSupressionArea5);
-            m_SuppresionList.Add(ctrlSupressionArea6);
-            m_SuppresionList.Add(ctrlSupressionArea7);
-            m_SuppresionList.Add(ctrlSupressionArea8);
-            m_SuppresionList.Add(ctrlSupressionArea9);
-            m_SuppresionList.Add(ctrlSupressionArea10);
+            m_SuppressionAreaList = new List<ctrlSupressionArea>();
+            m_SuppressionAreaList.Add(ctrlSupressionArea1);
+            m_SuppressionAreaList.Add(ctrlSupressionArea2);
+            m_SuppressionAreaList.Add(ctrlSupressionArea3);
+            m_SuppressionAreaList.Add(ctrlSupressionArea4);
+            m_SuppressionAreaList.Add(ctrlSupressionArea5);
+            m_SuppressionAreaList.Add(ctrlSupressionArea6);
+            m_SuppressionAreaList.Add(ctrlSupressionArea7);
+            m_SuppressionAreaList.Add(ctrlSupressionArea8);
+            m_SuppressionAreaList.Add(ctrlSupressionArea9);
+            m_SuppressionAreaList.Add(ctrlSupressionArea10);
 
-            for (int i=0; i < m_SuppresionList.Count; i++) {
-                ctrlSupressionArea ctrl = m_SuppresionList[i];
+            for (int i=0; i < m_SuppressionAreaList.Count; i++) {
+                ctrlSupressionArea ctrl = m_SuppressionAreaList[i];
                 // The list order must match the designer numbering, because position i maps to
                 // area i + 1 and to the variable names ending in i + 1, such as
                 // "VarSuppressionStartPoint1".
@@ -83,7 +83,7 @@ namespace SELBERO.PF.UCF77.UI.Display {
 
             ctrlEchoDiagramm.SelectedEchoInfoChanged += ctrlEchoDiagramm_SelectedEchoInfoChanged;
             ctrlEchoDiagramm.SelectedSuppressionAreaChanged += ctrlEchoDiagramm_SelectedSuppressionAreaChanged;
-            ctrlEchoDiagramm.EchoArrayListChanged += ctrlEchoDiagramm_EchoInfoListChanged;
+            ctrlEchoDiagramm.EchoArrayListChanged += ctrlEchoDiagramm_EchoArrayListChanged;
 
             btZoom.Click += btZoom_Click;
             btClear.Click += btClear_Click;
@@ -93,7 +93,7 @@ namespace SELBERO.PF.UCF77.UI.Display {
         void ctrl_Enter(object sender, EventArgs e) {
             ctrlSupressionArea ctrl = sender as ctrlSupressionArea;
             if (ctrl != null) {
-                foreach (ctrlSupressionArea item in m_SuppresionList) {
+                foreach (ctrlSupressionArea item in m_SuppressionAreaList) {
                     // The entered area is not touched here; only the others are deselected.
                     if (item != sender) {
                         item.SetSelected(false);
@@ -189,7 +189,7 @@ namespace SELBERO.PF.UCF77.UI.Display {
             ctrlEchoDiagramm.SetZoom(btZoom);
         }
 
-        void ctrlEchoDiagramm_EchoInfoListChanged(object sender, EventArgs e) {
+        void ctrlEchoDiagramm_EchoArrayListChanged(object sender, EventArgs e) {
             // Save and clear are enabled only while echoes are recorded.
             btSaveFile.Enabled = ctrlEchoDiagramm.EchoArrayList.Count > 0;
             btClear.Enabled = ctrlEchoDiagramm.EchoArrayList.Count > 0;
@@ -197,14 +197,14 @@ namespace SELBERO.PF.UCF77.UI.Display {
 
         void ctrlEchoDiagramm_SelectedSuppressionAreaChanged(object sender, EventArgs e) {
             int index = ctrlEchoDiagramm.SelectedSuppressionAreaIndex;
-            foreach (ctrlSupressionArea item in m_SuppresionList) {
+            foreach (ctrlSupressionArea item in m_SuppressionAreaList) {
                 item.SetSelected(false);
             }
 
             if (index > 0) {
                 // The index is 1-based, matching the Tag set in the constructor, so area n sits at
                 // list position n - 1. An index of 0 leaves every area deselected.
-                ctrlSupressionArea currentCtrl = m_SuppresionList[index - 1];
+                ctrlSupressionArea currentCtrl = m_SuppressionAreaList[index - 1];
                 // AutoScrollPosition reads back negative but is set with positive offsets. For
                 // example, with the panel unscrolled, area 4 (Top 327, Height 109) ends at 436,
                 // below the 231-pixel panel, so the panel scrolls to 205 to line up its bottom

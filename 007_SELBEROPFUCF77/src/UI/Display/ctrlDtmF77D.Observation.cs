@@ -124,7 +124,7 @@ namespace SELBERO.PF.UCF77.UI.Display
         private void btLoggingStop_VisibleChanged(object sender, EventArgs e)
         {
             btLoggingStop.Image = Resources.Stop;
-            m_LoggingStopHiglight = true;
+            m_LoggingStopHighlight = true;
 
             // The stop button blinks only while it is visible. Each change of visibility restarts
             // the blink on the red image.
@@ -552,7 +552,7 @@ namespace SELBERO.PF.UCF77.UI.Display
         System.ComponentModel.IContainer components;
         private ChartControl chartScrollXControl;
         private ChartControl chartControl;
-        bool m_LoggingStopHiglight;
+        bool m_LoggingStopHighlight;
         private System.Windows.Forms.Panel panelDistance;
         private SELBERO.BaseUI.GenericControl.BaseLabel lblDistance;
         private BaseLabel lblVoltage;
@@ -1279,8 +1279,8 @@ namespace SELBERO.PF.UCF77.UI.Display
         private void timerLoggingStop_Tick(object sender, EventArgs e)
         {
             // Every tick swaps between the red and the gray stop image.
-            m_LoggingStopHiglight = !m_LoggingStopHiglight;
-            if (m_LoggingStopHiglight)
+            m_LoggingStopHighlight = !m_LoggingStopHighlight;
+            if (m_LoggingStopHighlight)
             {
                 btLoggingStop.Image = Resources.Stop;
             }
