@@ -55,10 +55,10 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         /// </summary>
         public IoLinkCmdIdParameter(DTM.BusinessObject.BaseBo bo,
             ushort iolinkindex, int varvendorid, int varvendoridhex, int vardeviceid, int vardeviceidhex, int variolinkprotocolversion,
-            int variolinkmincylcetime, int variolinkmastercylcetime, int variolinkdatainput, int variolinkdataoutput, int variolinksiosupport)
+            int variolinkmincycletime, int variolinkmastercycletime, int variolinkdatainput, int variolinkdataoutput, int variolinksiosupport)
             :base(bo,iolinkindex, varvendorid,
                 new int[]{varvendoridhex, vardeviceid, vardeviceidhex, variolinkprotocolversion,
-                variolinkmincylcetime, variolinkmastercylcetime, variolinkdatainput, variolinkdataoutput, variolinksiosupport})
+                variolinkmincycletime, variolinkmastercycletime, variolinkdatainput, variolinkdataoutput, variolinksiosupport})
         {
             
         }

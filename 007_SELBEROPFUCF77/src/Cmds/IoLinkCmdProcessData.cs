@@ -306,34 +306,34 @@ namespace SELBERO.PF.UCF77.Cmds
                     // voltage output in V.
                     string unit = currentvoltage == 0 ? "mA" : "V";
 
-                    float minmA = 0;
-                    float maxmA = 0;
+                    float minOutput = 0;
+                    float maxOutput = 0;
                     if (currentvoltage == 0)
                     {
                         // When the direction is reversed, the start and end values swap, so the
                         // minimum value maps to the far end of the range.
                         if (directionExtern == 0)
                         {
-                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputCurrent1).Float;
-                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputCurrent1).Float;
+                            minOutput = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputCurrent1).Float;
+                            maxOutput = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputCurrent1).Float;
                         }
                         else
                         {
-                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputCurrent1).Float;
-                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputCurrent1).Float;
+                            maxOutput = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputCurrent1).Float;
+                            minOutput = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputCurrent1).Float;
                         }
                     }
                     else
                     {
                         if (directionExtern == 0)
                         {
-                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputVoltage1).Float;
-                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputVoltage1).Float;
+                            minOutput = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputVoltage1).Float;
+                            maxOutput = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputVoltage1).Float;
                         }
                         else
                         {
-                            maxmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputVoltage1).Float;
-                            minmA = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputVoltage1).Float;
+                            maxOutput = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputVoltage1).Float;
+                            minOutput = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputVoltage1).Float;
                         }
                     }
 
@@ -345,7 +345,7 @@ namespace SELBERO.PF.UCF77.Cmds
                         // In measurement mode 0 an error always drives the output to the maximum.
                         // Only in other modes does the configured error handling apply.
                         if (Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarNoEcho).Int == 0)
-                            value = maxmA;
+                            value = maxOutput;
                         else
                         {
                             int errhandling = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarErrorModeAnalogOutput1).Int;
@@ -357,7 +357,7 @@ namespace SELBERO.PF.UCF77.Cmds
                                     value = m_LastValidValue;
                                     break;
                                 case 1: // Go to Maximum
-                                    value = maxmA;
+                                    value = maxOutput;
                                     break;
                                 default: // Go to user specified value
                                     if (currentvoltage == 0)
@@ -377,13 +377,13 @@ namespace SELBERO.PF.UCF77.Cmds
                         int minEcho = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarNearLimit1).Int;
                         int maxEcho = Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarFarLimit1).Int;
 
-                        // Formel: Value = minmA + (distance - minEcho) / (maxEcho - minEcho) * (maxmA - minmA)
+                        // Formel: Value = minOutput + (distance - minEcho) / (maxEcho - minEcho) * (maxOutput - minOutput)
                         if (distance <= minEcho)
-                            value = minmA;
+                            value = minOutput;
                         else if (distance >= maxEcho)
-                            value = maxmA;
+                            value = maxOutput;
                         else
-                            value = minmA + ((float)(distance - minEcho) / (float)(maxEcho - minEcho)) * (maxmA - minmA);
+                            value = minOutput + ((float)(distance - minEcho) / (float)(maxEcho - minEcho)) * (maxOutput - minOutput);
 
                         // Only valid distances update analogvalue and the last valid value. Error
                         // samples leave analogvalue at 0 for the change checks below.
