@@ -163,19 +163,6 @@ namespace SELBERO.DTM.SDKManager
 							// Single-coil, single-register and mask writes build no transaction,
 							// so nothing is sent and the status is left unchanged.
 							break;
-						case MODBUS_COMMAND.READ_WRITE_MULTIPLE_REGISTERS:
-						case MODBUS_COMMAND.PRESET_MULTIPLE_REGISTERS:
-						case MODBUS_COMMAND.FORCE_MULTIPLE_COILS:
-							// Multiple writes pass the command, register range and payload;
-							// RequestData must be a ushort array or the cast throws into the outer
-							// catch.
-							tran = new ModBusTransactionInfo(null,cmd, 
-								Convert.ToByte(CommModule.BusAddress), 
-								(ushort)modbusProtocol.RegisterStart,
-								(ushort)modbusProtocol.RegisterQuantity,
-								BaseFunctions.ConvertUInt16ArrayToByteArray((ushort[])modbusProtocol.RequestData),
-								new CommServerContextInfo(pStatus,data,DIRECT_PROTOCOL.MODBUS));
-							break;
 						case MODBUS_COMMAND.CONFIG_LOOP_QUERY_RESPONSE:
 							break;
 						case MODBUS_COMMAND.DEVICE_IDENTIFICATION:
@@ -185,6 +172,12 @@ namespace SELBERO.DTM.SDKManager
 								(byte[])modbusProtocol.RequestData,
 								new CommServerContextInfo(pStatus,data,DIRECT_PROTOCOL.MODBUS));
 							break;
+						case MODBUS_COMMAND.READ_WRITE_MULTIPLE_REGISTERS:
+						case MODBUS_COMMAND.PRESET_MULTIPLE_REGISTERS:
+						case MODBUS_COMMAND.FORCE_MULTIPLE_COILS:
+							// Multiple writes, like commands without a mapping, pass the command, register
+							// range and payload; RequestData must be a ushort array or the cast throws into
+							// the outer catch.
 						default:
 							tran = new ModBusTransactionInfo(null,cmd, 
 								Convert.ToByte(CommModule.BusAddress), 
