@@ -13,12 +13,44 @@ namespace UCF77.Tests
 {
     /// <summary>
     /// Rules of the edit controls the pages are built from, in a container started by the DTM's
-    /// SDK manager: when an edit is written to the data set, and read-only handling.
+    /// SDK manager: when an edit is written to the data set, and read-only handling; and the
+    /// manager's communication object, through which a module sends its own requests.
     /// </summary>
     public class BaseControlTests
     {
         private class TestDtm : CWBaseDTM
         {
+        }
+
+        /// <summary>
+        /// The DTM's communication module, keeping what it is given to send.
+        /// </summary>
+        private class RecordingComm : CWBaseComm
+        {
+            public readonly System.Collections.Generic.List<BaseTransactionInfo> Sent = new System.Collections.Generic.List<BaseTransactionInfo>();
+
+            protected override bool SendTransaction(BaseTransactionInfo info)
+            {
+                Sent.Add(info);
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// A module's Modbus write of one register value, and the status it waits on.
+        /// </summary>
+        private class ModbusWrite : ISDKMODBUSProtocol, ISDKAsyncStatus
+        {
+            public enumSDKModBusCommandType CommandType { get; set; }
+            public int RegisterStart { get { return 40; } }
+            public int RegisterQuantity { get { return 1; } }
+            public int SubFunction { get { return 0; } }
+            public int MEIType { get { return 0; } }
+            public object RequestData { get { return new ushort[] { 0x1234 }; } }
+            public object ReplyData { set { } }
+            public int ErrorCode { set { } }
+            public object Result { get; set; }
+            public enumSDKAsyncStatus Status { get; set; }
         }
 
         private class TestContainer : FDTBaseContainerControl
@@ -45,19 +77,20 @@ namespace UCF77.Tests
         private readonly BaseBo m_Bo = new BaseBo("", false);
         private readonly TestContainer m_Container = new TestContainer();
         private readonly TestTextBox m_TextBox = new TestTextBox();
+        private readonly RecordingComm m_Comm = new RecordingComm();
+        private readonly FENNORIXManager m_Manager = new FENNORIXManager();
 
         public BaseControlTests()
         {
             TestDtm dtm = new TestDtm();
             m_Bo.AddVariable(1, "MenuParameter", DATATYPES.CW_DATATYPE_STRING, "");
             m_Bo.AddVariable(2, "VarUserTag", DATATYPES.CW_DATATYPE_STRING, "tank");
-            dtm.InitializeComponents(new CWBaseComm(), m_Bo);
-            FENNORIXManager manager = new FENNORIXManager();
-            dtm.Components.AddComponent("SDKManager", manager);
+            dtm.InitializeComponents(m_Comm, m_Bo);
+            dtm.Components.AddComponent("SDKManager", m_Manager);
 
             m_TextBox.VariableName = "VarUserTag";
             m_Container.Controls.Add(m_TextBox);
-            Assert.True(manager.StartActiveXModule("Test.Configuration", 100, "invoke1", m_Container));
+            Assert.True(m_Manager.StartActiveXModule("Test.Configuration", 100, "invoke1", m_Container));
         }
 
         private string DataSetValue
@@ -98,6 +131,22 @@ namespace UCF77.Tests
 
             variable.Handling = HANDLING.Unknown;
             Assert.False(m_TextBox.ReadOnly);
+        }
+
+        [Fact]
+        public void SingleModbusWritesOfAModuleAreSent()
+        {
+            ISDKCommServer server = m_Manager.CreateCommunicationObject();
+            foreach (enumSDKModBusCommandType type in new[] { enumSDKModBusCommandType.COMMAND_WRITECOIL,
+                enumSDKModBusCommandType.COMMAND_WRITESINGLEREGISTER, enumSDKModBusCommandType.COMMAND_MASKWRITEREGISTER })
+            {
+                ModbusWrite write = new ModbusWrite { CommandType = type };
+                server.AsynchronousTransaction(write, write);
+                Assert.Equal(enumSDKAsyncStatus.ASYNCRESULT_DATAOK, write.Status);
+            }
+            Assert.Equal(3, m_Comm.Sent.Count);
+            Assert.Equal(MODBUS_COMMAND.MASK_WRITE_4X_REGISTER, ((ModBusTransactionInfo)m_Comm.Sent[2]).ModbusCommandType);
+            Assert.Equal(40, ((ModBusTransactionInfo)m_Comm.Sent[2]).RegisterStart);
         }
     }
 }

@@ -193,5 +193,23 @@ namespace UCF77.Tests
             Assert.Contains("IoLink Index: 60: TIMEOUT", message);
             Assert.Contains("IoLink Index: 18: ErrorCode: 128 AdditionalCode: 17", message);
         }
+
+        [Fact]
+        public void OutputProcessDataAndEventRequestsKeepTheirReferenceAndCodes()
+        {
+            IOLinkXMLConverter converter = new IOLinkXMLConverter("Tag1");
+            IOLinkWriteOutputProcessDataInfo write = new IOLinkWriteOutputProcessDataInfo("CR1", true, new byte[] { 1 });
+            foreach (BaseTransactionInfo request in new BaseTransactionInfo[] { write, IOLinkSubscribeRequestInfo.MakeTransaction("CR1"), IOLinkUnsubscribeRequestInfo.MakeTransaction("CR1") })
+            {
+                Assert.True(converter.ConvertTransactionRequest(request));
+                Assert.Equal("CR1", converter.GetCommRefInTransaction(request.FieldbusFrameRequest));
+            }
+
+            // the device refuses the output data: its codes reach the write
+            write.FieldbusFrameResponse = FakeChannel.Wrap("<WriteOutputProcessDataResponse errorCode=\"128\" additionalCode=\"51\"/>");
+            Assert.True(converter.ConvertIFdtCommunicationEvent_OnTransactionResponse(write));
+            Assert.Equal(128, write.IoLinkErrorCode);
+            Assert.Equal(51, write.IoLinkAdditionalCode);
+        }
     }
 }

@@ -343,7 +343,7 @@ namespace CWIoLinkCommunication
 						node = xmlseeker.SelectSingleNode("//x:FDT/x:AppearedEventsRequest/@communicationReference");
 						if ( node == null)
 						{
-							node = xmlseeker.SelectSingleNode("//x:FDT/x:AppearedEventsRequest/@communicationReference");
+							node = xmlseeker.SelectSingleNode("//x:FDT/x:WriteOutputProcessDataRequest/@communicationReference | //x:FDT/x:SubscribeRequest/@communicationReference | //x:FDT/x:UnsubscribeRequest/@communicationReference");
 
 						}
 
@@ -647,9 +647,9 @@ namespace CWIoLinkCommunication
 
 						try
 						{
-							// Only the WriteResponse attributes are read, and either code stays 0
+							// Only the WriteOutputProcessDataResponse attributes are read, and either code stays 0
 							// when its attribute is missing.
-							attr = xmldoc.SelectSingleNode("//x:FDT/x:WriteResponse/@errorCode", nsmgr) as XmlAttribute;
+							attr = xmldoc.SelectSingleNode("//x:FDT/x:WriteOutputProcessDataResponse/@errorCode", nsmgr) as XmlAttribute;
 						}
 						catch (Exception e)
 						{
@@ -674,7 +674,7 @@ namespace CWIoLinkCommunication
 
 						try
 						{
-							attr = xmldoc.SelectSingleNode("//x:FDT/x:WriteResponse/@additionalCode", nsmgr) as XmlAttribute;
+							attr = xmldoc.SelectSingleNode("//x:FDT/x:WriteOutputProcessDataResponse/@additionalCode", nsmgr) as XmlAttribute;
 						}
 						catch (Exception e)
 						{

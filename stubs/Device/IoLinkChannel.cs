@@ -192,7 +192,7 @@ namespace Stubs.Device
 					case "WriteOutputProcessDataRequest":
 						// the sensor has no output process data
 						byte[] output = BaseFunctions.ConvertStringToByteArray(GetData(element));
-						return Document("<WriteResponse" + Codes((output.Length == 0) ? 0 : SimulatedSensor.CERR_LENGTH_OVERRUN) + "/>");
+						return Document("<WriteOutputProcessDataResponse" + Codes((output.Length == 0) ? 0 : SimulatedSensor.CERR_LENGTH_OVERRUN) + "/>");
 					case "SubscribeRequest":
 						m_EventInvokeId = invokeId;
 						m_EventContext = SynchronizationContext.Current;

@@ -157,12 +157,6 @@ namespace SELBERO.DTM.SDKManager
 								(ushort)modbusProtocol.RegisterQuantity,
 								null,new CommServerContextInfo(pStatus,data,DIRECT_PROTOCOL.MODBUS));
 							break;
-						case MODBUS_COMMAND.FORCE_SINGLE_COIL:
-						case MODBUS_COMMAND.PRESET_SINGLE_REGISTER:
-						case MODBUS_COMMAND.MASK_WRITE_4X_REGISTER:
-							// Single-coil, single-register and mask writes build no transaction,
-							// so nothing is sent and the status is left unchanged.
-							break;
 						case MODBUS_COMMAND.CONFIG_LOOP_QUERY_RESPONSE:
 							break;
 						case MODBUS_COMMAND.DEVICE_IDENTIFICATION:
@@ -175,7 +169,10 @@ namespace SELBERO.DTM.SDKManager
 						case MODBUS_COMMAND.READ_WRITE_MULTIPLE_REGISTERS:
 						case MODBUS_COMMAND.PRESET_MULTIPLE_REGISTERS:
 						case MODBUS_COMMAND.FORCE_MULTIPLE_COILS:
-							// Multiple writes, like commands without a mapping, pass the command, register
+						case MODBUS_COMMAND.FORCE_SINGLE_COIL:
+						case MODBUS_COMMAND.PRESET_SINGLE_REGISTER:
+						case MODBUS_COMMAND.MASK_WRITE_4X_REGISTER:
+							// Writes, like commands without a mapping, pass the command, register
 							// range and payload; RequestData must be a ushort array or the cast throws into
 							// the outer catch.
 						default:
