@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using CWBaseDefinitions;
 using CWGenericBase;
 using SDKTYPELIBLib;
@@ -27,7 +28,7 @@ namespace UCF77.Tests
         /// </summary>
         private class RecordingComm : CWBaseComm
         {
-            public readonly System.Collections.Generic.List<BaseTransactionInfo> Sent = new System.Collections.Generic.List<BaseTransactionInfo>();
+            public readonly List<BaseTransactionInfo> Sent = new List<BaseTransactionInfo>();
 
             protected override bool SendTransaction(BaseTransactionInfo info)
             {

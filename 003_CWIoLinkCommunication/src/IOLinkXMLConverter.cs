@@ -647,8 +647,8 @@ namespace CWIoLinkCommunication
 
 						try
 						{
-							// Only the WriteOutputProcessDataResponse attributes are read, and either code stays 0
-							// when its attribute is missing.
+							// Only the WriteOutputProcessDataResponse attributes are read, and either code
+							// stays 0 when its attribute is missing.
 							attr = xmldoc.SelectSingleNode("//x:FDT/x:WriteOutputProcessDataResponse/@errorCode", nsmgr) as XmlAttribute;
 						}
 						catch (Exception e)
